@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Utils;
+using static Utils;
 
 /// <summary>
 /// Saved snapshot of a running contest, passed back to startAutomatedFromSave to resume it.

@@ -102,7 +102,7 @@ public class ManualWinUI : MonoBehaviour {
 			// granted.
 			if (Game.current.unlocks.ContainsKey (unlock) && !Game.current.unlocks[unlock] && numStars >= Utils.getStarsWinRequiredForUnlock (unlock)) {
 
-				if (unlock == Utils.Unlocks.Desks || unlock == Utils.Unlocks.Asia || unlock == Utils.Unlocks.Australia || unlock == Utils.Unlocks.Africa || unlock == Utils.Unlocks.America) {
+				if (unlock == Utils.Unlocks.Europe || unlock == Utils.Unlocks.Asia || unlock == Utils.Unlocks.Australia || unlock == Utils.Unlocks.Africa || unlock == Utils.Unlocks.America) {
 					unlockItem (unlock);
 				} else {
 					

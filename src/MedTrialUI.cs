@@ -42,7 +42,7 @@ public class MedTrialUI : MonoBehaviour {
 
 		if (swatEvent == SWATUI.SwatEvent.Trial) {
 			postEvent = PostEvent.Trial;
-		} else if (swatEvent == SWATUI.SwatEvent.MedicalStation) {
+		} else if (swatEvent == SWATUI.SwatEvent.Injury) {
 			postEvent = PostEvent.Injury;
 		}
 		setupView();

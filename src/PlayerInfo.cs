@@ -241,7 +241,8 @@ public class PlayerInfo {
 		Tiramisu,
 		JellyKean,
 		rainbowchildz,
-		Rick
+		Rick,
+		Ben
 	}
 
 	public enum Head{

@@ -1,0 +1,271 @@
+// Stand-in for the engine's UI: Canvas, Text, Image, Button, InputField, Dropdown, Slider,
+// Toggle, ScrollRect, EventTrigger and UnityEvent. They hold their values; listeners that the
+// code adds are really invoked (by the host's clicks and typing). Nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public abstract class UnityEventBase
+    {
+        internal abstract UnityEventBase Copy();
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        List<UnityAction> listeners = new List<UnityAction>();
+        public void AddListener(UnityAction a) => listeners.Add(a);
+        public void RemoveListener(UnityAction a) => listeners.Remove(a);
+        public void RemoveAllListeners() => listeners.Clear();
+        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+        internal override UnityEventBase Copy() { var c = (UnityEvent)MemberwiseClone(); c.listeners = new List<UnityAction>(listeners); return c; }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> a) => listeners.Add(a);
+        public void RemoveListener(UnityAction<T0> a) => listeners.Remove(a);
+        public void RemoveAllListeners() => listeners.Clear();
+        public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
+        internal override UnityEventBase Copy() { var c = (UnityEvent<T0>)MemberwiseClone(); c.listeners = new List<UnityAction<T0>>(listeners); return c; }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    using UnityEngine.Events;
+
+    public class BaseEventData { }
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton { Left, Right, Middle }
+        public InputButton button;
+        public Vector2 position;
+        public GameObject pointerEnter, pointerPress;
+    }
+
+    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag, Drop, Scroll, UpdateSelected, Select, Deselect, Move, InitializePotentialDrag, BeginDrag, EndDrag, Submit, Cancel }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+
+    public class UIBehaviour : MonoBehaviour { }
+
+    public class EventTrigger : MonoBehaviour
+    {
+        [Serializable] public class TriggerEvent : UnityEvent<BaseEventData> { }
+        [Serializable]
+        public class Entry
+        {
+            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+        public List<Entry> triggers = new List<Entry>();
+        public List<Entry> delegates { get => triggers; set => triggers = value; }
+    }
+
+    public class EventSystem : UIBehaviour
+    {
+        public static EventSystem current => (EventSystem)Engine.FindInScene(typeof(EventSystem));
+        public bool IsPointerOverGameObject() => false;
+    }
+
+    /// <summary>What the engine's event system does for a click on a UI object, driven by the host.</summary>
+    public static class Pointer
+    {
+        /// <summary>Delivers a click to a UI object: its EventTrigger entries, Button listeners and click handlers.</summary>
+        public static void Click(GameObject target, PointerEventData.InputButton button = PointerEventData.InputButton.Left)
+        {
+            var data = new PointerEventData { button = button, pointerEnter = target, pointerPress = target };
+            foreach (var id in new[] { EventTriggerType.PointerEnter, EventTriggerType.PointerDown, EventTriggerType.PointerClick, EventTriggerType.PointerUp, EventTriggerType.PointerExit })
+            {
+                if (!target.activeInHierarchy) break;
+                foreach (var trigger in target.GetComponents<EventTrigger>())
+                    foreach (var entry in trigger.triggers.ToArray())
+                        if (entry.eventID == id) entry.callback.Invoke(data);
+                if (id == EventTriggerType.PointerClick)
+                {
+                    foreach (var b in target.GetComponents<UI.Button>())
+                        if (b.enabled && b.interactable) b.onClick.Invoke();
+                    foreach (var t in target.GetComponents<UI.Toggle>())
+                        if (t.interactable) t.isOn = !t.isOn;
+                    foreach (var h in target.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
+                }
+            }
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+
+    public class Graphic : EventSystems.UIBehaviour
+    {
+        public Color color = Color.white;
+        public Material material;
+        public bool raycastTarget = true;
+        public RectTransform rectTransform => (RectTransform)transform;
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => color.a = alpha;
+    }
+    public class MaskableGraphic : Graphic { }
+
+    public class Text : MaskableGraphic
+    {
+        public string text = "";
+        public Font font;
+        public int fontSize = 14;
+        public TextAnchor alignment;
+        public bool supportRichText = true;
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite;
+        public Sprite overrideSprite;
+        public Type type;
+        public float fillAmount = 1f;
+        public bool preserveAspect;
+        public void SetNativeSize() { }
+    }
+
+    public class RawImage : MaskableGraphic { public Texture texture; }
+
+    public class Selectable : EventSystems.UIBehaviour
+    {
+        public bool interactable = true;
+        public Graphic targetGraphic;
+        public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
+    }
+
+    public class Button : Selectable
+    {
+        [Serializable] public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+
+    public class Toggle : Selectable
+    {
+        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
+        public ToggleEvent onValueChanged = new ToggleEvent();
+        bool on;
+        public bool isOn { get => on; set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
+    }
+
+    public class InputField : Selectable
+    {
+        [Serializable] public class SubmitEvent : UnityEvent<string> { }
+        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
+        public SubmitEvent onEndEdit = new SubmitEvent();
+        public OnChangeEvent onValueChanged = new OnChangeEvent();
+        public int characterLimit;
+        public Text textComponent;
+        public Graphic placeholder;
+        string value = "";
+        public string text { get => value; set { this.value = value ?? ""; onValueChanged.Invoke(this.value); } }
+        public bool isFocused => false;
+        public void ActivateInputField() { }
+        public void DeactivateInputField() { }
+        public void Select() { }
+    }
+
+    public class Slider : Selectable
+    {
+        [Serializable] public class SliderEvent : UnityEvent<float> { }
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float minValue = 0f, maxValue = 1f;
+        public bool wholeNumbers;
+        float v;
+        public float value
+        {
+            get => v;
+            set
+            {
+                var nv = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
+                if (nv == v) return;
+                v = nv; onValueChanged.Invoke(v);
+            }
+        }
+        public float normalizedValue { get => maxValue == minValue ? 0 : (value - minValue) / (maxValue - minValue); set => this.value = minValue + value * (maxValue - minValue); }
+    }
+
+    public class Dropdown : Selectable
+    {
+        [Serializable]
+        public class OptionData
+        {
+            public string text;
+            public Sprite image;
+            public OptionData() { }
+            public OptionData(string text) { this.text = text; }
+        }
+        [Serializable] public class DropdownEvent : UnityEvent<int> { }
+        public DropdownEvent onValueChanged = new DropdownEvent();
+        public List<OptionData> options = new List<OptionData>();
+        public Text captionText;
+        int v;
+        public int value
+        {
+            get => v;
+            set { var nv = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); if (nv == v) return; v = nv; RefreshShownValue(); onValueChanged.Invoke(v); }
+        }
+        public void ClearOptions() { options.Clear(); v = 0; }
+        public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
+        public void AddOptions(List<OptionData> o) => options.AddRange(o);
+        public void RefreshShownValue() { if (captionText != null && v < options.Count) captionText.text = options[v].text; }
+    }
+
+    public class Scrollbar : Selectable { public float value; public float size; }
+
+    public class ScrollRect : EventSystems.UIBehaviour
+    {
+        public RectTransform content;
+        public float verticalNormalizedPosition = 1f, horizontalNormalizedPosition;
+        public bool horizontal = true, vertical = true;
+        public Vector2 normalizedPosition { get => new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); set { horizontalNormalizedPosition = value.x; verticalNormalizedPosition = value.y; } }
+    }
+
+    public class Mask : EventSystems.UIBehaviour { }
+    public class Outline : EventSystems.UIBehaviour { public Color effectColor; }
+    public class Shadow : EventSystems.UIBehaviour { public Color effectColor; }
+    public class LayoutElement : EventSystems.UIBehaviour { }
+    public class HorizontalLayoutGroup : EventSystems.UIBehaviour { }
+    public class VerticalLayoutGroup : EventSystems.UIBehaviour { }
+    public class GridLayoutGroup : EventSystems.UIBehaviour { }
+    public class ContentSizeFitter : EventSystems.UIBehaviour { }
+    public class CanvasScaler : EventSystems.UIBehaviour { }
+    public class GraphicRaycaster : EventSystems.UIBehaviour { }
+}
+
+namespace UnityEngine
+{
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+
+    public class Canvas : Behaviour
+    {
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+        public RenderMode renderMode;
+        public Camera worldCamera;
+        public bool overrideSorting;
+    }
+
+    public class CanvasGroup : Component
+    {
+        public float alpha = 1f;
+        public bool interactable = true, blocksRaycasts = true, ignoreParentGroups;
+    }
+}
