@@ -25,11 +25,33 @@ namespace UnityEngine
         public static event Action QuitRequested;
         internal static void RequestQuit() => QuitRequested?.Invoke();
 
+        static bool loading;
+
+        /// <summary>Exceptions that the game's messages threw (logged, as the engine does).</summary>
+        public static readonly List<Exception> Errors = new List<Exception>();
+
+        /// <summary>
+        /// Loads a scene: build creates its objects; then the placeholders fill what they leave
+        /// out, and Awake and OnEnable run, as when the engine loads a scene.
+        /// </summary>
+        public static void LoadScene(Action build)
+        {
+            loading = true;
+            try { build(); }
+            finally { loading = false; }
+            var objects = sceneObjects.ToList();
+            foreach (var g in objects)
+                foreach (var c in g.components.ToList()) FillPlaceholders(c);
+            foreach (var g in objects.Where(o => o.transform.parent == null)) Refresh(g);
+        }
+
         /// <summary>Forgets the whole scene and the static engine state, for a fresh start.</summary>
         public static void Reset()
         {
+            // The old scene is unloaded: its objects are destroyed (OnDisable, OnDestroy).
+            foreach (var g in sceneObjects.Where(o => o.transform.parent == null).ToList()) DestroyNow(g);
             sceneObjects.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
-            awoken.Clear(); enabledNow.Clear(); started.Clear();
+            awoken.Clear(); enabledNow.Clear(); started.Clear(); Errors.Clear();
             Time.Reset(); Input.Clear(); Physics2D.Reset(); Camera.mainCamera = null;
             QuitRequested = null;
         }
@@ -74,8 +96,16 @@ namespace UnityEngine
             var m = Message(c.GetType(), name);
             if (m == null) return null;
             var ps = m.GetParameters();
-            var result = m.Invoke(c, ps.Length == 0 ? null : args.Take(ps.Length).ToArray());
-            if (result is IEnumerator e && c is MonoBehaviour mb) mb.StartCoroutine(e);
+            object result;
+            try { result = m.Invoke(c, ps.Length == 0 ? null : args.Take(ps.Length).ToArray()); }
+            catch (TargetInvocationException e)
+            {
+                // As the engine does: the exception is logged and the other components go on.
+                Errors.Add(e.InnerException);
+                Debug.LogError(c.GetType().Name + "." + name + ": " + e.InnerException);
+                return null;
+            }
+            if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
             return result;
         }
 
@@ -90,7 +120,7 @@ namespace UnityEngine
         /// <summary>Runs Awake, OnEnable and OnDisable for an object's tree as its state now asks.</summary>
         internal static void Refresh(GameObject root)
         {
-            if (root.isAsset) return;
+            if (root.isAsset || loading) return;
             foreach (var g in Tree(root).ToList())
                 foreach (var c in g.components.ToList())
                 {
@@ -123,7 +153,7 @@ namespace UnityEngine
             foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "LateUpdate");
             foreach (var c in AllLive()) if (Live(c)) { Call(c, "OnWillRenderObject"); Call(c, "OnRenderObject"); }
             foreach (var (obj, at) in pendingDestroy.ToList())
-                if (at <= Time.time) { pendingDestroy.Remove((obj, at)); DestroyNow(obj); }
+                if (at <= Time.time) { pendingDestroy.RemoveAll(d => ReferenceEquals(d.obj, obj) && d.at == at); DestroyNow(obj); }
             Input.EndFrame();
         }
 
@@ -163,7 +193,16 @@ namespace UnityEngine
                 co.waitFor = null;
                 if (co.waitUntil > Time.time) return;
                 var top = co.stack.Peek();
-                if (!top.MoveNext()) { co.stack.Pop(); continue; }
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e)
+                {
+                    Errors.Add(e);
+                    Debug.LogError(co.owner.GetType().Name + " coroutine: " + e);
+                    co.done = true;
+                    return;
+                }
+                if (!more) { co.stack.Pop(); continue; }
                 switch (top.Current)
                 {
                     case WaitForSeconds w: co.waitUntil = Time.time + w.seconds; return;
@@ -191,7 +230,7 @@ namespace UnityEngine
             foreach (var inv in invokes.ToList())
             {
                 if (inv.at > Time.time || !invokes.Contains(inv)) continue;
-                invokes.Remove(inv);
+                invokes.RemoveAll(i => ReferenceEquals(i.owner, inv.owner) && i.method == inv.method && i.at == inv.at);
                 if (inv.owner.destroyed) continue;
                 if (inv.repeat > 0) invokes.Add((inv.owner, inv.method, inv.at + inv.repeat, inv.repeat));
                 if (inv.owner.gameObject.activeInHierarchy) Call(inv.owner, inv.method);
@@ -215,9 +254,9 @@ namespace UnityEngine
                 {
                     foreach (var c in child.components.ToList()) DestroyComponent(c);
                     child.destroyed = true;
-                    sceneObjects.Remove(child);
+                    sceneObjects.RemoveAll(o => ReferenceEquals(o, child));
                 }
-                g.transform.parentRef?.children.Remove(g.transform);
+                g.transform.parentRef?.children.RemoveAll(t => ReferenceEquals(t, g.transform));
             }
             else if (obj is Component c) DestroyComponent(c);
             else obj.destroyed = true;
@@ -235,7 +274,7 @@ namespace UnityEngine
             }
             awoken.Remove(c); started.Remove(c);
             c.destroyed = true;
-            if (!(c is Transform)) c.gameObject.components.Remove(c);
+            if (!(c is Transform)) c.gameObject.components.RemoveAll(o => ReferenceEquals(o, c));
             Physics2D.Forget(c);
         }
 
@@ -358,20 +397,29 @@ namespace UnityEngine
         /// engine references get blank objects named after the field (children of the component's
         /// object), game components the scene's instance, strings "", lists and arrays empty.
         /// </summary>
-        public static void FillPlaceholders(Component c)
+        public static void FillPlaceholders(Component c, ICollection<string> given = null)
         {
             if (IsEngineType(c.GetType())) return;
             for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(All | BindingFlags.DeclaredOnly))
                 {
-                    if (!Serialized(f) || f.GetValue(c) != null) continue;
+                    if (!Serialized(f) || given != null && given.Contains(f.Name)) continue;
                     var ft = f.FieldType;
+                    if (f.GetValue(c) is IList items && !(f.GetValue(c) is string))
+                    {
+                        var et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : null;
+                        if (et != null && typeof(Object).IsAssignableFrom(et) && IsEngineType(et))
+                            for (int i = 0; i < items.Count; i++)
+                                if (items[i] == null) items[i] = Blank(et, f.Name + i, c.gameObject);
+                        continue;
+                    }
+                    if (f.GetValue(c) != null) continue;
                     if (ft == typeof(string)) f.SetValue(c, "");
                     else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
                     else if (typeof(Object).IsAssignableFrom(ft))
                     {
-                        if (!IsEngineType(ft)) { f.SetValue(c, FindInScene(ft)); continue; }
+                        if (!IsEngineType(ft)) { if (!c.gameObject.isAsset) f.SetValue(c, FindInScene(ft)); continue; }
                         var blank = Blank(ft, f.Name, c.gameObject);
                         if (blank != null) f.SetValue(c, blank);
                     }

@@ -246,7 +246,7 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 world = position;
-            parentRef?.children.Remove(this);
+            parentRef?.children.RemoveAll(t => ReferenceEquals(t, this));
             parentRef = p;
             p?.children.Add(this);
             if (worldPositionStays) position = world;
@@ -280,7 +280,7 @@ namespace UnityEngine
         public Transform FindChild(string name) => Find(name);
         public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentRef) if (t == p) return true; return false; }
         public int GetSiblingIndex() => parentRef == null ? 0 : parentRef.children.IndexOf(this);
-        public void SetSiblingIndex(int i) { if (parentRef == null) return; var l = parentRef.children; l.Remove(this); l.Insert(Mathf.Clamp(i, 0, l.Count), this); }
+        public void SetSiblingIndex(int i) { if (parentRef == null) return; var l = parentRef.children; l.RemoveAll(t => ReferenceEquals(t, this)); l.Insert(Mathf.Clamp(i, 0, l.Count), this); }
         public void SetAsFirstSibling() => SetSiblingIndex(0);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
         public void DetachChildren() { foreach (var c in children.ToList()) c.SetParent(null); }

@@ -21,7 +21,8 @@ namespace UnityEngine
             var made = new List<(Component, JsonElement)>();
             var root = Build(doc.RootElement, null, made);
             foreach (var (c, fields) in made) SetFields(c, fields, root);
-            foreach (var (c, _) in made) Engine.FillPlaceholders(c);
+            // Fields that the data sets, null included, are left as the data has them.
+            foreach (var (c, fields) in made) Engine.FillPlaceholders(c, fields.EnumerateObject().Select(p => p.Name).ToList());
             return root;
         }
 

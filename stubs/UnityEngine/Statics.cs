@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -100,7 +101,12 @@ namespace UnityEngine
         public static bool quiet;
         public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
         public static void LogWarning(object message) => Log("Warning: " + message);
-        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
+        public static void LogError(object message) => Console.Error.WriteLine("Error: " + Short(message));
+        static string Short(object message)
+        {
+            var lines = (message?.ToString() ?? "null").Split('\n');
+            return string.Join("\n", lines.Take(3));
+        }
     }
 
     public enum CursorMode { Auto, ForceSoftware }
@@ -116,6 +122,10 @@ namespace UnityEngine
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), options);
-        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, options);
+        public static T FromJson<T>(string json)
+        {
+            try { return JsonSerializer.Deserialize<T>(json, options); }
+            catch (JsonException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
+        }
     }
 }

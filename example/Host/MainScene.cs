@@ -1,0 +1,210 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The main scene, as the engine would load it: one object per scene component that the game's
+/// code expects, with the scene values that the jobs need. References to engine objects that are
+/// not set here are left to the engine stand-in's blank placeholders.
+/// </summary>
+public static class MainScene
+{
+    static Dictionary<FieldInfo, object> initialStatics;
+
+    /// <summary>Loads the scene afresh (the game's static state back to its start values).</summary>
+    public static void Load()
+    {
+        RestoreStatics();
+        Engine.Reset();
+        Engine.LoadScene(Build);
+    }
+
+    /// <summary>A scene object: its art is missing, so it is a blank object.</summary>
+    static GameObject Root(string name, Transform parent = null) =>
+        (GameObject)Engine.Blank(typeof(GameObject), name, parent != null ? parent.gameObject : null);
+
+    static T Add<T>(string name, Transform parent = null) where T : Component => Root(name, parent).AddComponent<T>();
+
+    /// <summary>A UI panel: its own Canvas (the component's `canvas` where it has one), shown or hidden at start.</summary>
+    static T Panel<T>(string name, bool shown = false, Transform parent = null) where T : Component
+    {
+        var g = Root(name, parent);
+        var canvas = g.AddComponent<Canvas>();
+        canvas.enabled = shown;
+        var c = g.AddComponent<T>();
+        var f = typeof(T).GetField("canvas", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        if (f != null && f.FieldType == typeof(Canvas)) f.SetValue(c, canvas);
+        return c;
+    }
+
+    static void Build()
+    {
+        var camera = Root("Main Camera");
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UnityStandardAssets.ImageEffects.VignetteAndChromaticAberration>();
+        camera.AddComponent<PixelPerfectCamera>();
+        camera.AddComponent<CameraController>();
+
+        var loader = Add<SpriteLoader>("SpriteLoader");
+        loader.spriteDirectories.Add("Sprites");
+        loader.fontDirectories.Add("Fonts");
+        loader.soundDirectories.Add("Sounds");
+        Add<SoundController>("SoundController");
+        Add<SteamManager>("SteamManager");
+        Add<SteamController>("SteamController");
+        var irc = Add<TwitchIrc>("TwitchIrc");
+        irc.Server = Environment.GetEnvironmentVariable("CHAT_SERVER") ?? "127.0.0.1";
+        irc.Port = int.TryParse(Environment.GetEnvironmentVariable("CHAT_PORT"), out var port) ? port : 6667;
+
+        var game = Root("Game");
+        game.SetActive(false);
+        var ground = Root("Ground", game.transform);
+        var house = Add<HouseController>("House", game.transform);
+        var room = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("House/Room1"), house.transform, false);
+        room.transform.position = new Vector3(-2.5f, -87.5f, 0);
+        house.rooms.Add(room.GetComponent<Room>());
+        var gameController = Add<GameController>("GameController");
+        gameController.ground = ground;
+        gameController.house = house;
+        Add<SkillHandler>("SkillHandler");
+        var drag = Add<NewDragHandler>("NewDragHandler");
+        drag.PlayerLayer = LayerMask.GetMask("Player");
+        drag.TileLayer = LayerMask.GetMask("Tile");
+        drag.SlotObjectLayer = LayerMask.GetMask("SlotObject");
+        Add<ObjectDragHandler>("ObjectDragHandler").TileLayer = LayerMask.GetMask("Tile");
+        Add<MiniGameController>("MiniGameController");
+        Add<TournamentController>("TournamentController");
+        Add<FinalFight>("FinalFight");
+        Add<CursorController>("CursorController");
+
+        var title = Panel<TitleScreen>("TitleScreen", shown: true);
+        title.version = "1.0";
+        title.game = game;
+        title.tutorialToggle = Root("TutorialToggle", title.transform);
+        title.tutorialToggle.SetActive(false);
+        var load = Panel<LoadUI>("LoadUI");
+        for (int i = 0; i < 3; i++)
+        {
+            int slot = i;
+            var slotObject = Root("Slot" + (i + 1), load.transform);
+            load.slots.Add(slotObject);
+            var trigger = slotObject.AddComponent<UnityEngine.EventSystems.EventTrigger>();
+            On(trigger, UnityEngine.EventSystems.EventTriggerType.PointerEnter, () => load.mouseHover(slot));
+            On(trigger, UnityEngine.EventSystems.EventTriggerType.PointerClick, () => load.mouseClickSave(slot));
+            On(trigger, UnityEngine.EventSystems.EventTriggerType.PointerExit, () => load.mouseHoverExit(slot));
+        }
+        load.loadButton = Root("loadButton", load.transform);
+        load.loadButton.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(load.clickActionButton);
+        Panel<LoadingScreen>("LoadingScreen");
+
+        // What runs only while a game is on lies under the Game object, which the title screen activates.
+        var hud = Panel<HudController>("HUD", shown: true, parent: game.transform);
+        hud.fpsCounter = Root("fpsCounter", hud.transform);
+        hud.fpsCounter.SetActive(false);
+        hud.fpsCounter.AddComponent<FPSCounter>();
+        Panel<Calendar>("Calendar", shown: true, parent: game.transform);
+        Panel<UIController>("UIController", shown: true, parent: game.transform);
+        Panel<Bank>("Bank", shown: true, parent: game.transform);
+        Add<NightHandler>("NightHandler", game.transform);
+        var tutorial = Panel<Tutorial>("Tutorial");
+        // The tutorial's sequences: the events in the order the enum lists them; CafeStart,
+        // WaitForGameToLoad and SwitchToWorldMapScene hand on to the next list.
+        tutorial.introScene = Events("PlayIntroCinematicScene CafeShow CafeStart");
+        tutorial.cafeIntro = Events("CafeMiniGamesAppear WaitForMiniGames NubbyDialogue1 StartGame WaitForGameToLoad");
+        tutorial.houseScene = Events("NubbyDialogue2 PlayerEarnsMoney NubbyDialogue3 PointAtEgoMeter NubbyDialogue4 PointToTrainingStation " +
+            "PlayerOnTrainingStation NubbyDialogue5 PointAtEnergyBar NubbyDialogue6 PlayerInBed PointAtPlayerUIEnergyBar NubbyDialogue7 " +
+            "PointAtPlayerUIEgoBar NubbyDialogue8 PointAtPlayerUIStats NubbyDialogue9 WaitForPlayerFullEnergy DisableAcceptChallenge Show1XChallenge " +
+            "ToolTipOnChallenge1 NubbyDialogue10 EnableAcceptChallenge WaitForAcceptchallenge EnableObjectDrag WaitForDronePlaced DisableObjectDrag " +
+            "ToolTipOnChallenge2 NubbyDialogue11 WaitForChallengeWin NubbyDialogue12 PointToHireButton NubbyDialogue13 WaitForRecruitOpen " +
+            "PointToScoutLevel WaitForHirePlayer WaitForPlacePlayer NubbyDialogue14 WaitFor50Fame PointToWorldMapIcon SwitchToWorldMapScene");
+        tutorial.worldMapScene = Events("WaitForWorldMapOpen ToolTipWorldMap1 WaitForContestOpen ToolTipContestOpen WaitForChoosePlayerOpen " +
+            "WaitForContestPlayerPick ToolTipContest2 WaitForContestEnd PointAtRegionalChampionship HideAndFadeTutorial");
+        Panel<DialogueController>("DialogueController");
+        Panel<WorldMapController>("WorldMap");
+        Panel<ChallengeUI>("ChallengeUI", shown: true, parent: game.transform);
+        Panel<Trash>("Trash", shown: true, parent: game.transform);
+
+        Panel<PlayerUI>("PlayerUI");
+        Panel<HouseUI>("HouseUI");
+        Panel<NewItemShop>("ItemShop");
+        Panel<ItemShop>("OldItemShop");
+        Panel<ChooseColorUI>("ChooseColorUI");
+        Panel<RecruitUI>("RecruitUI", parent: game.transform);
+        Panel<OptionsMenu>("OptionsMenu");
+        Panel<PauseMenu>("PauseMenu");
+        Panel<SWATUI>("SWATUI");
+        Panel<QuitterUI>("QuitterUI");
+        Panel<SwatQuitStartUI>("SwatQuitStartUI");
+        Panel<SwatQuitOutcomeUI>("SwatQuitOutcomeUI");
+        Panel<MedTrialUI>("MedTrialUI");
+        Panel<HouseExpandUI>("HouseExpandUI");
+        Panel<ContestReminderUI>("ContestReminderUI", parent: game.transform);
+        Panel<ChampionshipUnlockedUI>("ChampionshipUnlockedUI");
+        Panel<PlayerStatusUI>("PlayerStatusUI");
+        Panel<AchievementsUI>("AchievementsUI");
+        Panel<ContestEntryUI>("ContestEntryUI");
+        Panel<ContestLockedUI>("ContestLockedUI");
+        Panel<ChoosePlayerUI>("ChoosePlayerUI");
+        Panel<WinFailUI>("WinFailUI");
+        Panel<BonusUI>("BonusUI");
+        Panel<ScoutBonusUI>("ScoutBonusUI");
+        Panel<RegionUnlockUI>("RegionUnlockUI");
+        Panel<MiniGameExplain>("MiniGameExplain");
+        Panel<MissileUI>("MissileUI");
+        Panel<EndGameUI>("EndGameUI");
+        Panel<AlertUI>("AlertUI");
+        Panel<GenericPopup>("GenericPopup");
+        Panel<ToolTip>("ToolTip");
+        Panel<BalanceUI>("BalanceUI");
+        Panel<SoundEditor>("SoundEditor");
+        Panel<CinematicEditor>("CinematicEditor");
+        Panel<Twitch>("Twitch");
+        Panel<TwitchTempTest>("TwitchTempTest");
+    }
+
+    static List<Tutorial.TutorialEvent> Events(string names) =>
+        names.Split(' ').Select(Enum.Parse<Tutorial.TutorialEvent>).ToList();
+
+    /// <summary>An EventTrigger entry, as the scene's event triggers call the panels.</summary>
+    static void On(UnityEngine.EventSystems.EventTrigger trigger, UnityEngine.EventSystems.EventTriggerType id, Action action)
+    {
+        var entry = new UnityEngine.EventSystems.EventTrigger.Entry { eventID = id };
+        entry.callback.AddListener(_ => action());
+        trigger.triggers.Add(entry);
+    }
+
+    const BindingFlags StaticFields = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    /// <summary>
+    /// Puts the game's static fields back to the values they had before the first scene load, so
+    /// each load starts as a new run of the program would.
+    /// </summary>
+    static void RestoreStatics()
+    {
+        var fields = typeof(GameController).Assembly.GetTypes()
+            .Where(t => !t.IsGenericTypeDefinition)
+            .SelectMany(t => t.GetFields(StaticFields | BindingFlags.DeclaredOnly))
+            .Where(f => !f.IsLiteral && !f.IsInitOnly && !f.Name.Contains("<"));
+        if (initialStatics == null)
+        {
+            initialStatics = new Dictionary<FieldInfo, object>();
+            foreach (var f in fields)
+            {
+                var v = f.GetValue(null);
+                initialStatics[f] = v is IDictionary d ? d.Keys.Cast<object>().Select(k => new DictionaryEntry(k, d[k])).ToList() : v is IList l && !(v is Array) ? l.Cast<object>().ToList() : v;
+            }
+            return;
+        }
+        foreach (var (f, saved) in initialStatics)
+        {
+            var v = f.GetValue(null);
+            if (v is IDictionary d && saved is List<DictionaryEntry> entries) { d.Clear(); foreach (var e in entries) d[e.Key] = e.Value; }
+            else if (v is IList l && !(v is Array) && saved is List<object> items) { l.Clear(); foreach (var i in items) l.Add(i); }
+            else f.SetValue(null, saved);
+        }
+    }
+}
