@@ -137,7 +137,10 @@ public static class Program
         int next;
         if (words[0].StartsWith("@"))
         {
-            Input.mousePosition = Camera.main.WorldToScreenPoint(Find(words[0]).transform.position);
+            // Over the object's box where it has one, else over its position.
+            var target = Find(words[0]);
+            var box = target.GetComponent<Collider2D>();
+            Input.mousePosition = Camera.main.WorldToScreenPoint(box != null ? box.bounds.center : target.transform.position);
             next = 1;
         }
         else

@@ -209,7 +209,7 @@ namespace UnityEngine
             return (T)Engine.Blank(typeof(T), path.Split('/').Last(), null);
         }
 
-        /// <summary>Blank art of type T named after each file of src/Resources/path (sprite sheets: path.sheet lists the names).</summary>
+        /// <summary>Blank art of type T named after each file of src/Resources/path (path.sheet may list a sheet's frames).</summary>
         public static T[] LoadAll<T>(string path) where T : Object
         {
             var dir = Path.Combine(Root, path);
@@ -218,6 +218,8 @@ namespace UnityEngine
                 names.AddRange(Directory.GetFiles(dir).Where(f => !f.EndsWith(".json") && !f.EndsWith(".sheet")).Select(Path.GetFileNameWithoutExtension).OrderBy(n => n, StringComparer.Ordinal));
             if (File.Exists(dir + ".sheet"))
                 names.AddRange(File.ReadAllLines(dir + ".sheet").Where(l => l.Trim().Length > 0).Select(l => l.Trim()));
+            // A sprite sheet that no file describes: one blank frame, named as the engine names frames.
+            if (names.Count == 0 && typeof(T) == typeof(Sprite)) names.Add(path.Split('/').Last() + "_0");
             return names.Select(n => (T)Engine.Blank(typeof(T), n, null)).ToArray();
         }
     }

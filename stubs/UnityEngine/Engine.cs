@@ -141,6 +141,7 @@ namespace UnityEngine
         /// <summary>One frame of dt seconds of game time (before timeScale).</summary>
         public static void Frame(float dt)
         {
+            EndOfFrame();
             Time.Advance(dt);
             foreach (var c in AllLive())
                 if (!started.Contains(c) && Live(c)) { started.Add(c); Call(c, "Start"); }
@@ -152,9 +153,15 @@ namespace UnityEngine
             RunInvokes();
             foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "LateUpdate");
             foreach (var c in AllLive()) if (Live(c)) { Call(c, "OnWillRenderObject"); Call(c, "OnRenderObject"); }
+            EndOfFrame();
+            Input.EndFrame();
+        }
+
+        /// <summary>The objects destroyed in the last frame (or by an action between frames) go.</summary>
+        public static void EndOfFrame()
+        {
             foreach (var (obj, at) in pendingDestroy.ToList())
                 if (at <= Time.time) { pendingDestroy.RemoveAll(d => ReferenceEquals(d.obj, obj) && d.at == at); DestroyNow(obj); }
-            Input.EndFrame();
         }
 
         static List<Component> AllLive() =>
@@ -363,7 +370,8 @@ namespace UnityEngine
                 if (f.DeclaringType.Assembly == typeof(Engine).Assembly && (f.Name == "gameObjectRef" || f.Name == "parentRef" || f.Name == "children")) continue;
                 var v = f.GetValue(c);
                 if (v == null) continue;
-                if (v is Object && map.TryGetValue(v, out var m)) f.SetValue(c, m);
+                if (v is Events.UnityEventBase ev) ev.Remap(map);
+                else if (v is Object && map.TryGetValue(v, out var m)) f.SetValue(c, m);
                 else if (v is Array arr && typeof(Object).IsAssignableFrom(arr.GetType().GetElementType()))
                 {
                     var na = (Array)arr.Clone();

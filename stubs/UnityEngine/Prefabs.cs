@@ -12,7 +12,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public static class Prefabs
+    public static partial class Prefabs
     {
         /// <summary>Builds the prefab asset that a JSON file describes.</summary>
         public static GameObject Load(string file)
@@ -116,6 +116,7 @@ namespace UnityEngine
                 foreach (var x in v.EnumerateArray()) list.Add(Convert(x, t.GetGenericArguments()[0], root));
                 return list;
             }
+            if (typeof(Events.UnityEventBase).IsAssignableFrom(t)) return Listeners(v, t, root);
             if (typeof(Object).IsAssignableFrom(t) && v.ValueKind == JsonValueKind.String)
             {
                 var s = v.GetString();
@@ -128,6 +129,34 @@ namespace UnityEngine
                 return Engine.Blank(t, s, null);
             }
             return JsonSerializer.Deserialize(v.GetRawText(), t, new JsonSerializerOptions { IncludeFields = true });
+        }
+    }
+
+    public static partial class Prefabs
+    {
+        /// <summary>
+        /// An event's persistent calls, as the editor wires a button: each "[@path:]Type.method [argument]"
+        /// calls that method of the component at path (the object itself without one).
+        /// </summary>
+        static object Listeners(JsonElement v, Type t, GameObject root)
+        {
+            var ev = Activator.CreateInstance(t);
+            var calls = v.ValueKind == JsonValueKind.Array ? v.EnumerateArray().Select(x => x.GetString()) : new[] { v.GetString() };
+            foreach (var call in calls)
+            {
+                var words = call.Split(' ', 2);
+                var target = words[0];
+                string path = null;
+                if (target.StartsWith("@")) { path = target.Substring(1, target.IndexOf(':') - 1); target = target.Substring(target.IndexOf(':') + 1); }
+                int dot = target.LastIndexOf('.');
+                var type = FindType(target.Substring(0, dot));
+                var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
+                    .First(m => m.Name == target.Substring(dot + 1) && m.GetParameters().Length == (words.Length > 1 ? 1 : 0));
+                var args = words.Length > 1 ? new[] { System.Convert.ChangeType(words[1], method.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) } : null;
+                var g = path == null ? root : Engine.Find(root.transform, path);
+                ((Events.UnityEventBase)ev).persistent.Add((g.GetComponent(type), method, args));
+            }
+            return ev;
         }
     }
 

@@ -3,6 +3,7 @@
 // code adds are really invoked (by the host's clicks and typing). Nothing is drawn.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.Events
 {
@@ -11,7 +12,15 @@ namespace UnityEngine.Events
 
     public abstract class UnityEventBase
     {
+        /// <summary>Calls that the scene or prefab data wires (target, method, argument), as the editor does.</summary>
+        internal List<(Object target, System.Reflection.MethodInfo method, object[] args)> persistent = new List<(Object, System.Reflection.MethodInfo, object[])>();
         internal abstract UnityEventBase Copy();
+        protected void InvokePersistent() { foreach (var (target, method, args) in persistent.ToArray()) method.Invoke(target, args); }
+        /// <summary>A copied object's calls point at the copies of their targets.</summary>
+        internal void Remap(Dictionary<object, object> map)
+        {
+            persistent = persistent.Select(p => (map.TryGetValue(p.target, out var m) ? (Object)m : p.target, p.method, p.args)).ToList();
+        }
     }
 
     [Serializable]
@@ -21,7 +30,7 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction a) => listeners.Add(a);
         public void RemoveListener(UnityAction a) => listeners.Remove(a);
         public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+        public void Invoke() { InvokePersistent(); foreach (var l in listeners.ToArray()) l(); }
         internal override UnityEventBase Copy() { var c = (UnityEvent)MemberwiseClone(); c.listeners = new List<UnityAction>(listeners); return c; }
     }
 
@@ -32,7 +41,7 @@ namespace UnityEngine.Events
         public void AddListener(UnityAction<T0> a) => listeners.Add(a);
         public void RemoveListener(UnityAction<T0> a) => listeners.Remove(a);
         public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
+        public void Invoke(T0 arg) { InvokePersistent(); foreach (var l in listeners.ToArray()) l(arg); }
         internal override UnityEventBase Copy() { var c = (UnityEvent<T0>)MemberwiseClone(); c.listeners = new List<UnityAction<T0>>(listeners); return c; }
     }
 }

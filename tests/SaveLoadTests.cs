@@ -1,0 +1,73 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SaveLoadTests
+{
+    static string Describe(GameObject player)
+    {
+        var p = player.GetComponent<Player>();
+        var tile = p.placedOnTile != null ? p.placedOnTile.GetComponent<Tile>().index : -1;
+        return p.playerInfo.name + "@" + tile + ":" + string.Join(",", p.playerInfo.skills.OrderBy(s => s.Key).Select(s => s.Value));
+    }
+
+    static string Items() => string.Join(";", GameController.controller.tiles.Select(t => t.GetComponent<Tile>())
+        .Where(t => t.objectInSlot != null).Select(t =>
+        {
+            var set = t.objectInSlot.GetComponent<DeskSet>();
+            return t.index + ":" + t.objectInSlot.GetComponent<SlotObject>().itemId + (set != null ? "/" + set.monitor.GetComponent<Item>().color : "");
+        }));
+
+    [Fact]
+    public void ASavedGameLoadsBackTheSameWorld()
+    {
+        Scene.NewGame();
+        Scene.Run("call UIController.showRecruitUI", "call RecruitUI.hireCandidate",
+            "mouse @Game/Ground/GroundTile(Clone)#13/upgradeCanvas", "click @Game/Ground/GroundTile(Clone)#13/upgradeCanvas/upgradeButton",
+            "call ChooseColorUI.selectMonitor", "call ChooseColorUI.setItemColor 2", "call UIController.hideChooseColor",
+            "call Bank.giveMoney 500", "call Bank.giveFame 40", "wait 5");
+        Game.current.unlocks[Utils.Unlocks.Bed2] = true;
+        var screen = Scene.Run("call UIController.showOptionsMenu", "call OptionsMenu.saveGame", "screen");
+        Assert.Contains("saveLoadText: SAVING...", screen);
+        Assert.Contains("saveLoadText: GAME SAVED!", Scene.Run("wait 1", "screen"));
+
+        float money = Game.current.money;
+        int fame = Game.current.fame;
+        var players = GameController.players.Values.Select(Describe).OrderBy(s => s).ToList();
+        var items = Items();
+        var unlocks = Game.current.unlocks.Where(u => u.Value).Select(u => u.Key).ToList();
+        Assert.Equal(2, players.Count);
+        Assert.Contains("/" + (Utils.Colors)2, items);
+
+        Scene.Start(keepData: true);
+        Assert.Contains("LoadUI/Slot1/TimeText: 0:00", Scene.Run("call LoadUI.show false", "screen"));
+        Scene.Run("click @LoadUI/Slot1", "call LoadUI.clickActionButton", "wait 1");
+
+        Assert.Equal(money, Game.current.money, 1);
+        Assert.Equal(fame, Game.current.fame);
+        Assert.Equal(players, GameController.players.Values.Select(Describe).OrderBy(s => s).ToList());
+        Assert.All(GameController.players.Values, p => Assert.NotNull(p.GetComponent<Player>().portrait));
+        Assert.Equal(items, Items());
+        Assert.Equal(unlocks, Game.current.unlocks.Where(u => u.Value).Select(u => u.Key).ToList());
+        Assert.Contains("Game/Bank/moneyText: " + money.ToString("F2"), Scene.Run("screen"));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void EmptySlotsDoNotLoadAndAnOccupiedSlotAsksBeforeItIsOverwritten()
+    {
+        Scene.NewGame();
+        Scene.Start(keepData: true);
+        Scene.Run("call LoadUI.show false", "click @LoadUI/Slot2", "call LoadUI.clickActionButton");
+        Assert.Contains("TitleScreen/versionText", Scene.Run("screen"));
+        Assert.Empty(GameController.players);
+
+        Scene.Run("call LoadUI.show true", "click @LoadUI/Slot1", "call LoadUI.clickActionButton");
+        Assert.Contains("ARE YOU SURE?", Scene.Run("screen"));
+        Scene.Run("call AlertUI.noButton");
+        Assert.Empty(GameController.players);
+        Scene.Run("call LoadUI.clickActionButton", "call AlertUI.yesButton");
+        Assert.Single(GameController.players);
+        Assert.DoesNotContain("TitleScreen/versionText", Scene.Run("screen"));
+    }
+}
