@@ -71,11 +71,6 @@ public static class MainScene
         gameController.ground = ground;
         gameController.house = house;
         Add<SkillHandler>("SkillHandler");
-        var drag = Add<NewDragHandler>("NewDragHandler");
-        drag.PlayerLayer = LayerMask.GetMask("Player");
-        drag.TileLayer = LayerMask.GetMask("Tile");
-        drag.SlotObjectLayer = LayerMask.GetMask("SlotObject");
-        Add<ObjectDragHandler>("ObjectDragHandler").TileLayer = LayerMask.GetMask("Tile");
         Add<MiniGameController>("MiniGameController");
         Add<TournamentController>("TournamentController");
         Add<FinalFight>("FinalFight");
@@ -123,6 +118,9 @@ public static class MainScene
             "PointToScoutLevel WaitForHirePlayer WaitForPlacePlayer NubbyDialogue14 WaitFor50Fame PointToWorldMapIcon SwitchToWorldMapScene");
         tutorial.worldMapScene = Events("WaitForWorldMapOpen ToolTipWorldMap1 WaitForContestOpen ToolTipContestOpen WaitForChoosePlayerOpen " +
             "WaitForContestPlayerPick ToolTipContest2 WaitForContestEnd PointAtRegionalChampionship HideAndFadeTutorial");
+        tutorial.firstItemShopOpenScene = Events("ToolTipItemShop ToolTipTrashCan");
+        tutorial.firstPlayerRosterOpenScene = Events("ToolTipPlayerRoster");
+        tutorial.firstAchievementsOpenScene = Events("ToolTipAchievements");
         Panel<DialogueController>("DialogueController");
         Panel<WorldMapController>("WorldMap");
         Panel<ChallengeUI>("ChallengeUI", shown: true, parent: game.transform);
@@ -164,6 +162,14 @@ public static class MainScene
         Panel<CinematicEditor>("CinematicEditor");
         Panel<Twitch>("Twitch");
         Panel<TwitchTempTest>("TwitchTempTest");
+
+        // The drag handlers act on a click after the UI has had it (a right click that opens a
+        // player's panel is not closed again by the UI's right-click close).
+        var drag = Add<NewDragHandler>("NewDragHandler");
+        drag.PlayerLayer = LayerMask.GetMask("Player");
+        drag.TileLayer = LayerMask.GetMask("Tile");
+        drag.SlotObjectLayer = LayerMask.GetMask("SlotObject");
+        Add<ObjectDragHandler>("ObjectDragHandler").TileLayer = LayerMask.GetMask("Tile");
     }
 
     static List<Tutorial.TutorialEvent> Events(string names) =>

@@ -81,14 +81,15 @@ namespace UnityEngine
         /// <summary>The scene's instance of a component type, active or not.</summary>
         public static Component FindInScene(Type t) => SceneComponents(t, true).FirstOrDefault();
 
-        static MethodInfo Message(Type t, string name)
+        static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+
+        static MethodInfo Message(Type type, string name)
         {
-            for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-            {
-                var m = t.GetMethod(name, All | BindingFlags.DeclaredOnly);
-                if (m != null) return m;
-            }
-            return null;
+            if (messages.TryGetValue((type, name), out var found)) return found;
+            MethodInfo m = null;
+            for (var t = type; t != null && t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
+                m = t.GetMethods(All | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name);
+            return messages[(type, name)] = m;
         }
 
         internal static object Call(Component c, string name, params object[] args)

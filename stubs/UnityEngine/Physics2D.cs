@@ -140,13 +140,19 @@ namespace UnityEngine
         internal static void Step()
         {
             var all = Colliders(-1).ToList();
+            var index = new Dictionary<Collider2D, int>();
+            for (int i = 0; i < all.Count; i++) index[all[i]] = i;
+            var boxes = all.Select(c => c.Box).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
-            for (int i = 0; i < all.Count; i++)
-                for (int j = i + 1; j < all.Count; j++)
+            // Only pairs with a body in them touch, as in the engine: each moving box against all.
+            foreach (var a in all.Where(Moves))
+                foreach (var b in all)
                 {
-                    var a = all[i]; var b = all[j];
-                    if (a.gameObject == b.gameObject || ignored.Contains((a, b)) || !(Moves(a) || Moves(b))) continue;
-                    if (Overlap(a.Box, b.Box)) now.Add((a, b));
+                    int i = index[a], j = index[b];
+                    if (i == j || Moves(b) && j < i) continue;
+                    var pair = i < j ? (a, b) : (b, a);
+                    if (ReferenceEquals(a.gameObject, b.gameObject) || ignored.Contains(pair)) continue;
+                    if (Overlap(boxes[i], boxes[j])) now.Add(pair);
                 }
             foreach (var p in now.Where(p => !touching.Contains(p)).ToList()) Contact(p.Item1, p.Item2, "Enter");
             foreach (var p in touching.Where(p => !now.Contains(p)).ToList()) if (p.Item1 && p.Item2) Contact(p.Item1, p.Item2, "Exit");
