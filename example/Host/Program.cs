@@ -148,7 +148,8 @@ public static class Program
             Input.mousePosition = new Vector3(float.Parse(words[0], CultureInfo.InvariantCulture), float.Parse(words[1], CultureInfo.InvariantCulture), 0);
             next = 2;
         }
-        if (words.Length <= next) { Frames(1); return; }
+        // A move takes a couple of frames, as a hand's would: what follows the mouse catches up.
+        if (words.Length <= next) { Frames(2); return; }
         var button = KeyCode.Mouse0 + int.Parse(words[next]);
         string how = words.Length > next + 1 ? words[next + 1] : "click";
         if (how != "up") { Input.SetKey(button, true); Frames(1); }
