@@ -124,7 +124,11 @@ public static class MainScene
         Panel<DialogueController>("DialogueController");
         Panel<WorldMapController>("WorldMap");
         Panel<ChallengeUI>("ChallengeUI", shown: true, parent: game.transform);
-        Panel<Trash>("Trash", shown: true, parent: game.transform);
+        var trash = Panel<Trash>("Trash", shown: true, parent: game.transform);
+        trash.gameObject.layer = LayerMask.NameToLayer("Trash");
+        trash.trashLayer = LayerMask.GetMask("Trash");
+        trash.transform.position = new Vector3(290, -160, 0);
+        trash.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(30, 30);
 
         Panel<PlayerUI>("PlayerUI");
         Panel<HouseUI>("HouseUI");
@@ -165,11 +169,12 @@ public static class MainScene
 
         // The drag handlers act on a click after the UI has had it (a right click that opens a
         // player's panel is not closed again by the UI's right-click close).
+        // The item drag handler goes first, so the click that picks an item up does not also drop it.
+        Add<ObjectDragHandler>("ObjectDragHandler").TileLayer = LayerMask.GetMask("Tile");
         var drag = Add<NewDragHandler>("NewDragHandler");
         drag.PlayerLayer = LayerMask.GetMask("Player");
         drag.TileLayer = LayerMask.GetMask("Tile");
         drag.SlotObjectLayer = LayerMask.GetMask("SlotObject");
-        Add<ObjectDragHandler>("ObjectDragHandler").TileLayer = LayerMask.GetMask("Tile");
     }
 
     static List<Tutorial.TutorialEvent> Events(string names) =>
