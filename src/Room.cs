@@ -539,9 +539,7 @@ public class Room : MonoBehaviour {
         else if (!connectedLeftRoom && connectedRightRoom)
         {
             setLeftRoof(roomAbove.GetComponent<Room>());
-            // This value is "Left" with a capital letter, not the "left" that setLeftRoof stores
-            // just before.
-            roomAbove.GetComponent<Room>().roofType = "Left";
+            roomAbove.GetComponent<Room>().roofType = "left";
         }
 
         expandHouseButtonUpCanvas.gameObject.SetActive(false);

@@ -35,8 +35,14 @@ public static class MainScene
         var canvas = g.AddComponent<Canvas>();
         canvas.enabled = shown;
         var c = g.AddComponent<T>();
-        var f = typeof(T).GetField("canvas", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        if (f != null && f.FieldType == typeof(Canvas)) f.SetValue(c, canvas);
+        foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.FieldType == typeof(Canvas)))
+        {
+            if (f.Name == "canvas") { f.SetValue(c, canvas); continue; }
+            // The panel's other canvases (its pages) start hidden too.
+            var page = Root(f.Name, g.transform).AddComponent<Canvas>();
+            page.enabled = false;
+            f.SetValue(c, page);
+        }
         return c;
     }
 
@@ -143,7 +149,7 @@ public static class MainScene
         Panel<SwatQuitStartUI>("SwatQuitStartUI");
         Panel<SwatQuitOutcomeUI>("SwatQuitOutcomeUI");
         Panel<MedTrialUI>("MedTrialUI");
-        Panel<HouseExpandUI>("HouseExpandUI");
+        Panel<HouseExpandUI>("HouseExpandUI", shown: true);
         Panel<ContestReminderUI>("ContestReminderUI", parent: game.transform);
         Panel<ChampionshipUnlockedUI>("ChampionshipUnlockedUI");
         Panel<PlayerStatusUI>("PlayerStatusUI");

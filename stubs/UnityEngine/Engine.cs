@@ -408,7 +408,9 @@ namespace UnityEngine
         /// </summary>
         public static void FillPlaceholders(Component c, ICollection<string> given = null)
         {
-            if (IsEngineType(c.GetType())) return;
+            // Once per component: a prefab's copies keep what their prefab data left.
+            if (IsEngineType(c.GetType()) || c.placeholdersFilled) return;
+            c.placeholdersFilled = true;
             for (var t = c.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 foreach (var f in t.GetFields(All | BindingFlags.DeclaredOnly))
                 {

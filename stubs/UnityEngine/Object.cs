@@ -148,6 +148,7 @@ namespace UnityEngine
     public class Component : Object
     {
         internal GameObject gameObjectRef;
+        internal bool placeholdersFilled;
         public GameObject gameObject => gameObjectRef;
         public Transform transform => gameObjectRef.transform;
         public override string name { get => gameObjectRef.name; set => gameObjectRef.name = value; }

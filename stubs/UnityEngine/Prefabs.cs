@@ -117,6 +117,18 @@ namespace UnityEngine
                 return list;
             }
             if (typeof(Events.UnityEventBase).IsAssignableFrom(t)) return Listeners(v, t, root);
+            if (typeof(Object).IsAssignableFrom(t) && v.ValueKind == JsonValueKind.Object)
+            {
+                // Art described by its size: a blank object of the type with those values.
+                var o = Engine.Blank(t, v.TryGetProperty("name", out var n) ? n.GetString() : "", null);
+                foreach (var p in v.EnumerateObject().Where(p => p.Name != "name"))
+                {
+                    var pi = t.GetProperty(p.Name);
+                    if (pi != null) pi.SetValue(o, Convert(p.Value, pi.PropertyType, root));
+                    else t.GetField(p.Name).SetValue(o, Convert(p.Value, t.GetField(p.Name).FieldType, root));
+                }
+                return o;
+            }
             if (typeof(Object).IsAssignableFrom(t) && v.ValueKind == JsonValueKind.String)
             {
                 var s = v.GetString();

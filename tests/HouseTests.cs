@@ -1,0 +1,42 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class HouseTests
+{
+    static Room Start => HouseController.controller.rooms[0];
+    static string Button(Room room, string name) => "@" + EngineView.Path(room.gameObject) + "/" + name;
+
+    [Fact]
+    public void TrophiesLetTheHouseGrowAndTheRoofsFollow()
+    {
+        Scene.NewGame();
+        Scene.Run("click " + Button(Start, "roomRightButton"));
+        Assert.Single(HouseController.controller.rooms);
+        Assert.True(Scene.Get<HouseExpandUI>().champCanvas.enabled);
+
+        Scene.Run("call HouseExpandUI.close", "call UIController.closeHouseExpandUI", "call Bank.giveTrophies 3", "click " + Button(Start, "roomRightButton"), "wait 1");
+        var right = HouseController.controller.rooms[1];
+        Assert.Equal(2, right.column);
+        Assert.Equal(Start.transform.position.x + 207, right.transform.position.x, 1);
+        Assert.Contains("Game/HUD/playerCountText: 1/4", Scene.Run("screen"));
+        Assert.Contains(GameController.controller.tiles.Select(t => t.GetComponent<Tile>()), t => t.room == right);
+
+        Scene.Run("click " + Button(right, "roomAboveButton"), "click " + Button(Start, "roomAboveButton"), "wait 1");
+        var above = HouseController.controller.rooms[3];
+        Assert.Equal(2, above.floor);
+        Assert.Equal(1, above.column);
+        Assert.Equal("left", above.roofType);
+        Assert.Equal(Start.transform.position.y + 73, above.transform.position.y, 1);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void BuyingARoofSwapsTheRoomsRoof()
+    {
+        Scene.NewGame();
+        Scene.Run("call Bank.giveMoney 1000", "click " + Button(Start, "houseUIButton"), "call HouseUI.nextright", "call HouseUI.buyItem");
+        Assert.Equal(1150 - Utils.getItemIdBuyPrice(Item.ItemId.Roof2), Game.current.money);
+        Assert.Equal(Item.ItemId.Roof2, Start.roof.GetComponent<Item>().itemID);
+    }
+}
