@@ -252,6 +252,7 @@ public class Contest : MonoBehaviour {
   /// </summary>
   void endAutomated(){
     contestStarted = false;
+    WorldMapController.controller.setTournamentEnded(contestID);
     int starReward = 0;
     // The highest nonzero chance decides the range. With chances[2] above zero, the result is only
     // 3 or 2. Random.Range(0,100) gives 0 to 99, so a chance of 0.5 passes on 0 to 50, which is 51

@@ -19,7 +19,7 @@ public static class MainScene
     {
         RestoreStatics();
         Engine.Reset();
-        Engine.LoadScene(Build);
+        Engine.LoadScene(Build, Arrange);
     }
 
     /// <summary>A scene object: its art is missing, so it is a blank object.</summary>
@@ -128,7 +128,7 @@ public static class MainScene
         tutorial.firstPlayerRosterOpenScene = Events("ToolTipPlayerRoster");
         tutorial.firstAchievementsOpenScene = Events("ToolTipAchievements");
         Panel<DialogueController>("DialogueController");
-        Panel<WorldMapController>("WorldMap");
+        WorldMap(Panel<WorldMapController>("WorldMap"));
         Panel<ChallengeUI>("ChallengeUI", shown: true, parent: game.transform);
         var trash = Panel<Trash>("Trash", shown: true, parent: game.transform);
         trash.gameObject.layer = LayerMask.NameToLayer("Trash");
@@ -154,10 +154,17 @@ public static class MainScene
         Panel<ChampionshipUnlockedUI>("ChampionshipUnlockedUI");
         Panel<PlayerStatusUI>("PlayerStatusUI");
         Panel<AchievementsUI>("AchievementsUI");
-        Panel<ContestEntryUI>("ContestEntryUI");
-        Panel<ContestLockedUI>("ContestLockedUI");
+        ContestEntry(Panel<ContestEntryUI>("ContestEntryUI", shown: true));
+        var locked = Panel<ContestLockedUI>("ContestLockedUI", shown: true);
+        locked.holder = Root("holder", locked.transform);
+        locked.holder.SetActive(false);
         Panel<ChoosePlayerUI>("ChoosePlayerUI");
-        Panel<WinFailUI>("WinFailUI");
+        var winFail = Panel<WinFailUI>("WinFailUI", shown: true);
+        winFail.autoWinUI = Page<AutoWinUI>(winFail, "AutoWinUI");
+        winFail.manualWinUI = Page<ManualWinUI>(winFail, "ManualWinUI");
+        winFail.loseUI = Page<LoseUI>(winFail, "LoseUI");
+        Images(winFail.autoWinUI.GetComponent<AutoWinUI>().stars, 3, winFail.autoWinUI);
+        Images(winFail.manualWinUI.GetComponent<ManualWinUI>().stars, 3, winFail.manualWinUI);
         Panel<BonusUI>("BonusUI");
         Panel<ScoutBonusUI>("ScoutBonusUI");
         Panel<RegionUnlockUI>("RegionUnlockUI");
@@ -181,6 +188,90 @@ public static class MainScene
         drag.PlayerLayer = LayerMask.GetMask("Player");
         drag.TileLayer = LayerMask.GetMask("Tile");
         drag.SlotObjectLayer = LayerMask.GetMask("SlotObject");
+    }
+
+    /// <summary>Panels that open by showing a holder: their parts lie inside it.</summary>
+    static void Arrange()
+    {
+        foreach (var (panel, holder) in new (Component, GameObject)[] {
+            (Scene<ContestEntryUI>(), Scene<ContestEntryUI>().holder), (Scene<ContestLockedUI>(), Scene<ContestLockedUI>().holder) })
+            foreach (Transform part in panel.transform)
+                if (part.gameObject != holder) part.SetParent(holder.transform, false);
+    }
+
+    static T Scene<T>() where T : Component => (T)Engine.FindInScene(typeof(T));
+
+    static void Images(List<UnityEngine.UI.Image> list, int count, GameObject parent)
+    {
+        for (int i = 0; i < count; i++) list.Add(Root("star" + (i + 1), parent.transform).AddComponent<UnityEngine.UI.Image>());
+    }
+
+    /// <summary>A page of a panel: a hidden child with its own component.</summary>
+    static GameObject Page<T>(Component panel, string name) where T : Component
+    {
+        var page = Root(name, panel.transform);
+        page.SetActive(false);
+        page.AddComponent<T>();
+        return page;
+    }
+
+    /// <summary>The contest entry: five player slots with their skill readouts, three stars.</summary>
+    static void ContestEntry(ContestEntryUI entry)
+    {
+        entry.holder = Root("holder", entry.transform);
+        entry.holder.SetActive(false);
+        for (int i = 0; i < 5; i++)
+        {
+            int slot = i;
+            var button = Root("PlayerSlot" + (i + 1), entry.holder.transform);
+            var trigger = button.AddComponent<UnityEngine.EventSystems.EventTrigger>();
+            On(trigger, UnityEngine.EventSystems.EventTriggerType.PointerEnter, () => entry.hoverButton(slot));
+            var click = new UnityEngine.EventSystems.EventTrigger.Entry { eventID = UnityEngine.EventSystems.EventTriggerType.PointerClick };
+            click.callback.AddListener(entry.pointerClick);
+            trigger.triggers.Add(click);
+            entry.playerButtons.Add(button);
+            entry.statImages.Add(Root("StatImage" + (i + 1), entry.holder.transform).AddComponent<UnityEngine.UI.Image>());
+            entry.statTexts.Add(Root("StatText" + (i + 1), entry.holder.transform).AddComponent<UnityEngine.UI.Text>());
+        }
+        for (int i = 0; i < 3; i++)
+        {
+            entry.stars.Add(Root("Star" + (i + 1), entry.holder.transform));
+            entry.starTexts.Add(Root("StarText" + (i + 1), entry.holder.transform).AddComponent<UnityEngine.UI.Text>());
+        }
+    }
+
+    /// <summary>
+    /// The world map: a location button for each contest that has one, the cities of each region
+    /// in a group that shows when the region unlocks, the starter island open from the start.
+    /// </summary>
+    static void WorldMap(WorldMapController worldMap)
+    {
+        worldMap.map = Root("map", worldMap.transform).transform;
+        // The map art's size, which bounds scrolling and panning.
+        worldMap.mapImage = Root("mapImage", worldMap.map).AddComponent<UnityEngine.UI.Image>();
+        ((RectTransform)worldMap.mapImage.transform).sizeDelta = new Vector2(1200, 700);
+        var regions = new[] { ("Africa", "Johannesburg", "Cairo"), ("Australia", "Tehran", "Sydney"), ("Europe", "Kyiv", "Paris"),
+            ("America", "Houston", "NewYorkCity"), ("Asia", "Beijing", "Tokyo"), ("Kim", "KimFinal", "KimFinal"),
+            ("StarterIsland", "StarterIslandChamp", "StarterIslandAuto") };
+        var lists = new List<List<GameObject>>();
+        foreach (var (region, first, last) in regions)
+        {
+            var group = Root(region, worldMap.map);
+            group.SetActive(region == "StarterIsland");
+            lists.Add(new List<GameObject> { group });
+            for (var id = Enum.Parse<Contest.ContestID>(first); id <= Enum.Parse<Contest.ContestID>(last); id++)
+            {
+                var button = Root(id.ToString(), group.transform);
+                button.AddComponent<UnityEngine.UI.Button>();
+                button.AddComponent<LocationButton>().contestID = id;
+                var location = button.GetComponent<LocationButton>();
+                (location.star1, location.star2, location.star3) = (Root("star1", button.transform), Root("star2", button.transform), Root("star3", button.transform));
+                foreach (var star in new[] { location.star1, location.star2, location.star3 }) star.SetActive(false);
+                worldMap.locationButtons.Add(button);
+            }
+        }
+        (worldMap.region15uttons, worldMap.region2Buttons, worldMap.region3Buttons, worldMap.region4Buttons, worldMap.region5Buttons) =
+            (lists[0], lists[1], lists[2], lists[3], lists[4]);
     }
 
     static List<Tutorial.TutorialEvent> Events(string names) =>

@@ -32,16 +32,20 @@ namespace UnityEngine
 
         /// <summary>
         /// Loads a scene: build creates its objects; then the placeholders fill what they leave
-        /// out, and Awake and OnEnable run, as when the engine loads a scene.
+        /// out, arrange may place them, and Awake and OnEnable run, as when the engine loads a scene.
         /// </summary>
-        public static void LoadScene(Action build)
+        public static void LoadScene(Action build, Action arrange = null)
         {
             loading = true;
-            try { build(); }
+            try
+            {
+                build();
+                foreach (var g in sceneObjects.ToList())
+                    foreach (var c in g.components.ToList()) FillPlaceholders(c);
+                arrange?.Invoke();
+            }
             finally { loading = false; }
             var objects = sceneObjects.ToList();
-            foreach (var g in objects)
-                foreach (var c in g.components.ToList()) FillPlaceholders(c);
             foreach (var g in objects.Where(o => o.transform.parent == null)) Refresh(g);
         }
 

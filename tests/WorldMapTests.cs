@@ -1,0 +1,59 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class WorldMapTests
+{
+    const string Entry = "@ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)";
+
+    static void Choose(int slot, string entry)
+    {
+        Scene.Run("mouse @ContestEntryUI/holder/PlayerSlot" + slot, "click @ContestEntryUI/holder/PlayerSlot" + slot,
+            "click " + entry, "call ChoosePlayerUI.chooseSelectedPlayer");
+    }
+
+    [Fact]
+    public void AnAutomatedContestSendsThePlayersAwayAndPaysOnReturn()
+    {
+        Scene.NewGame();
+        Game.current.unlocks[Utils.Unlocks.Bonus2x] = true;
+        Scene.Run("call UIController.showRecruitUI", "call RecruitUI.hireCandidate", "call GameController.showWorldMap", "wait 1",
+            "click @WorldMap/map/StarterIsland/StarterIslandAuto");
+        Choose(1, Entry);
+        Choose(2, Entry);
+        var contest = GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>();
+        float money = Game.current.money;
+
+        Scene.Run("call ContestEntryUI.startContest", "wait 2");
+        Assert.Equal(money - contest.contestCost, Game.current.money);
+        Assert.All(GameController.players.Values, p => Assert.False(p.activeSelf));
+        Assert.True(contest.contestStarted);
+
+        Scene.Run("wait " + contest.contestDuration);
+        Assert.False(contest.contestStarted);
+        Assert.Equal(money - contest.contestCost + contest.moneyReward3, Game.current.money);
+        Assert.Equal(contest.fameReward3, Game.current.fame);
+        Assert.Equal(3, Game.current.journal.contestStarWins[Contest.ContestID.StarterIslandAuto]);
+        Assert.All(GameController.players.Values, p => Assert.True(p.activeSelf));
+        Assert.False(contest.locationButton.timeText.enabled);
+        Assert.Contains("WinFailUI/AutoWinUI/moneyRewardText: " + contest.moneyReward3, Scene.Run("screen"));
+        Scene.Run("call WinFailUI.closeAutoWin", "wait 2");
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ALockedCityTellsWhatItNeedsAndAStartWithoutMoneyIsRefused()
+    {
+        Scene.NewGame();
+        Game.current.unlocks[Utils.Unlocks.Africa] = true;
+        Scene.Run("call GameController.showWorldMap", "wait 10", "call RegionUnlockUI.close", "click @WorldMap/map/Africa/Baghdad");
+        var baghdad = GameController.controller.contests[Contest.ContestID.Baghdad].GetComponent<Contest>();
+        Assert.Contains("requiredFameText: " + baghdad.fameToUnlock, Scene.Run("screen"));
+
+        Scene.Run("call ContestLockedUI.close", "call Bank.takeMoney 140", "click @WorldMap/map/StarterIsland/StarterIslandAuto");
+        Choose(1, Entry);
+        Scene.Run("call ContestEntryUI.startContest");
+        Assert.Equal(10, Game.current.money);
+        Assert.False(GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>().contestStarted);
+    }
+}
