@@ -62,7 +62,6 @@ public class FGMiniGame: MiniGame {
     // Use this for initialization
     private void Start() {
         RectTransform bottomPanel = (RectTransform)transform;
-        start();
     }
 
     public void start(Player _player) {

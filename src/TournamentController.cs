@@ -444,17 +444,19 @@ public class TournamentController : MonoBehaviour
 		List<Utils.GameType> miniGames = new List<Utils.GameType>();
 		List<GameObject> playerObject = new List<GameObject>();
 		List<Vector3> miniGamePos = new List<Vector3>();
-		// The index i counts every non-null entry, busy or not, so the game type, object and
-		// position stay lined up with the player's slot among the non-null players.
+		// The game type follows the player's slot, as in startTournament; the index i counts every
+		// non-null entry, busy or not, so the seat object and position stay lined up with it.
 		int i = 0;
+		int slot = -1;
 		foreach(Player player in this.players)
 		{
+			slot++;
 			if(player == null)
 				continue;
 			if(!player.inMiniGame)
 			{
 				players.Add (player);
-				miniGames.Add (contest.gameTypes[i]);
+				miniGames.Add (contest.gameTypes[slot]);
 				playerObject.Add(playerObjects[i]);
 				miniGamePos.Add (miniGamePositions[i]);
 			}

@@ -78,7 +78,8 @@ public static class MainScene
         gameController.house = house;
         Add<SkillHandler>("SkillHandler");
         Add<MiniGameController>("MiniGameController");
-        Add<TournamentController>("TournamentController");
+        var tournament = Panel<TournamentController>("TournamentController");
+        for (int i = 0; i < 5; i++) tournament.miniGamePositions.Add(new Vector3(-160 + 80 * i, 60, 0));
         Add<FinalFight>("FinalFight");
         Add<CursorController>("CursorController");
 
@@ -124,10 +125,15 @@ public static class MainScene
             "PointToScoutLevel WaitForHirePlayer WaitForPlacePlayer NubbyDialogue14 WaitFor50Fame PointToWorldMapIcon SwitchToWorldMapScene");
         tutorial.worldMapScene = Events("WaitForWorldMapOpen ToolTipWorldMap1 WaitForContestOpen ToolTipContestOpen WaitForChoosePlayerOpen " +
             "WaitForContestPlayerPick ToolTipContest2 WaitForContestEnd PointAtRegionalChampionship HideAndFadeTutorial");
+        // The story's cutscenes after each championship, then the Kim fight's two endings.
+        for (int i = 1; i <= 6; i++)
+            typeof(Tutorial).GetField("kimScene" + i).SetValue(tutorial, Events("PlayKimCinematicScene" + i + " HideAndFadeTutorial CheckBonusUI"));
+        tutorial.kimScene7 = Events("PlayCinematicSceneWinNKTeam HideAndFadeTutorial StartKimPhase2");
+        tutorial.kimScene8 = Events("PlayCinematicSceneWinKim HideAndFadeTutorial StartFinalFight");
         tutorial.firstItemShopOpenScene = Events("ToolTipItemShop ToolTipTrashCan");
         tutorial.firstPlayerRosterOpenScene = Events("ToolTipPlayerRoster");
         tutorial.firstAchievementsOpenScene = Events("ToolTipAchievements");
-        Panel<DialogueController>("DialogueController");
+        Panel<DialogueController>("DialogueController", shown: true);
         WorldMap(Panel<WorldMapController>("WorldMap"));
         Panel<ChallengeUI>("ChallengeUI", shown: true, parent: game.transform);
         var trash = Panel<Trash>("Trash", shown: true, parent: game.transform);

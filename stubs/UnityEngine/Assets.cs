@@ -158,11 +158,30 @@ namespace UnityEngine
     {
         readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        /// <summary>The clips' animation events, from prefab data: "State seconds method".</summary>
+        public List<string> clipEvents = new List<string>();
+        /// <summary>The state that plays when the animator is switched on.</summary>
+        public string defaultState;
+        int plays;
         public string state { get; private set; }
         public float speed = 1f;
-        public void Play(string stateName) => state = stateName;
-        public void Play(string stateName, int layer) => state = stateName;
-        public void Play(string stateName, int layer, float time) => state = stateName;
+        public void Play(string stateName) => Play(stateName, -1, 0f);
+        public void Play(string stateName, int layer) => Play(stateName, layer, 0f);
+        /// <summary>Nothing is drawn; the state's animation events are called at their times.</summary>
+        public void Play(string stateName, int layer, float time)
+        {
+            state = stateName;
+            int play = ++plays;
+            foreach (var e in clipEvents.Select(e => e.Split(' ')).Where(e => e[0] == stateName))
+                Engine.After(float.Parse(e[1], System.Globalization.CultureInfo.InvariantCulture), () =>
+                {
+                    if (play == plays && !destroyed && isActiveAndEnabled) gameObject.SendMessage(e[2]);
+                });
+        }
+        internal override void EnabledChanged()
+        {
+            if (enabled && !string.IsNullOrEmpty(defaultState)) Play(defaultState);
+        }
         public void SetInteger(string n, int v) => ints[n] = v;
         public int GetInteger(string n) => ints.TryGetValue(n, out var v) ? v : 0;
         public void SetBool(string n, bool v) => bools[n] = v;

@@ -26,6 +26,7 @@ namespace UnityEngine
         internal static void RequestQuit() => QuitRequested?.Invoke();
 
         static bool loading;
+        static float fixedTime;
 
         /// <summary>Exceptions that the game's messages threw (logged, as the engine does).</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
@@ -54,9 +55,9 @@ namespace UnityEngine
         {
             // The old scene is unloaded: its objects are destroyed (OnDisable, OnDestroy).
             foreach (var g in sceneObjects.Where(o => o.transform.parent == null).ToList()) DestroyNow(g);
-            sceneObjects.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear();
+            sceneObjects.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); timed.Clear();
             awoken.Clear(); enabledNow.Clear(); started.Clear(); Errors.Clear();
-            Time.Reset(); Input.Clear(); Physics2D.Reset(); Camera.mainCamera = null;
+            Time.Reset(); Input.Clear(); fixedTime = 0; Physics2D.Reset(); Camera.mainCamera = null;
             QuitRequested = null;
         }
 
@@ -150,12 +151,19 @@ namespace UnityEngine
             Time.Advance(dt);
             foreach (var c in AllLive())
                 if (!started.Contains(c) && Live(c)) { started.Add(c); Call(c, "Start"); }
-            Physics2D.Step();
-            foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "FixedUpdate");
+            // Fixed steps of fixedDeltaTime, as many as the frame's time holds.
+            for (fixedTime += Time.deltaTime; fixedTime >= Time.fixedDeltaTime; fixedTime -= Time.fixedDeltaTime)
+            {
+                Time.inFixedStep = true;
+                Physics2D.Step();
+                foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "FixedUpdate");
+                Time.inFixedStep = false;
+            }
             Physics2D.MouseEvents();
             foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "Update");
             RunCoroutines();
             RunInvokes();
+            RunTimed();
             foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "LateUpdate");
             foreach (var c in AllLive()) if (Live(c)) { Call(c, "OnWillRenderObject"); Call(c, "OnRenderObject"); }
             EndOfFrame();
@@ -231,6 +239,21 @@ namespace UnityEngine
             foreach (var co in coroutines.ToList())
                 if (!co.done && co.stack.Count > 0 && (co.waitFor != null ? co.waitFor.done : true) && co.waitUntil <= Time.time) Step(co);
             coroutines.RemoveAll(c => c.done);
+        }
+
+        static readonly List<(float at, Action action)> timed = new List<(float, Action)>();
+
+        /// <summary>Runs an action of the engine's own (an animation event) after a delay of game time.</summary>
+        internal static void After(float delay, Action action) => timed.Add((Time.time + delay, action));
+
+        static void RunTimed()
+        {
+            foreach (var t in timed.Where(t => t.at <= Time.time).ToList())
+            {
+                timed.Remove(t);
+                try { t.action(); }
+                catch (TargetInvocationException e) { Errors.Add(e.InnerException); Debug.LogError("animation event: " + e.InnerException); }
+            }
         }
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat) => invokes.Add((owner, method, Time.time + time, repeat));
@@ -441,6 +464,13 @@ namespace UnityEngine
                 }
         }
 
+        /// <summary>A blank renderer shows a blank sprite named after its object.</summary>
+        internal static Component Dress(Component c)
+        {
+            if (c is SpriteRenderer r && r.sprite == null) r.sprite = (Sprite)Blank(typeof(Sprite), c.name, null);
+            return c;
+        }
+
         /// <summary>A blank object of an engine type, named after what it stands for.</summary>
         public static Object Blank(Type t, string name, GameObject parent)
         {
@@ -451,7 +481,7 @@ namespace UnityEngine
                 if (t == typeof(GameObject)) return g;
                 if (t == typeof(Transform) || t == typeof(RectTransform) || t == typeof(Component)) return g.transform;
                 if (t.IsAbstract) return null;
-                return g.AddComponent(t);
+                return Dress(g.AddComponent(t));
             }
             if (t.IsAbstract) return null;
             var o = (Object)Activator.CreateInstance(t, true);

@@ -107,7 +107,7 @@ namespace UnityEngine
         {
             foreach (var c in components)
                 if (t.IsInstanceOfType(c) && !c.destroyed) return c;
-            if (Engine.MakesBlank(this, t)) return AddComponent(t);
+            if (Engine.MakesBlank(this, t)) return Engine.Dress(AddComponent(t));
             return null;
         }
         public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
@@ -172,8 +172,14 @@ namespace UnityEngine
         public bool enabled
         {
             get => enabledValue;
-            set { if (enabledValue == value) return; enabledValue = value; if (gameObjectRef != null && !gameObjectRef.isAsset) Engine.Refresh(gameObjectRef); }
+            set
+            {
+                if (enabledValue == value) return;
+                enabledValue = value;
+                if (gameObjectRef != null && !gameObjectRef.isAsset) { Engine.Refresh(gameObjectRef); EnabledChanged(); }
+            }
         }
+        internal virtual void EnabledChanged() { }
         public bool isActiveAndEnabled => enabled && gameObjectRef.activeInHierarchy;
     }
 

@@ -48,7 +48,13 @@ namespace UnityEngine
         internal override Vector2 Size => new Vector2(radius * 2, radius * 2);
     }
 
-    public class PolygonCollider2D : Collider2D { }
+    public class PolygonCollider2D : Collider2D
+    {
+        public Vector2[] points = new Vector2[0];
+        /// <summary>Tested as the box around its points.</summary>
+        internal override Vector2 Size => points.Length == 0 ? Vector2.one
+            : new Vector2(points.Max(p => p.x) - points.Min(p => p.x), points.Max(p => p.y) - points.Min(p => p.y));
+    }
 
     public class Collision2D
     {

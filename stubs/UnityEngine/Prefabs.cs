@@ -213,7 +213,7 @@ namespace UnityEngine
             return null;
         }
 
-        /// <summary>The text screen: the active objects under each enabled Canvas that show text or take clicks.</summary>
+        /// <summary>The text screen: the active objects under each enabled Canvas that show text, take clicks or can be hit.</summary>
         public static string Screen()
         {
             var sb = new StringBuilder();
@@ -233,9 +233,11 @@ namespace UnityEngine
             var text = g.components.OfType<UI.Text>().FirstOrDefault(t => t.enabled);
             var input = g.components.OfType<UI.InputField>().FirstOrDefault();
             bool clickable = g.components.Any(c => c is UI.Button || c is EventSystems.EventTrigger || c is UI.Toggle || c is EventSystems.IPointerClickHandler);
+            bool target = g.components.Any(c => c is Collider2D);
             if (input != null) sb.Append(Path(g)).Append(" [").Append(input.text).Append("]\n");
             else if (text != null && text.text.Length > 0) sb.Append(Path(g)).Append(": ").Append(text.text.Replace("\n", " / ")).Append('\n');
             else if (clickable) sb.Append(Path(g)).Append(" (button)\n");
+            else if (target) sb.Append(Path(g)).Append(" (target)\n");
             foreach (var c in g.transform.children.ToList()) Walk(c.gameObject, sb);
         }
     }

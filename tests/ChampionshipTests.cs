@@ -1,0 +1,158 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ChampionshipTests
+{
+    static Player Player => GameController.players.Values.First().GetComponent<Player>();
+
+    /// <summary>The starter championship with the one player, through the dialogue to the countdown.</summary>
+    static void EnterStarterChampionship()
+    {
+        Scene.NewGame();
+        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/map/StarterIsland/StarterIslandChamp",
+            "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
+            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
+            "call ContestEntryUI.startContest", "wait 6");
+        for (int i = 0; i < 30 && DialogueController.controller.active; i++) Scene.Run("key Space");
+        Assert.False(DialogueController.controller.active);
+        Scene.Run("wait 5");
+    }
+
+    [Fact]
+    public void WinningTheStarterChampionshipGivesATrophyAndTheRewards()
+    {
+        EnterStarterChampionship();
+        var contest = GameController.controller.contests[Contest.ContestID.StarterIslandChamp].GetComponent<Contest>();
+        int caps = Player.playerInfo.skillCaps[Utils.GameType.FPS];
+        Scene.Run("wait 90");
+
+        Assert.Equal(1, Game.current.trophies);
+        Assert.Equal(150 + contest.moneyReward1, Game.current.money);
+        Assert.Equal(contest.fameReward1, Game.current.fame);
+        Assert.True(Game.current.unlocks[Utils.Unlocks.Africa]);
+        Assert.Equal(1, Game.current.journal.contestStarWins[Contest.ContestID.StarterIslandChamp]);
+        Assert.Equal(caps, Player.playerInfo.skillCaps[Utils.GameType.FPS]);
+        Assert.True(Scene.Get<WinFailUI>().manualWinUI.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void APlayerInTheSecondSlotPlaysTheSecondSlotsGame()
+    {
+        Scene.NewGame();
+        var cairo = GameController.controller.contests[Contest.ContestID.Cairo].GetComponent<Contest>();
+        Assert.Equal(new[] { Utils.GameType.FPS, Utils.GameType.FG }, cairo.gameTypes);
+        TournamentController.controller.startTournament(new System.Collections.Generic.List<Player> { null, Player }, cairo);
+        Scene.Run("wait 6");
+        for (int i = 0; i < 40 && DialogueController.controller.active; i++) Scene.Run("key Space");
+        for (int i = 0; i < 100 && MiniGameController.controller.miniGames.Count == 0; i++) Scene.Run("wait 0.1");
+        Assert.NotNull(MiniGameController.controller.miniGames.Single().GetComponent<FGMiniGame>());
+    }
+
+    [Fact]
+    public void SurrenderingLosesTheChampionship()
+    {
+        EnterStarterChampionship();
+        Scene.Run("call TournamentController.showSurrender", "call TournamentController.cancelSurrender");
+        Assert.False(TournamentController.controller.surrenderUI.activeSelf);
+        Scene.Run("call TournamentController.showSurrender", "call TournamentController.surrender", "wait 1");
+        Assert.True(Scene.Get<WinFailUI>().loseUI.activeSelf);
+        Assert.Equal(0, Game.current.trophies);
+        Assert.Empty(MiniGameController.controller.miniGames);
+    }
+}
+
+public class MiniGameTests
+{
+    static Player Player => GameController.players.Values.First().GetComponent<Player>();
+
+    /// <summary>A round of a mini-game for the player training at the station, as its alert starts one.</summary>
+    static T Start<T>(Utils.GameType type) where T : MiniGame
+    {
+        MiniGameController.controller.startMiniGame(type, Player, Player.transform.position);
+        if (Scene.Get<MiniGameExplain>().canvas.enabled) Scene.Run("call MiniGameExplain.close");
+        Scene.Run("wait 1.2");
+        return Object.FindObjectOfType<T>();
+    }
+
+    static string At(GameObject g) => "@" + EngineView.Path(g);
+
+    /// <summary>Which ending the round showed: the hit or the miss.</summary>
+    static bool Won(GameObject exitHit, GameObject exitMiss)
+    {
+        bool hit = exitHit.GetComponent<Image>().enabled, miss = exitMiss.GetComponent<Image>().enabled;
+        Assert.NotEqual(hit, miss);
+        Scene.Run("wait 1");
+        Assert.False(Player.inMiniGame);
+        return hit;
+    }
+
+    static void AtTheStation()
+    {
+        Scene.NewGame();
+        Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse @Game/Ground/GroundTile(Clone)#17", "mouse @Game/Ground/GroundTile(Clone)#17 0 up");
+    }
+
+    [Fact]
+    public void FPS()
+    {
+        AtTheStation();
+        var game = Start<FPSMiniGame>(Utils.GameType.FPS);
+        for (int i = 0; i < 30 && game.redGuys.Count == 0; i++) Scene.Run("wait 0.1");
+        Scene.Run("mouse " + At(game.redGuys[0]) + " 0");
+        Assert.True(Won(game.exitHit, game.exitMiss));
+        game = Start<FPSMiniGame>(Utils.GameType.FPS);
+        Scene.Run("wait 1.2", "mouse " + At(game.gameObject) + " 0");
+        Assert.False(Won(game.exitHit, game.exitMiss));
+    }
+
+    [Fact]
+    public void FG()
+    {
+        AtTheStation();
+        var game = Start<FGMiniGame>(Utils.GameType.FG);
+        Scene.Run("mouse " + At(game.head) + " 0");
+        Assert.True(Won(game.exitHit, game.exitMiss));
+        Assert.True(Game.current.playedFirstFG);
+        game = Start<FGMiniGame>(Utils.GameType.FG);
+        Scene.Run("mouse " + At(game.leftHand) + " 0");
+        Assert.False(Won(game.exitHit, game.exitMiss));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void RTS()
+    {
+        AtTheStation();
+        var game = Start<RTSMiniGame>(Utils.GameType.RTS);
+        var blue = new[] { game.rockButtonBlue, game.paperButtonBlue, game.scissorButtonBlue }.Single(b => b.activeSelf);
+        Scene.Run("click " + At(blue));
+        Assert.True(Won(game.exitHit, game.exitMiss));
+        game = Start<RTSMiniGame>(Utils.GameType.RTS);
+        var red = new[] { game.rockButtonRed, game.paperButtonRed, game.scissorButtonRed }.First(b => b.activeSelf);
+        Scene.Run("click " + At(red));
+        Assert.False(Won(game.exitHit, game.exitMiss));
+    }
+
+    static readonly int[][] Lines = { new[] { 0, 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 8 }, new[] { 0, 3, 6 }, new[] { 1, 4, 7 }, new[] { 2, 5, 8 }, new[] { 0, 4, 8 }, new[] { 2, 4, 6 } };
+
+    [Fact]
+    public void MOBA()
+    {
+        AtTheStation();
+        var game = Start<MobaMiniGame>(Utils.GameType.MOBA);
+        Scene.Run("wait 1");
+        string Sign(int i) => game.signImages[i].GetComponent<Image>().color.a > 0 ? game.signImages[i].GetComponent<Image>().sprite.name : null;
+        // The empty spot that completes a line of the same sign wins.
+        var empty = Enumerable.Range(0, 9).Where(i => Sign(i) == null).ToList();
+        int win = empty.First(i => Lines.Any(l => l.Contains(i) && l.Where(j => j != i).Select(Sign).Distinct().Count() == 1 && l.Where(j => j != i).All(j => Sign(j) != null)));
+        Scene.Run("click " + At(game.signImages[win]));
+        Assert.True(Won(game.exitHit, game.exitMiss));
+
+        game = Start<MobaMiniGame>(Utils.GameType.MOBA);
+        Scene.Run("wait 1", "click " + At(game.signImages.First(s => s.GetComponent<Image>().color.a > 0)));
+        Assert.False(Won(game.exitHit, game.exitMiss));
+    }
+}
