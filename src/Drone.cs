@@ -154,9 +154,10 @@ public class Drone : SlotObject {
 		}
 		
 		_liveTimer += Time.deltaTime;
-		// Loss destroys the drone, but the damage step below still runs in this same frame.
+		// Loss destroys the drone, so no damage is done after it.
 		if(_liveTimer >= _timeToLive) {
 			Loss();
+			return;
 		}
 
 		_dmgTimer += Time.deltaTime;

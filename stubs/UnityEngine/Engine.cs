@@ -158,6 +158,8 @@ namespace UnityEngine
                 Physics2D.Step();
                 foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "FixedUpdate");
                 Time.inFixedStep = false;
+                // What a fixed step destroys is gone before the next one.
+                EndOfFrame();
             }
             Physics2D.MouseEvents();
             foreach (var c in AllLive()) if (started.Contains(c) && Live(c)) Call(c, "Update");
