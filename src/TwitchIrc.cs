@@ -49,7 +49,7 @@ public class TwitchIrc : MonoBehaviour
         connected = false;
         connectionFailed = false;
         string user = Username.ToLower(), channel = "#" + Channel.ToLower();
-        string pass = OauthToken.StartsWith("oauth:") ? OauthToken : "oauth:" + OauthToken;
+        string pass = OauthToken;
         var thread = new Thread(() => run(user, pass, channel)) { IsBackground = true };
         thread.Start();
     }
@@ -101,7 +101,12 @@ public class TwitchIrc : MonoBehaviour
                 break;
             case "NOTICE":
                 if (text.Contains("authentication failed") || text.Contains("Improperly formatted auth"))
-                    inbox.Enqueue(() => { connectionFailed = true; Disconnect(); });
+                    inbox.Enqueue(() =>
+                    {
+                        connectionFailed = true;
+                        Disconnect();
+                        if (OnExceptionThrown != null) OnExceptionThrown(new Exception(text));
+                    });
                 break;
             case "PRIVMSG":
                 var args = new Irc.ChannelMessageEventArgs(target, from, text);
