@@ -191,6 +191,8 @@ public class OptionsMenu : MonoBehaviour {
             }
         }
 
+        isMusicOn = settings.m_musicOn;
+        isSfxOn = settings.m_sfxOn;
         if (settings.m_musicOn)
         {
             musicOn.SetActive(true);

@@ -148,7 +148,12 @@ public static class MainScene
         Panel<ItemShop>("OldItemShop");
         Panel<ChooseColorUI>("ChooseColorUI");
         Panel<RecruitUI>("RecruitUI", parent: game.transform);
-        Panel<OptionsMenu>("OptionsMenu");
+        var options = Panel<OptionsMenu>("OptionsMenu");
+        options.lanDropdown = Root("lanDropdown", options.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        options.lanDropdown.AddOptions(Enum.GetNames(typeof(Language.Languages)).ToList());
+        options.lanDropdown.onValueChanged.AddListener(options.setLanguage);
+        options.resDropdown = Root("resDropdown", options.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        options.resDropdown.onValueChanged.AddListener(_ => options.setResolution());
         Panel<PauseMenu>("PauseMenu");
         var swat = Panel<SWATUI>("SWATUI");
         (swat.vignetteMin, swat.vignetteMax, swat.vignetteSpeed) = (0.2f, 0.6f, 0.01f);
