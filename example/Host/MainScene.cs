@@ -111,7 +111,18 @@ public static class MainScene
         Panel<Calendar>("Calendar", shown: true, parent: game.transform);
         Panel<UIController>("UIController", shown: true, parent: game.transform);
         Panel<Bank>("Bank", shown: true, parent: game.transform);
-        Add<NightHandler>("NightHandler", game.transform);
+        var night = Add<NightHandler>("NightHandler", game.transform);
+        // A night overlay over each place of the house's 3 x 3 rooms.
+        for (int floor = 0; floor < 3; floor++)
+            for (int column = 0; column < 3; column++)
+            {
+                var tile = Root("NightTile", night.transform).AddComponent<NightTile>();
+                tile.transform.position = new Vector3(-209.5f + 207 * column, -87.5f + 73 * floor, 0);
+                tile.gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
+                var box = tile.gameObject.AddComponent<BoxCollider2D>();
+                (box.size, box.isTrigger) = (new Vector2(200, 50), true);
+                night.nightTiles.Add(tile);
+            }
         var tutorial = Panel<Tutorial>("Tutorial");
         // The tutorial's sequences: the events in the order the enum lists them; CafeStart,
         // WaitForGameToLoad and SwitchToWorldMapScene hand on to the next list.

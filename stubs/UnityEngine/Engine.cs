@@ -55,7 +55,7 @@ namespace UnityEngine
         {
             // The old scene is unloaded: its objects are destroyed (OnDisable, OnDestroy).
             foreach (var g in sceneObjects.Where(o => o.transform.parent == null).ToList()) DestroyNow(g);
-            sceneObjects.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); timed.Clear();
+            sceneObjects.Clear(); coroutines.Clear(); invokes.Clear(); pendingDestroy.Clear(); timed.Clear(); version++;
             awoken.Clear(); enabledNow.Clear(); started.Clear(); Errors.Clear();
             Time.Reset(); Input.Clear(); fixedTime = 0; Physics2D.Reset(); Camera.mainCamera = null;
             QuitRequested = null;
@@ -126,6 +126,7 @@ namespace UnityEngine
         /// <summary>Runs Awake, OnEnable and OnDisable for an object's tree as its state now asks.</summary>
         internal static void Refresh(GameObject root)
         {
+            version++;
             if (root.isAsset || loading) return;
             foreach (var g in Tree(root).ToList())
                 foreach (var c in g.components.ToList())
@@ -179,9 +180,36 @@ namespace UnityEngine
                 if (at <= Time.time) { pendingDestroy.RemoveAll(d => ReferenceEquals(d.obj, obj) && d.at == at); DestroyNow(obj); }
         }
 
-        static List<Component> AllLive() =>
-            sceneObjects.ToList().Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.ToList())
-                .Where(c => c is MonoBehaviour && !c.destroyed).ToList();
+        /// <summary>Bumped whenever the scene's objects, components or their activity change.</summary>
+        internal static int version;
+        static int liveVersion = -1;
+        static List<Component> live;
+
+        static List<Component> AllLive()
+        {
+            if (liveVersion != version)
+            {
+                // The game's scripts: the engine's own UI parts get no messages.
+                live = sceneObjects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components)
+                    .Where(c => c is MonoBehaviour && !c.destroyed && c.GetType().Assembly != typeof(Engine).Assembly).ToList();
+                liveVersion = version;
+            }
+            return live;
+        }
+
+        static int collidersVersion = -1;
+        static List<Collider2D> colliders;
+
+        /// <summary>The scene's active, enabled 2D colliders.</summary>
+        internal static List<Collider2D> Colliders()
+        {
+            if (collidersVersion != version)
+            {
+                colliders = SceneComponents(typeof(Collider2D), false).Cast<Collider2D>().ToList();
+                collidersVersion = version;
+            }
+            return colliders.Where(c => c.enabled && !c.destroyed).ToList();
+        }
 
         // ---------------------------------------------------------------- coroutines and Invoke
 
@@ -285,6 +313,7 @@ namespace UnityEngine
         internal static void DestroyNow(Object obj)
         {
             if (ReferenceEquals(obj, null) || obj.destroyed) return;
+            version++;
             if (obj is GameObject g)
             {
                 foreach (var child in Tree(g).Reverse().ToList())
@@ -339,6 +368,7 @@ namespace UnityEngine
             }
             else if (!position.HasValue) copy.transform.localPosition = source.transform.position;
             foreach (var g in Tree(copy).ToList()) { g.isAsset = false; sceneObjects.Add(g); }
+            version++;
             Refresh(copy);
             return original is Component ? (Object)map[original] : copy;
         }

@@ -73,7 +73,7 @@ namespace UnityEngine
             this.name = name;
             isAsset = asset;
             components.Add(new RectTransform { gameObjectRef = this });
-            if (!asset) Engine.sceneObjects.Add(this);
+            if (!asset) { Engine.sceneObjects.Add(this); Engine.version++; }
         }
 
         public Transform transform => (Transform)components[0];
@@ -98,6 +98,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(t, true);
             c.gameObjectRef = this;
             components.Add(c);
+            Engine.version++;
             if (!isAsset) Engine.Refresh(this);
             return c;
         }

@@ -88,8 +88,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<Collider2D> Colliders(int mask) =>
-            Engine.SceneComponents(typeof(Collider2D), false).Cast<Collider2D>()
-                .Where(c => c.enabled && (mask & (1 << c.gameObject.layer)) != 0);
+            Engine.Colliders().Where(c => (mask & (1 << c.gameObject.layer)) != 0);
 
         public static void IgnoreCollision(Collider2D a, Collider2D b) => IgnoreCollision(a, b, true);
         public static void IgnoreCollision(Collider2D a, Collider2D b, bool ignore)
@@ -149,13 +148,14 @@ namespace UnityEngine
             var index = new Dictionary<Collider2D, int>();
             for (int i = 0; i < all.Count; i++) index[all[i]] = i;
             var boxes = all.Select(c => c.Box).ToList();
+            var moves = all.Select(Moves).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             // Only pairs with a body in them touch, as in the engine: each moving box against all.
-            foreach (var a in all.Where(Moves))
+            foreach (var a in all.Where((c, k) => moves[k]))
                 foreach (var b in all)
                 {
                     int i = index[a], j = index[b];
-                    if (i == j || Moves(b) && j < i) continue;
+                    if (i == j || moves[j] && j < i) continue;
                     var pair = i < j ? (a, b) : (b, a);
                     if (ReferenceEquals(a.gameObject, b.gameObject) || ignored.Contains(pair)) continue;
                     if (Overlap(boxes[i], boxes[j])) now.Add(pair);
