@@ -477,6 +477,10 @@ public class Tutorial : MonoBehaviour {
 	{
 		addToList.Add(new Cinematic(cinematicID, Instantiate(Resources.Load("Cinematics/"+cinematicID.ToString()),cinematicHolder,false) as GameObject,
 			text, duration, sound, hideOldText));
+		// Registered by ID for the cinematic editor; a repeated ID keeps its last picture and timing.
+		cinematics[cinematicID] = addToList[addToList.Count - 1].cinematicObj;
+		cinematicDurations[cinematicID] = duration;
+		if (sound.Length > 0) cinematicSounds[cinematicID] = sound;
 	}
 
 	// Use this for initialization
@@ -1195,7 +1199,7 @@ public class Tutorial : MonoBehaviour {
 	private void cafeStart()
 	{
 		cafeIntroMusic = SoundController.controller.startSound("NetCafeLoop",true);
-		cafeIntroMusic2 = SoundController.controller.startSound("track-beach-faded",true);
+		cafeIntroMusic2 = SoundController.controller.startSound("artist-beach-faded",true);
 		// This replaces the running sequence, so events after CafeStart in the calling list never
 		// run. The cafe list takes over from its own index 0.
 		startSequence(cafeIntro);
@@ -1344,8 +1348,8 @@ public class Tutorial : MonoBehaviour {
 
 	public void test(CinematicID cinematicID, float duration)
 	{
-		// The cinematics dictionary is never filled in this class, so this looks up an ID that may
-		// not exist. tutorialEventEnded is called later by name through Invoke.
+		// The cinematics dictionary holds the IDs that addCinematic registered. tutorialEventEnded
+		// is called later by name through Invoke.
 		cinematics[cinematicID].SetActive(true);
 		currentCinematic = cinematics[cinematicID];
 		Invoke("tutorialEventEnded",duration);

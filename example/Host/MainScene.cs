@@ -203,8 +203,23 @@ public static class MainScene
         Panel<GenericPopup>("GenericPopup");
         Panel<ToolTip>("ToolTip");
         Panel<BalanceUI>("BalanceUI");
-        Panel<SoundEditor>("SoundEditor");
-        Panel<CinematicEditor>("CinematicEditor");
+        var sounds = Panel<SoundEditor>("SoundEditor");
+        sounds.dropdown = Root("dropdown", sounds.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        sounds.dropdown.onValueChanged.AddListener(sounds.soundChange);
+        sounds.slider = Root("slider", sounds.transform).AddComponent<UnityEngine.UI.Slider>();
+        sounds.slider.onValueChanged.AddListener(sounds.updateSlider);
+        sounds.inputField = Root("inputField", sounds.transform).AddComponent<UnityEngine.UI.InputField>();
+        sounds.inputField.onEndEdit.AddListener(sounds.updateInputField);
+        var cinematics = Panel<CinematicEditor>("CinematicEditor");
+        cinematics.cinematicDropdown = Root("cinematicDropdown", cinematics.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        cinematics.cinematicDropdown.onValueChanged.AddListener(cinematics.cinematicChange);
+        cinematics.soundDropdown = Root("soundDropdown", cinematics.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        cinematics.soundDropdown.options.Add(new UnityEngine.UI.Dropdown.OptionData("NO SOUND"));
+        cinematics.soundDropdown.onValueChanged.AddListener(cinematics.soundChange);
+        cinematics.durationInput = Root("durationInput", cinematics.transform).AddComponent<UnityEngine.UI.InputField>();
+        cinematics.durationInput.onEndEdit.AddListener(cinematics.durationChange);
+        cinematics.textInput = Root("textInput", cinematics.transform).AddComponent<UnityEngine.UI.InputField>();
+        cinematics.textInput.onEndEdit.AddListener(cinematics.textChange);
         Panel<Twitch>("Twitch");
         Panel<TwitchTempTest>("TwitchTempTest");
 
