@@ -141,6 +141,19 @@ public static class MainScene
             typeof(Tutorial).GetField("kimScene" + i).SetValue(tutorial, Events("PlayKimCinematicScene" + i + " HideAndFadeTutorial CheckBonusUI"));
         tutorial.kimScene7 = Events("PlayCinematicSceneWinNKTeam HideAndFadeTutorial StartKimPhase2");
         tutorial.kimScene8 = Events("PlayCinematicSceneWinKim HideAndFadeTutorial StartFinalFight");
+        // The net cafe's three mini-game alerts.
+        tutorial.cafe = Root("cafe", tutorial.transform);
+        tutorial.cafe.SetActive(false);
+        tutorial.miniGameAlerts = new List<GameObject>();
+        for (int i = 0; i < 3; i++)
+        {
+            int index = i;
+            var alert = Root("miniGameAlert" + (i + 1), tutorial.cafe.transform);
+            alert.transform.position = new Vector3(-150 + 150 * i, 0, 0);
+            alert.SetActive(false);
+            alert.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => tutorial.startMiniGame(index));
+            tutorial.miniGameAlerts.Add(alert);
+        }
         tutorial.firstItemShopOpenScene = Events("ToolTipItemShop ToolTipTrashCan");
         tutorial.firstPlayerRosterOpenScene = Events("ToolTipPlayerRoster");
         tutorial.firstAchievementsOpenScene = Events("ToolTipAchievements");
