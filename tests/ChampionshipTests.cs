@@ -72,7 +72,7 @@ public class MiniGameTests
     static T Start<T>(Utils.GameType type) where T : MiniGame
     {
         MiniGameController.controller.startMiniGame(type, Player, Player.transform.position);
-        if (Scene.Get<MiniGameExplain>().canvas.enabled) Scene.Run("call MiniGameExplain.close");
+        Play.Explained();
         Scene.Run("wait 1.2");
         return Object.FindObjectOfType<T>();
     }
@@ -100,8 +100,7 @@ public class MiniGameTests
     {
         AtTheStation();
         var game = Start<FPSMiniGame>(Utils.GameType.FPS);
-        for (int i = 0; i < 30 && game.redGuys.Count == 0; i++) Scene.Run("wait 0.1");
-        Scene.Run("mouse " + At(game.redGuys[0]) + " 0");
+        for (int i = 0; i < 30 && !Play.Win(game); i++) Scene.Run("wait 0.1");
         Assert.True(Won(game.exitHit, game.exitMiss));
         game = Start<FPSMiniGame>(Utils.GameType.FPS);
         Scene.Run("wait 1.2", "mouse " + At(game.gameObject) + " 0");
@@ -113,7 +112,7 @@ public class MiniGameTests
     {
         AtTheStation();
         var game = Start<FGMiniGame>(Utils.GameType.FG);
-        Scene.Run("mouse " + At(game.head) + " 0");
+        Assert.True(Play.Win(game));
         Assert.True(Won(game.exitHit, game.exitMiss));
         Assert.True(Game.current.playedFirstFG);
         game = Start<FGMiniGame>(Utils.GameType.FG);
@@ -127,8 +126,7 @@ public class MiniGameTests
     {
         AtTheStation();
         var game = Start<RTSMiniGame>(Utils.GameType.RTS);
-        var blue = new[] { game.rockButtonBlue, game.paperButtonBlue, game.scissorButtonBlue }.Single(b => b.activeSelf);
-        Scene.Run("click " + At(blue));
+        Assert.True(Play.Win(game));
         Assert.True(Won(game.exitHit, game.exitMiss));
         game = Start<RTSMiniGame>(Utils.GameType.RTS);
         var red = new[] { game.rockButtonRed, game.paperButtonRed, game.scissorButtonRed }.First(b => b.activeSelf);
@@ -136,19 +134,13 @@ public class MiniGameTests
         Assert.False(Won(game.exitHit, game.exitMiss));
     }
 
-    static readonly int[][] Lines = { new[] { 0, 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 8 }, new[] { 0, 3, 6 }, new[] { 1, 4, 7 }, new[] { 2, 5, 8 }, new[] { 0, 4, 8 }, new[] { 2, 4, 6 } };
-
     [Fact]
     public void MOBA()
     {
         AtTheStation();
         var game = Start<MobaMiniGame>(Utils.GameType.MOBA);
         Scene.Run("wait 1");
-        string Sign(int i) => game.signImages[i].GetComponent<Image>().color.a > 0 ? game.signImages[i].GetComponent<Image>().sprite.name : null;
-        // The empty spot that completes a line of the same sign wins.
-        var empty = Enumerable.Range(0, 9).Where(i => Sign(i) == null).ToList();
-        int win = empty.First(i => Lines.Any(l => l.Contains(i) && l.Where(j => j != i).Select(Sign).Distinct().Count() == 1 && l.Where(j => j != i).All(j => Sign(j) != null)));
-        Scene.Run("click " + At(game.signImages[win]));
+        Assert.True(Play.Win(game));
         Assert.True(Won(game.exitHit, game.exitMiss));
 
         game = Start<MobaMiniGame>(Utils.GameType.MOBA);

@@ -80,7 +80,16 @@ public static class MainScene
         Add<MiniGameController>("MiniGameController");
         var tournament = Panel<TournamentController>("TournamentController");
         for (int i = 0; i < 5; i++) tournament.miniGamePositions.Add(new Vector3(-160 + 80 * i, 60, 0));
-        Add<FinalFight>("FinalFight");
+        var finalFight = Panel<FinalFight>("FinalFight");
+        // Sixteen rigs along the house; ten won mini-games win the fight, five of them a phase.
+        (finalFight.pointsToWin, finalFight.playerPointsPerMiniGame) = (300, 30);
+        finalFight.rigs = new List<Transform>();
+        for (int i = 0; i < 16; i++)
+        {
+            var rig = Root("rig" + (i + 1), finalFight.transform).transform;
+            rig.position = new Vector3(-270 + 36 * i, -40 + 70 * (i % 2), 0);
+            finalFight.rigs.Add(rig);
+        }
         Add<CursorController>("CursorController");
 
         var title = Panel<TitleScreen>("TitleScreen", shown: true);
@@ -154,6 +163,9 @@ public static class MainScene
             alert.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => tutorial.startMiniGame(index));
             tutorial.miniGameAlerts.Add(alert);
         }
+        tutorial.finalFightScene1 = Events("PlayCinematicSceneHouseHalfway HideAndFadeTutorial NubbyDialogue16_1 ActivateSuperNubby startFinalFightPhase2");
+        tutorial.missileSceneWin = Events("PlayCinematicSceneHouseWin HideAndFadeTutorial GoToCharredHouse ShowCredits");
+        tutorial.missileSceneLose = Events("PlayCinematicSceneHouseLose HideAndFadeTutorial ShowGameOver");
         tutorial.firstItemShopOpenScene = Events("ToolTipItemShop ToolTipTrashCan");
         tutorial.firstPlayerRosterOpenScene = Events("ToolTipPlayerRoster");
         tutorial.firstAchievementsOpenScene = Events("ToolTipAchievements");
