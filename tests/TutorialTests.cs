@@ -29,8 +29,8 @@ public class TutorialTests
         {
             Scene.Run("click @Tutorial/cafe/miniGameAlert" + i, "wait 1.2");
             var game = Object.FindObjectOfType<FPSMiniGame>();
-            for (int k = 0; k < 40 && game.redGuys.Count == 0; k++) Scene.Run("wait 0.1");
-            Scene.Run("mouse @" + EngineView.Path(game.redGuys[0]) + " 0", "wait 1");
+            for (int k = 0; k < 40 && !Play.Win(game); k++) Scene.Run("wait 0.1");
+            Scene.Run("wait 1");
         }
         Assert.Contains("MINI GAMES WON  3/3", Scene.Run("screen"));
         Dialogue();

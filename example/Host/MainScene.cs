@@ -133,16 +133,16 @@ public static class MainScene
                 night.nightTiles.Add(tile);
             }
         var tutorial = Panel<Tutorial>("Tutorial");
-        // The tutorial's sequences: the events in the order the enum lists them; CafeStart,
-        // WaitForGameToLoad and SwitchToWorldMapScene hand on to the next list.
+        // The tutorial's sequences: the events that the tutorial handles, in the order the enum
+        // lists them; CafeStart, WaitForGameToLoad and SwitchToWorldMapScene hand on to the next list.
         tutorial.introScene = Events("PlayIntroCinematicScene CafeShow CafeStart");
         tutorial.cafeIntro = Events("CafeMiniGamesAppear WaitForMiniGames NubbyDialogue1 StartGame WaitForGameToLoad");
         tutorial.houseScene = Events("NubbyDialogue2 PlayerEarnsMoney NubbyDialogue3 PointAtEgoMeter NubbyDialogue4 PointToTrainingStation " +
-            "PlayerOnTrainingStation NubbyDialogue5 PointAtEnergyBar NubbyDialogue6 PlayerInBed PointAtPlayerUIEnergyBar NubbyDialogue7 " +
-            "PointAtPlayerUIEgoBar NubbyDialogue8 PointAtPlayerUIStats NubbyDialogue9 WaitForPlayerFullEnergy DisableAcceptChallenge Show1XChallenge " +
-            "ToolTipOnChallenge1 NubbyDialogue10 EnableAcceptChallenge WaitForAcceptchallenge EnableObjectDrag WaitForDronePlaced DisableObjectDrag " +
-            "ToolTipOnChallenge2 NubbyDialogue11 WaitForChallengeWin NubbyDialogue12 PointToHireButton NubbyDialogue13 WaitForRecruitOpen " +
-            "PointToScoutLevel WaitForHirePlayer WaitForPlacePlayer NubbyDialogue14 WaitFor50Fame PointToWorldMapIcon SwitchToWorldMapScene");
+            "PlayerOnTrainingStation NubbyDialogue5 PointAtEnergyBar NubbyDialogue6 PlayerInBed NubbyDialogue7 NubbyDialogue8 PointAtPlayerUIStats " +
+            "NubbyDialogue9 DisableAcceptChallenge Show1XChallenge ToolTipOnChallenge1 NubbyDialogue10 EnableAcceptChallenge EnableObjectDrag " +
+            "WaitForDronePlaced DisableObjectDrag ToolTipOnChallenge2 NubbyDialogue11 WaitForChallengeWin NubbyDialogue12 PointAtScoutClock " +
+            "NubbyDialogue13 WaitForRecruitOpen PointToScoutLevel WaitForHirePlayer WaitForPlacePlayer NubbyDialogue14 WaitFor50Fame " +
+            "PointToWorldMapIcon SwitchToWorldMapScene");
         tutorial.worldMapScene = Events("WaitForWorldMapOpen ToolTipWorldMap1 WaitForContestOpen ToolTipContestOpen WaitForChoosePlayerOpen " +
             "WaitForContestPlayerPick ToolTipContest2 WaitForContestEnd PointAtRegionalChampionship HideAndFadeTutorial");
         // The story's cutscenes after each championship, then the Kim fight's two endings.
