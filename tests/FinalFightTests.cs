@@ -51,6 +51,16 @@ public class FinalFightTests
         Assert.Equal(money + 1000000, Game.current.money, 0);
         Assert.Equal(fame + 5000, Game.current.fame);
         Assert.True(Scene.Get<EndGameUI>().canvas.enabled);
+
+        // A game saved after the ending loads into the charred world.
+        Scene.Run("call UIController.showOptionsMenu", "call OptionsMenu.saveGame", "wait 1");
+        Scene.Start(keepData: true);
+        Scene.Run("call LoadUI.show false", "click @LoadUI/Slot1", "call LoadUI.clickActionButton", "wait 1");
+        Assert.True(Game.current.gameBeaten);
+        Assert.Single(HouseController.controller.rooms);
+        Assert.Empty(GameController.players);
+        Assert.True(GameController.controller.backgroundCharred.activeSelf);
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
