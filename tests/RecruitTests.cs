@@ -44,6 +44,20 @@ public class RecruitTests
     }
 
     [Fact]
+    public void FameRaisesTheScoutingLevelAfterAContest()
+    {
+        Scene.NewGame();
+        Scene.Run("call Bank.giveFame 200", "call GameController.showWorldMap", "wait 1", "click @WorldMap/map/StarterIsland/StarterIslandAuto",
+            "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
+            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
+            "call ContestEntryUI.startContest", "wait 32", "call WinFailUI.closeAutoWin", "call BonusUI.close");
+        Assert.Equal(2, Game.current.scoutLevel);
+        Assert.True(Scene.Get<ScoutBonusUI>().canvas.enabled);
+        Scene.Run("call ScoutBonusUI.close", "wait 1");
+        Assert.Equal(Utils.getNumCandidates(2), RecruitUI.controller.candidates.Count);
+    }
+
+    [Fact]
     public void ANewCandidateArrivesEveryTwoMinutes()
     {
         Scene.NewGame();
