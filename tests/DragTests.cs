@@ -25,6 +25,11 @@ public class DragTests
         Scene.Run("wait 20");
         Assert.True(Game.current.money > 150);
         Assert.True(Player.playerInfo.energy < energy);
+
+        // Now and then the streamer's mini-game alert comes up; clicking it starts a round.
+        for (int i = 0; i < 50 && !Player.miniGameAlert.activeSelf; i++) Scene.Run("wait 1");
+        Scene.Run("click @PlayerCustom(Clone)/playerCanvas/miniGameAlert");
+        Assert.NotNull(MiniGameController.controller.miniGames.Single().GetComponent<MiniGame>());
         Assert.Empty(Engine.Errors);
     }
 
