@@ -64,6 +64,39 @@ public class ChatTests
     }
 
     [Fact]
+    public void ViewersVoteInASwatEvent()
+    {
+        var server = new ChatServer(0);
+        server.Start();
+        try
+        {
+            StartWithChat(server.Port);
+            Connect("oauth:secret");
+            using var viewer = new TcpClient("127.0.0.1", server.Port);
+            var writer = new StreamWriter(viewer.GetStream()) { NewLine = "\r\n", AutoFlush = true };
+            writer.WriteLine("PASS oauth:viewer");
+            writer.WriteLine("NICK viewer");
+            writer.WriteLine("JOIN #streamer");
+            var player = GameController.players.Values.First().GetComponent<Player>();
+            Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse @Game/Ground/GroundTile(Clone)#13", "mouse @Game/Ground/GroundTile(Clone)#13 0 up");
+            player.playerInfo.realEgo = 10;
+            for (int i = 0; i < 20 && !SwatQuitStartUI.controller.isOpen; i++) Scene.Run("wait 1");
+            Scene.Run("call SwatQuitStartUI.close", "wait 0.1");
+            Assert.True(SWATUI.controller.started);
+            writer.WriteLine("PRIVMSG #streamer :!mercy");
+            FloatingText vote = null;
+            for (int i = 0; i < 40 && vote == null; i++)
+            {
+                System.Threading.Thread.Sleep(25);
+                Scene.Run("wait 0.05");
+                vote = UnityEngine.Object.FindObjectOfType<FloatingText>();
+            }
+            Assert.NotNull(vote);
+        }
+        finally { server.Stop(); }
+    }
+
+    [Fact]
     public void ABadTokenOrNoServerLeavesTheGameUnconnected()
     {
         var server = new ChatServer(0);

@@ -54,6 +54,28 @@ public class SaveLoadTests
     }
 
     [Fact]
+    public void AContestUnderWayGoesOnAfterALoad()
+    {
+        Scene.NewGame();
+        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/map/StarterIsland/StarterIslandAuto",
+            "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
+            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
+            "call ContestEntryUI.startContest", "wait 10", "call GameController.closeWorldMap",
+            "call UIController.showOptionsMenu", "call OptionsMenu.saveGame", "wait 1");
+
+        Scene.Start(keepData: true);
+        Scene.Run("call LoadUI.show false", "click @LoadUI/Slot1", "call LoadUI.clickActionButton", "wait 1");
+        var contest = GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>();
+        Assert.True(contest.contestStarted);
+        Assert.InRange(contest.timeLeft, 15, 20);
+        Assert.False(GameController.players.Values.Single().activeSelf);
+        Scene.Run("wait 25");
+        Assert.False(contest.contestStarted);
+        Assert.True(GameController.players.Values.Single().activeSelf);
+        Assert.Equal(3, Game.current.journal.contestStarWins[Contest.ContestID.StarterIslandAuto]);
+    }
+
+    [Fact]
     public void EmptySlotsDoNotLoadAndAnOccupiedSlotAsksBeforeItIsOverwritten()
     {
         Scene.NewGame();
