@@ -76,6 +76,23 @@ public class SaveLoadTests
     }
 
     [Fact]
+    public void APlacedDroneIsKeptByASave()
+    {
+        Scene.NewGame();
+        Scene.Run("call ChallengeUI.spawnChallenge", "click @Game/ChallengeUI/holder/DroneChallenge1XUI(Clone)/acceptButton",
+            "mouse @Game/Ground/GroundTile(Clone)#11", "mouse @Game/Ground/GroundTile(Clone)#11 0", "wait 5",
+            "call UIController.showOptionsMenu", "call OptionsMenu.saveGame", "wait 1");
+        float health = Object.FindObjectOfType<Drone>().health;
+
+        Scene.Start(keepData: true);
+        Scene.Run("call LoadUI.show false", "click @LoadUI/Slot1", "call LoadUI.clickActionButton", "wait 1");
+        var drone = Object.FindObjectOfType<Drone>();
+        Assert.Same(drone.gameObject, GameController.controller.tiles[10].GetComponent<Tile>().objectInSlot);
+        Assert.Equal(health, drone.health);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void EmptySlotsDoNotLoadAndAnOccupiedSlotAsksBeforeItIsOverwritten()
     {
         Scene.NewGame();
