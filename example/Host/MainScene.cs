@@ -140,7 +140,7 @@ public static class MainScene
         tutorial.houseScene = Events("NubbyDialogue2 PlayerEarnsMoney NubbyDialogue3 PointAtEgoMeter NubbyDialogue4 PointToTrainingStation " +
             "PlayerOnTrainingStation NubbyDialogue5 PointAtEnergyBar NubbyDialogue6 PlayerInBed NubbyDialogue7 NubbyDialogue8 PointAtPlayerUIStats " +
             "NubbyDialogue9 DisableAcceptChallenge Show1XChallenge ToolTipOnChallenge1 NubbyDialogue10 EnableAcceptChallenge EnableObjectDrag " +
-            "WaitForDronePlaced DisableObjectDrag ToolTipOnChallenge2 NubbyDialogue11 WaitForChallengeWin NubbyDialogue12 PointAtScoutClock " +
+            "WaitForDronePlaced ToolTipOnChallenge2 NubbyDialogue11 WaitForChallengeWin NubbyDialogue12 PointAtScoutClock " +
             "NubbyDialogue13 WaitForRecruitOpen PointToScoutLevel WaitForHirePlayer WaitForPlacePlayer NubbyDialogue14 WaitFor50Fame " +
             "PointToWorldMapIcon SwitchToWorldMapScene");
         tutorial.worldMapScene = Events("WaitForWorldMapOpen ToolTipWorldMap1 WaitForContestOpen ToolTipContestOpen WaitForChoosePlayerOpen " +
