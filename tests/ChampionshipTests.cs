@@ -11,7 +11,7 @@ public class ChampionshipTests
     static void EnterStarterChampionship()
     {
         Scene.NewGame();
-        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/map/StarterIsland/StarterIslandChamp",
+        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandChamp",
             "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
             "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
             "call ContestEntryUI.startContest", "wait 6");

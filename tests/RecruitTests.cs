@@ -47,7 +47,7 @@ public class RecruitTests
     public void FameRaisesTheScoutingLevelAfterAContest()
     {
         Scene.NewGame();
-        Scene.Run("call Bank.giveFame 200", "call GameController.showWorldMap", "wait 1", "click @WorldMap/map/StarterIsland/StarterIslandAuto",
+        Scene.Run("call Bank.giveFame 200", "call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto",
             "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
             "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
             "call ContestEntryUI.startContest", "wait 32", "call WinFailUI.closeAutoWin", "call BonusUI.close");

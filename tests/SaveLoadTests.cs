@@ -57,7 +57,7 @@ public class SaveLoadTests
     public void AContestUnderWayGoesOnAfterALoad()
     {
         Scene.NewGame();
-        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/map/StarterIsland/StarterIslandAuto",
+        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto",
             "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
             "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
             "call ContestEntryUI.startContest", "wait 10", "call GameController.closeWorldMap",

@@ -102,13 +102,13 @@ public class TutorialTests
 
         // The world map, the first automated contest, then the regional championship ends it.
         Scene.Run("call GameController.showWorldMap", "wait 1"); Dialogue(); Tip();
-        Scene.Run("click @WorldMap/map/StarterIsland/StarterIslandAuto", "wait 1"); Dialogue(); Tip();
+        Scene.Run("click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto", "wait 1"); Dialogue(); Tip();
         Scene.Run("mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1", "wait 1",
             "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer", "wait 1");
         Assert.Equal(Tutorial.TutorialEvent.ToolTipContest2, Step);
         Scene.Run("call ContestEntryUI.startContest", "wait 32", "call WinFailUI.closeAutoWin", "wait 1");
         Dialogue();
-        Scene.Run("call BonusUI.close", "call ScoutBonusUI.close", "wait 1", "click @WorldMap/map/StarterIsland/StarterIslandChamp", "wait 1");
+        Scene.Run("call BonusUI.close", "call ScoutBonusUI.close", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandChamp", "wait 1");
         Dialogue(); Tip();
         Scene.Run("mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
             "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer", "call ContestEntryUI.startContest", "wait 1");

@@ -18,7 +18,7 @@ public class WorldMapTests
         Scene.NewGame();
         Game.current.unlocks[Utils.Unlocks.Bonus2x] = true;
         Scene.Run("call UIController.showRecruitUI", "call RecruitUI.hireCandidate", "call GameController.showWorldMap", "wait 1",
-            "click @WorldMap/map/StarterIsland/StarterIslandAuto");
+            "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
         Choose(1, Entry);
         Choose(2, Entry);
         var contest = GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>();
@@ -46,11 +46,11 @@ public class WorldMapTests
     {
         Scene.NewGame();
         Game.current.unlocks[Utils.Unlocks.Africa] = true;
-        Scene.Run("call GameController.showWorldMap", "wait 10", "call RegionUnlockUI.close", "click @WorldMap/map/Africa/Baghdad");
+        Scene.Run("call GameController.showWorldMap", "wait 10", "call RegionUnlockUI.close", "click @WorldMap/mapHolder/map/Africa/Baghdad");
         var baghdad = GameController.controller.contests[Contest.ContestID.Baghdad].GetComponent<Contest>();
         Assert.Contains("requiredFameText: " + baghdad.fameToUnlock, Scene.Run("screen"));
 
-        Scene.Run("call ContestLockedUI.close", "call Bank.takeMoney 140", "click @WorldMap/map/StarterIsland/StarterIslandAuto");
+        Scene.Run("call ContestLockedUI.close", "call Bank.takeMoney 140", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
         Choose(1, Entry);
         Scene.Run("call ContestEntryUI.startContest");
         Assert.Equal(10, Game.current.money);

@@ -314,7 +314,9 @@ public static class MainScene
     /// </summary>
     static void WorldMap(WorldMapController worldMap)
     {
-        worldMap.map = Root("map", worldMap.transform).transform;
+        worldMap.mapHolder = Root("mapHolder", worldMap.transform);
+        worldMap.mapHolder.SetActive(false);
+        worldMap.map = Root("map", worldMap.mapHolder.transform).transform;
         // The map art's size, which bounds scrolling and panning.
         worldMap.mapImage = Root("mapImage", worldMap.map).AddComponent<UnityEngine.UI.Image>();
         ((RectTransform)worldMap.mapImage.transform).sizeDelta = new Vector2(1200, 700);
