@@ -39,7 +39,7 @@ public static class MainScene
         {
             if (f.Name == "canvas") { f.SetValue(c, canvas); continue; }
             // The panel's other canvases (its pages) start hidden too.
-            var page = Root(f.Name, g.transform).AddComponent<Canvas>();
+            var page = Add<Canvas>(f.Name, g.transform);
             page.enabled = false;
             f.SetValue(c, page);
         }
@@ -125,7 +125,7 @@ public static class MainScene
         for (int floor = 0; floor < 3; floor++)
             for (int column = 0; column < 3; column++)
             {
-                var tile = Root("NightTile", night.transform).AddComponent<NightTile>();
+                var tile = Add<NightTile>("NightTile", night.transform);
                 tile.transform.position = new Vector3(-209.5f + 207 * column, -87.5f + 73 * floor, 0);
                 tile.gameObject.layer = LayerMask.NameToLayer("Ignore Raycast");
                 var box = tile.gameObject.AddComponent<BoxCollider2D>();
@@ -185,10 +185,10 @@ public static class MainScene
         Panel<ChooseColorUI>("ChooseColorUI");
         Panel<RecruitUI>("RecruitUI", parent: game.transform);
         var options = Panel<OptionsMenu>("OptionsMenu");
-        options.lanDropdown = Root("lanDropdown", options.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        options.lanDropdown = Add<UnityEngine.UI.Dropdown>("lanDropdown", options.transform);
         options.lanDropdown.AddOptions(Enum.GetNames(typeof(Language.Languages)).ToList());
         options.lanDropdown.onValueChanged.AddListener(options.setLanguage);
-        options.resDropdown = Root("resDropdown", options.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        options.resDropdown = Add<UnityEngine.UI.Dropdown>("resDropdown", options.transform);
         options.resDropdown.onValueChanged.AddListener(_ => options.setResolution());
         Panel<PauseMenu>("PauseMenu");
         var swat = Panel<SWATUI>("SWATUI");
@@ -200,7 +200,7 @@ public static class MainScene
         var medTrial = Panel<MedTrialUI>("MedTrialUI");
         medTrial.injuryTexts.AddRange(new[] { Language.Texts.Injury1, Language.Texts.Injury2, Language.Texts.Injury3 });
         medTrial.trialTexts.AddRange(new[] { Language.Texts.Trial1, Language.Texts.Trial2, Language.Texts.Trial3 });
-        medTrial.chanceSlider = Root("chanceSlider", medTrial.transform).AddComponent<UnityEngine.UI.Slider>();
+        medTrial.chanceSlider = Add<UnityEngine.UI.Slider>("chanceSlider", medTrial.transform);
         medTrial.chanceSlider.onValueChanged.AddListener(_ => medTrial.updateChance());
         Panel<HouseExpandUI>("HouseExpandUI", shown: true);
         Panel<ContestReminderUI>("ContestReminderUI", parent: game.transform);
@@ -229,21 +229,21 @@ public static class MainScene
         Panel<ToolTip>("ToolTip");
         Panel<BalanceUI>("BalanceUI");
         var sounds = Panel<SoundEditor>("SoundEditor");
-        sounds.dropdown = Root("dropdown", sounds.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        sounds.dropdown = Add<UnityEngine.UI.Dropdown>("dropdown", sounds.transform);
         sounds.dropdown.onValueChanged.AddListener(sounds.soundChange);
-        sounds.slider = Root("slider", sounds.transform).AddComponent<UnityEngine.UI.Slider>();
+        sounds.slider = Add<UnityEngine.UI.Slider>("slider", sounds.transform);
         sounds.slider.onValueChanged.AddListener(sounds.updateSlider);
-        sounds.inputField = Root("inputField", sounds.transform).AddComponent<UnityEngine.UI.InputField>();
+        sounds.inputField = Add<UnityEngine.UI.InputField>("inputField", sounds.transform);
         sounds.inputField.onEndEdit.AddListener(sounds.updateInputField);
         var cinematics = Panel<CinematicEditor>("CinematicEditor");
-        cinematics.cinematicDropdown = Root("cinematicDropdown", cinematics.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        cinematics.cinematicDropdown = Add<UnityEngine.UI.Dropdown>("cinematicDropdown", cinematics.transform);
         cinematics.cinematicDropdown.onValueChanged.AddListener(cinematics.cinematicChange);
-        cinematics.soundDropdown = Root("soundDropdown", cinematics.transform).AddComponent<UnityEngine.UI.Dropdown>();
+        cinematics.soundDropdown = Add<UnityEngine.UI.Dropdown>("soundDropdown", cinematics.transform);
         cinematics.soundDropdown.options.Add(new UnityEngine.UI.Dropdown.OptionData("NO SOUND"));
         cinematics.soundDropdown.onValueChanged.AddListener(cinematics.soundChange);
-        cinematics.durationInput = Root("durationInput", cinematics.transform).AddComponent<UnityEngine.UI.InputField>();
+        cinematics.durationInput = Add<UnityEngine.UI.InputField>("durationInput", cinematics.transform);
         cinematics.durationInput.onEndEdit.AddListener(cinematics.durationChange);
-        cinematics.textInput = Root("textInput", cinematics.transform).AddComponent<UnityEngine.UI.InputField>();
+        cinematics.textInput = Add<UnityEngine.UI.InputField>("textInput", cinematics.transform);
         cinematics.textInput.onEndEdit.AddListener(cinematics.textChange);
         Panel<Twitch>("Twitch");
         Panel<TwitchTempTest>("TwitchTempTest");
@@ -271,7 +271,7 @@ public static class MainScene
 
     static void Images(List<UnityEngine.UI.Image> list, int count, GameObject parent)
     {
-        for (int i = 0; i < count; i++) list.Add(Root("star" + (i + 1), parent.transform).AddComponent<UnityEngine.UI.Image>());
+        for (int i = 0; i < count; i++) list.Add(Add<UnityEngine.UI.Image>("star" + (i + 1), parent.transform));
     }
 
     /// <summary>A page of a panel: a hidden child with its own component.</summary>
@@ -298,13 +298,13 @@ public static class MainScene
             click.callback.AddListener(entry.pointerClick);
             trigger.triggers.Add(click);
             entry.playerButtons.Add(button);
-            entry.statImages.Add(Root("StatImage" + (i + 1), entry.holder.transform).AddComponent<UnityEngine.UI.Image>());
-            entry.statTexts.Add(Root("StatText" + (i + 1), entry.holder.transform).AddComponent<UnityEngine.UI.Text>());
+            entry.statImages.Add(Add<UnityEngine.UI.Image>("StatImage" + (i + 1), entry.holder.transform));
+            entry.statTexts.Add(Add<UnityEngine.UI.Text>("StatText" + (i + 1), entry.holder.transform));
         }
         for (int i = 0; i < 3; i++)
         {
             entry.stars.Add(Root("Star" + (i + 1), entry.holder.transform));
-            entry.starTexts.Add(Root("StarText" + (i + 1), entry.holder.transform).AddComponent<UnityEngine.UI.Text>());
+            entry.starTexts.Add(Add<UnityEngine.UI.Text>("StarText" + (i + 1), entry.holder.transform));
         }
     }
 
@@ -318,7 +318,7 @@ public static class MainScene
         worldMap.mapHolder.SetActive(false);
         worldMap.map = Root("map", worldMap.mapHolder.transform).transform;
         // The map art's size, which bounds scrolling and panning.
-        worldMap.mapImage = Root("mapImage", worldMap.map).AddComponent<UnityEngine.UI.Image>();
+        worldMap.mapImage = Add<UnityEngine.UI.Image>("mapImage", worldMap.map);
         ((RectTransform)worldMap.mapImage.transform).sizeDelta = new Vector2(1200, 700);
         var regions = new[] { ("Africa", "Johannesburg", "Cairo"), ("Australia", "Tehran", "Sydney"), ("Europe", "Kyiv", "Paris"),
             ("America", "Houston", "NewYorkCity"), ("Asia", "Beijing", "Tokyo"), ("Kim", "KimFinal", "KimFinal"),

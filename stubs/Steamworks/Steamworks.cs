@@ -22,7 +22,6 @@ namespace Steamworks
     public struct UserStatsReceived_t
     {
         public ulong m_nGameID;
-        public int m_eResult;
     }
 
     public class Callback<T>
@@ -36,7 +35,6 @@ namespace Steamworks
             registered.Add(c);
             return c;
         }
-        public void Unregister() => registered.Remove(this);
         internal static void Dispatch(T value) { foreach (var c in registered.ToArray()) c.handler(value); }
     }
 
@@ -74,7 +72,6 @@ namespace Steamworks
             return true;
         }
         public static bool ClearAchievement(string name) => earned.Remove(name);
-        public static bool StoreStats() => SteamManager.Initialized;
         /// <summary>The achievements pushed so far.</summary>
         public static IEnumerable<string> Achieved => earned;
     }

@@ -12,9 +12,6 @@ namespace UnityEngine
     {
         public Vector3 center, size;
         public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-        public Vector3 extents => size * 0.5f;
-        public Vector3 min => center - extents;
-        public Vector3 max => center + extents;
     }
 
     public struct Matrix4x4
@@ -41,22 +38,18 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; set; } = new Texture2D(32, 32);
-        public Rect rect => new Rect(0, 0, texture.width, texture.height);
         public Vector2 pivot { get; set; } = new Vector2(16, 16);
         public float pixelsPerUnit { get; set; } = 1f;
         public Bounds bounds => new Bounds(Vector3.zero, new Vector3(texture.width / pixelsPerUnit, texture.height / pixelsPerUnit, 0));
     }
 
-    public class Shader : Object { }
     public class Material : Object
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public Color color { get; set; } = Color.white;
         public void SetFloat(string n, float v) => values[n] = v;
         public void SetInt(string n, int v) => values[n] = v;
         public void SetFloatArray(string n, float[] v) => values[n] = v;
         public void SetFloatArray(string n, List<float> v) => values[n] = v.ToArray();
-        public float GetFloat(string n) => values.TryGetValue(n, out var v) ? Convert.ToSingle(v) : 0f;
     }
 
     public struct CharacterInfo { public int advance; public int index; }
@@ -67,22 +60,15 @@ namespace UnityEngine
         public bool GetCharacterInfo(char ch, out CharacterInfo info) { info = new CharacterInfo { index = ch, advance = 8 }; return true; }
     }
 
-    public class AudioClip : Object
-    {
-        public float length { get; set; } = 1f;
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
-        public bool loop, mute, playOnAwake;
+        public bool loop;
         public bool isPlaying { get; private set; }
-        public float time { get; set; }
         public void Play() => isPlaying = true;
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float v) { }
         public void Stop() => isPlaying = false;
         public void Pause() => isPlaying = false;
         public void UnPause() => isPlaying = true;
@@ -101,7 +87,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
         public Bounds bounds
         {
             get
@@ -126,15 +111,12 @@ namespace UnityEngine
         }
         public static Camera current => main;
         public float orthographicSize = 180f;
-        public bool orthographic = true;
         public float aspect => (float)pixelWidth / pixelHeight;
         public int pixelWidth => Screen.width;
         public int pixelHeight => Screen.height;
         public int cullingMask = -1;
         public float depth;
-        public Color backgroundColor;
         public Matrix4x4 projectionMatrix = Matrix4x4.identity;
-        public RenderTexture targetTexture;
         public void CopyFrom(Camera other)
         {
             orthographicSize = other.orthographicSize; cullingMask = other.cullingMask; depth = other.depth;
@@ -151,26 +133,21 @@ namespace UnityEngine
             var c = transform.position;
             return new Vector3((p.x - c.x) / UnitsPerPixel + pixelWidth / 2f, (p.y - c.y) / UnitsPerPixel + pixelHeight / 2f, p.z - c.z);
         }
-        public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / pixelWidth, p.y / pixelHeight, p.z);
     }
 
     public class Animator : Behaviour
     {
         readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         /// <summary>The clips' animation events, from prefab data: "State seconds method".</summary>
         public List<string> clipEvents = new List<string>();
         /// <summary>The state that plays when the animator is switched on.</summary>
         public string defaultState;
         int plays;
-        public string state { get; private set; }
-        public float speed = 1f;
         public void Play(string stateName) => Play(stateName, -1, 0f);
         public void Play(string stateName, int layer) => Play(stateName, layer, 0f);
         /// <summary>Nothing is drawn; the state's animation events are called at their times.</summary>
         public void Play(string stateName, int layer, float time)
         {
-            state = stateName;
             int play = ++plays;
             foreach (var e in clipEvents.Select(e => e.Split(' ')).Where(e => e[0] == stateName))
                 Engine.After(float.Parse(e[1], System.Globalization.CultureInfo.InvariantCulture), () =>
@@ -184,9 +161,6 @@ namespace UnityEngine
         }
         public void SetInteger(string n, int v) => ints[n] = v;
         public int GetInteger(string n) => ints.TryGetValue(n, out var v) ? v : 0;
-        public void SetBool(string n, bool v) => bools[n] = v;
-        public bool GetBool(string n) => bools.TryGetValue(n, out var v) && v;
-        public void SetTrigger(string n) { }
     }
 
     public static class Graphics

@@ -31,6 +31,13 @@ namespace UnityEngine
         /// <summary>Exceptions that the game's messages threw (logged, as the engine does).</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
 
+        /// <summary>As the engine does: a script's exception is logged and the other scripts go on.</summary>
+        static void Report(string where, Exception e)
+        {
+            Errors.Add(e);
+            Debug.LogError(where + ": " + e);
+        }
+
         /// <summary>
         /// Loads a scene: build creates its objects; then the placeholders fill what they leave
         /// out, arrange may place them, and Awake and OnEnable run, as when the engine loads a scene.
@@ -61,8 +68,6 @@ namespace UnityEngine
             QuitRequested = null;
         }
 
-        public static IEnumerable<GameObject> Objects => sceneObjects.ToList();
-
         internal static IEnumerable<GameObject> Tree(GameObject root)
         {
             yield return root;
@@ -76,8 +81,6 @@ namespace UnityEngine
             foreach (var part in path.Split('/')) t = t.children.First(c => c.name == part);
             return t.gameObject;
         }
-
-        public static string PathOf(GameObject g) => g.transform.parent == null ? g.name : PathOf(g.transform.parent.gameObject) + "/" + g.name;
 
         internal static IEnumerable<Component> SceneComponents(Type t, bool includeInactive) =>
             sceneObjects.ToList().Where(g => !g.destroyed && (includeInactive || g.activeInHierarchy))
@@ -106,9 +109,7 @@ namespace UnityEngine
             try { result = m.Invoke(c, ps.Length == 0 ? null : args.Take(ps.Length).ToArray()); }
             catch (TargetInvocationException e)
             {
-                // As the engine does: the exception is logged and the other components go on.
-                Errors.Add(e.InnerException);
-                Debug.LogError(c.GetType().Name + "." + name + ": " + e.InnerException);
+                Report(c.GetType().Name + "." + name, e.InnerException);
                 return null;
             }
             if (result is IEnumerator routine && c is MonoBehaviour mb) mb.StartCoroutine(routine);
@@ -137,7 +138,7 @@ namespace UnityEngine
                     if (live && enabledNow.Add(c)) Call(c, "OnEnable");
                     else if (!live && enabledNow.Remove(c))
                     {
-                        if (!g.activeInHierarchy) StopCoroutines((MonoBehaviour)c, null);
+                        if (!g.activeInHierarchy) StopCoroutines((MonoBehaviour)c);
                         Call(c, "OnDisable");
                     }
                 }
@@ -222,16 +223,10 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (var co in coroutines) if (co.owner == owner && co.stack.Contains(routine)) co.done = true;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner, string method)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (var co in coroutines)
-                if ((object)co.owner == owner && (method == null || co.stack.Last().GetType().Name.Contains("<" + method + ">")))
-                    co.done = true;
+                if ((object)co.owner == owner) co.done = true;
         }
 
         static void Step(Coroutine co)
@@ -247,8 +242,7 @@ namespace UnityEngine
                 try { more = top.MoveNext(); }
                 catch (Exception e)
                 {
-                    Errors.Add(e);
-                    Debug.LogError(co.owner.GetType().Name + " coroutine: " + e);
+                    Report(co.owner.GetType().Name + " coroutine", e);
                     co.done = true;
                     return;
                 }
@@ -282,13 +276,12 @@ namespace UnityEngine
             {
                 timed.Remove(t);
                 try { t.action(); }
-                catch (TargetInvocationException e) { Errors.Add(e.InnerException); Debug.LogError("animation event: " + e.InnerException); }
+                catch (TargetInvocationException e) { Report("animation event", e.InnerException); }
             }
         }
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat) => invokes.Add((owner, method, Time.time + time, repeat));
         internal static void CancelInvoke(MonoBehaviour owner, string method) => invokes.RemoveAll(i => (object)i.owner == owner && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(i => (object)i.owner == owner && i.method == method);
 
         static void RunInvokes()
         {
@@ -335,7 +328,7 @@ namespace UnityEngine
             {
                 if (enabledNow.Remove(c)) Call(c, "OnDisable");
                 if (awoken.Contains(c)) Call(c, "OnDestroy");
-                StopCoroutines(mb, null);
+                StopCoroutines(mb);
                 CancelInvoke(mb, null);
             }
             awoken.Remove(c); started.Remove(c);
@@ -361,8 +354,7 @@ namespace UnityEngine
             if (rotation.HasValue) copy.transform.localRotation = rotation.Value;
             if (parent != null)
             {
-                copy.transform.parentRef = parent;
-                parent.children.Add(copy.transform);
+                copy.transform.Attach(parent);
                 if (worldPositionStays && !position.HasValue) copy.transform.position = source.transform.position;
                 else if (position.HasValue) copy.transform.position = position.Value;
             }
@@ -391,8 +383,7 @@ namespace UnityEngine
             foreach (var child in src.transform.children)
             {
                 var cg = CopyTree(child.gameObject, map);
-                cg.transform.parentRef = t;
-                t.children.Add(cg.transform);
+                cg.transform.Attach(t);
             }
             return g;
         }
@@ -509,7 +500,7 @@ namespace UnityEngine
             if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
             {
                 var g = new GameObject(name, parent != null && parent.isAsset) { blank = true };
-                if (parent != null) { g.transform.parentRef = parent.transform; parent.transform.children.Add(g.transform); }
+                g.transform.Attach(parent?.transform);
                 if (t == typeof(GameObject)) return g;
                 if (t == typeof(Transform) || t == typeof(RectTransform) || t == typeof(Component)) return g.transform;
                 if (t.IsAbstract) return null;

@@ -18,10 +18,8 @@ namespace UnityEngine
 
     public class WWW
     {
-        public string url { get; }
         public string error { get; } = "no network";
-        public bool isDone => true;
         public Dictionary<string, string> responseHeaders { get; } = new Dictionary<string, string>();
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers) { this.url = url; }
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers) { }
     }
 }

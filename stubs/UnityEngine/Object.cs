@@ -11,13 +11,7 @@ namespace UnityEngine
 {
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
 
     public class Object
     {
@@ -49,7 +43,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Engine.Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) => Engine.Destroy(obj, t);
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target) { }
 
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
@@ -66,7 +59,6 @@ namespace UnityEngine
         /// <summary>A blank placeholder: engine UI and art parts it is asked for are made on demand.</summary>
         internal bool blank;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
         internal GameObject(string name, bool asset)
         {
@@ -136,14 +128,7 @@ namespace UnityEngine
         public void SendMessage(string method) => Engine.Send(this, method, null);
         public void SendMessage(string method, object arg) => Engine.Send(this, method, arg);
 
-        public static GameObject Find(string name)
-        {
-            if (name.Contains('/'))
-                return Engine.sceneObjects.Where(g => g.activeInHierarchy && Engine.PathOf(g).EndsWith(name)).FirstOrDefault();
-            return Engine.sceneObjects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        }
-        public static GameObject FindWithTag(string tag) => Engine.sceneObjects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.sceneObjects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+        public static GameObject Find(string name) => Engine.sceneObjects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
     }
 
     public class Component : Object
@@ -162,9 +147,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>() => gameObjectRef.GetComponentsInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive) => gameObjectRef.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => gameObjectRef.GetComponentInParent<T>();
-        public void SendMessage(string method) => gameObjectRef.SendMessage(method);
-        public void SendMessage(string method, object arg) => gameObjectRef.SendMessage(method, arg);
     }
 
     public class Behaviour : Component
@@ -199,28 +181,14 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class WaitForSecondsRealtime : WaitForSeconds { public WaitForSecondsRealtime(float s) : base(s) { } }
-    public class WaitForEndOfFrame : YieldInstruction { }
-    public class WaitForFixedUpdate : YieldInstruction { }
 
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine(string methodName)
-        {
-            var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, routine);
-        public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, methodName);
-        public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
         public void Invoke(string method, float time) => Engine.AddInvoke(this, method, time, -1f);
         public void InvokeRepeating(string method, float time, float repeatRate) => Engine.AddInvoke(this, method, time, repeatRate);
         public void CancelInvoke() => Engine.CancelInvoke(this, null);
         public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
-        public bool IsInvoking(string method) => Engine.IsInvoking(this, method);
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class Transform : Component, IEnumerable
@@ -232,7 +200,6 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
 
         public Transform parent { get => parentRef; set => SetParent(value, true); }
-        public Transform root => parentRef == null ? this : parentRef.root;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
@@ -245,62 +212,46 @@ namespace UnityEngine
         public Quaternion rotation { get => localRotation; set => localRotation = value; }
         public Vector3 eulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 lossyScale => localScale;
-        public Vector3 up => Vector3.up;
-        public Vector3 right => Vector3.right;
-        public Vector3 forward => Vector3.forward;
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 world = position;
             parentRef?.children.RemoveAll(t => ReferenceEquals(t, this));
-            parentRef = p;
-            p?.children.Add(this);
+            Attach(p);
             if (worldPositionStays) position = world;
             if (!gameObjectRef.isAsset) Engine.Refresh(gameObjectRef);
         }
+
+        /// <summary>Hangs this transform under p (none when null), keeping its local values.</summary>
+        internal void Attach(Transform p)
+        {
+            parentRef = p;
+            p?.children.Add(this);
+        }
         public void Translate(Vector3 d) => localPosition += d;
         public void Translate(float x, float y, float z) => localPosition += new Vector3(x, y, z);
-        public void Rotate(Vector3 e) => localRotation = Quaternion.Euler(0, 0, localRotation.z + e.z);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
         public Vector3 TransformDirection(Vector3 d) => d;
-        public Vector3 TransformPoint(Vector3 p) => position + p;
-        public Vector3 InverseTransformPoint(Vector3 p) => p - position;
 
         public Transform Find(string path)
         {
             Transform t = this;
             foreach (var part in path.Split('/'))
             {
-                var next = t.children.FirstOrDefault(c => c.name == part);
-                if (next == null)
-                {
-                    // A child that no data describes: a blank one of that name.
-                    var go = new GameObject(part, gameObjectRef.isAsset) { blank = true };
-                    go.transform.SetParent(t, false);
-                    next = go.transform;
-                }
-                t = next;
+                // A child that no data describes: a blank one of that name.
+                t = t.children.FirstOrDefault(c => c.name == part) ?? ((GameObject)Engine.Blank(typeof(GameObject), part, t.gameObject)).transform;
             }
             return t;
         }
-        public Transform FindChild(string name) => Find(name);
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentRef) if (t == p) return true; return false; }
-        public int GetSiblingIndex() => parentRef == null ? 0 : parentRef.children.IndexOf(this);
         public void SetSiblingIndex(int i) { if (parentRef == null) return; var l = parentRef.children; l.RemoveAll(t => ReferenceEquals(t, this)); l.Insert(Mathf.Clamp(i, 0, l.Count), this); }
         public void SetAsFirstSibling() => SetSiblingIndex(0);
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void DetachChildren() { foreach (var c in children.ToList()) c.SetParent(null); }
     }
 
     public class RectTransform : Transform
     {
         public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f), offsetMin, offsetMax;
+        public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f);
         public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
-        public void SetSizeWithCurrentAnchors(Axis axis, float size) { if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size; }
-        public enum Axis { Horizontal, Vertical }
     }
 }

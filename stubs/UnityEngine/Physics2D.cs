@@ -12,9 +12,8 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public RigidbodyType2D bodyType;
-        public float mass = 1f, gravityScale = 1f, drag;
-        public bool simulated = true, isKinematic;
-        public Vector2 velocity;
+        public float mass = 1f, gravityScale = 1f;
+        public bool simulated = true;
     }
 
     public class Collider2D : Behaviour
@@ -33,19 +32,12 @@ namespace UnityEngine
             }
         }
         public Bounds bounds => new Bounds(Box.center, Box.size);
-        public bool OverlapPoint(Vector2 p) => Box.Contains(p);
     }
 
     public class BoxCollider2D : Collider2D
     {
         public Vector2 size = Vector2.one;
         internal override Vector2 Size => size;
-    }
-
-    public class CircleCollider2D : Collider2D
-    {
-        public float radius = 0.5f;
-        internal override Vector2 Size => new Vector2(radius * 2, radius * 2);
     }
 
     public class PolygonCollider2D : Collider2D
@@ -59,19 +51,13 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider { get; internal set; }
-        public Collider2D otherCollider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
-        public Rigidbody2D rigidbody => collider.GetComponent<Rigidbody2D>();
     }
 
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public float distance { get; internal set; }
         public Transform transform => collider != null ? collider.transform : null;
-        public GameObject gameObject => collider != null ? collider.gameObject : null;
         public static implicit operator bool(RaycastHit2D h) => h.collider != null;
     }
 
@@ -90,15 +76,13 @@ namespace UnityEngine
         static IEnumerable<Collider2D> Colliders(int mask) =>
             Engine.Colliders().Where(c => (mask & (1 << c.gameObject.layer)) != 0);
 
-        public static void IgnoreCollision(Collider2D a, Collider2D b) => IgnoreCollision(a, b, true);
-        public static void IgnoreCollision(Collider2D a, Collider2D b, bool ignore)
+        public static void IgnoreCollision(Collider2D a, Collider2D b)
         {
             if (a == null || b == null) return;
-            if (ignore) { ignored.Add((a, b)); ignored.Add((b, a)); }
-            else { ignored.Remove((a, b)); ignored.Remove((b, a)); }
+            ignored.Add((a, b));
+            ignored.Add((b, a));
         }
 
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask = -1) => Colliders(layerMask).FirstOrDefault(c => c.Box.Contains(point));
 
         public static int OverlapPointNonAlloc(Vector2 point, Collider2D[] results, int layerMask = -1)
         {
@@ -121,7 +105,7 @@ namespace UnityEngine
                 var b = c.Box;
                 float t0 = 0f, t1 = distance;
                 if (!Slab(origin.x, d.x, b.xMin, b.xMax, ref t0, ref t1) || !Slab(origin.y, d.y, b.yMin, b.yMax, ref t0, ref t1)) continue;
-                if (t0 < bestT) { bestT = t0; best = new RaycastHit2D { collider = c, distance = t0, point = origin + d * t0 }; }
+                if (t0 < bestT) { bestT = t0; best = new RaycastHit2D { collider = c }; }
             }
             return best;
         }
@@ -137,7 +121,7 @@ namespace UnityEngine
 
         static bool Moves(Collider2D c)
         {
-            var rb = c.GetComponentInParent<Rigidbody2D>();
+            var rb = c.gameObject.GetComponentInParent<Rigidbody2D>();
             return rb != null && rb.simulated;
         }
 
@@ -177,8 +161,8 @@ namespace UnityEngine
             }
             else
             {
-                Engine.Send(a.gameObject, "OnCollision" + phase + "2D", new Collision2D { collider = b, otherCollider = a });
-                if (b) Engine.Send(b.gameObject, "OnCollision" + phase + "2D", new Collision2D { collider = a, otherCollider = b });
+                Engine.Send(a.gameObject, "OnCollision" + phase + "2D", new Collision2D { collider = b });
+                if (b) Engine.Send(b.gameObject, "OnCollision" + phase + "2D", new Collision2D { collider = a });
             }
         }
 

@@ -12,7 +12,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public static partial class Prefabs
+    public static class Prefabs
     {
         /// <summary>Builds the prefab asset that a JSON file describes.</summary>
         public static GameObject Load(string file)
@@ -26,20 +26,10 @@ namespace UnityEngine
             return root;
         }
 
-        /// <summary>Builds scene objects (not assets) from the same JSON form; used for the scene list.</summary>
-        public static GameObject Build(string json, Transform parent)
+        static GameObject Build(JsonElement e, Transform parent, List<(Component, JsonElement)> made)
         {
-            using var doc = JsonDocument.Parse(json);
-            var made = new List<(Component, JsonElement)>();
-            var root = Build(doc.RootElement, parent, made, false);
-            foreach (var (c, fields) in made) SetFields(c, fields, root);
-            return root;
-        }
-
-        static GameObject Build(JsonElement e, Transform parent, List<(Component, JsonElement)> made, bool asset = true)
-        {
-            var g = new GameObject(e.TryGetProperty("name", out var n) ? n.GetString() : "GameObject", asset) { blank = true };
-            if (parent != null) { g.transform.parentRef = parent; parent.children.Add(g.transform); }
+            var g = new GameObject(e.TryGetProperty("name", out var n) ? n.GetString() : "GameObject", true) { blank = true };
+            g.transform.Attach(parent);
             if (e.TryGetProperty("layer", out var l)) g.layer = l.ValueKind == JsonValueKind.Number ? l.GetInt32() : LayerMask.NameToLayer(l.GetString());
             if (e.TryGetProperty("tag", out var tg)) g.tag = tg.GetString();
             if (e.TryGetProperty("active", out var a)) g.activeSelfValue = a.GetBoolean();
@@ -53,7 +43,7 @@ namespace UnityEngine
                     made.Add((c, ce));
                 }
             if (e.TryGetProperty("children", out var ch))
-                foreach (var ce in ch.EnumerateArray()) Build(ce, g.transform, made, asset);
+                foreach (var ce in ch.EnumerateArray()) Build(ce, g.transform, made);
             return g;
         }
 
@@ -73,16 +63,18 @@ namespace UnityEngine
 
         static void SetFields(Component c, JsonElement ce, GameObject root)
         {
-            foreach (var p in ce.EnumerateObject())
-            {
-                if (p.Name == "type") continue;
-                MemberInfo m = null;
-                for (var t = c.GetType(); t != null && m == null; t = t.BaseType)
-                    m = (MemberInfo)t.GetField(p.Name, All | BindingFlags.DeclaredOnly) ?? t.GetProperty(p.Name, All | BindingFlags.DeclaredOnly);
-                if (m is FieldInfo f) f.SetValue(c, Convert(p.Value, f.FieldType, root));
-                else if (m is PropertyInfo pi) pi.SetValue(c, Convert(p.Value, pi.PropertyType, root));
-                else throw new ArgumentException(c.GetType().Name + " has no field " + p.Name);
-            }
+            foreach (var p in ce.EnumerateObject().Where(p => p.Name != "type")) SetMember(c, p, root);
+        }
+
+        /// <summary>Sets a field or property of an object (its own or inherited) to a JSON value.</summary>
+        static void SetMember(object o, JsonProperty p, GameObject root)
+        {
+            MemberInfo m = null;
+            for (var t = o.GetType(); t != null && m == null; t = t.BaseType)
+                m = (MemberInfo)t.GetField(p.Name, All | BindingFlags.DeclaredOnly) ?? t.GetProperty(p.Name, All | BindingFlags.DeclaredOnly);
+            if (m is FieldInfo f) f.SetValue(o, Convert(p.Value, f.FieldType, root));
+            else if (m is PropertyInfo pi) pi.SetValue(o, Convert(p.Value, pi.PropertyType, root));
+            else throw new ArgumentException(o.GetType().Name + " has no field " + p.Name);
         }
 
         /// <summary>A JSON value as a field's type: numbers, strings, enum names, [x,y,z] vectors, [r,g,b,a] colours, lists, "@path" references inside the object.</summary>
@@ -121,12 +113,7 @@ namespace UnityEngine
             {
                 // Art described by its size: a blank object of the type with those values.
                 var o = Engine.Blank(t, v.TryGetProperty("name", out var n) ? n.GetString() : "", null);
-                foreach (var p in v.EnumerateObject().Where(p => p.Name != "name"))
-                {
-                    var pi = t.GetProperty(p.Name);
-                    if (pi != null) pi.SetValue(o, Convert(p.Value, pi.PropertyType, root));
-                    else t.GetField(p.Name).SetValue(o, Convert(p.Value, t.GetField(p.Name).FieldType, root));
-                }
+                foreach (var p in v.EnumerateObject().Where(p => p.Name != "name")) SetMember(o, p, root);
                 return o;
             }
             if (typeof(Object).IsAssignableFrom(t) && v.ValueKind == JsonValueKind.String)
@@ -142,32 +129,21 @@ namespace UnityEngine
             }
             return JsonSerializer.Deserialize(v.GetRawText(), t, new JsonSerializerOptions { IncludeFields = true });
         }
-    }
 
-    public static partial class Prefabs
-    {
         /// <summary>
-        /// An event's persistent calls, as the editor wires a button: each "[@path:]Type.method [argument]"
-        /// calls that method of the component at path (the object itself without one).
+        /// An event's persistent call, as the editor wires a button: "Type.method [argument]" calls
+        /// that method of the prefab's own component of that type.
         /// </summary>
         static object Listeners(JsonElement v, Type t, GameObject root)
         {
-            var ev = Activator.CreateInstance(t);
-            var calls = v.ValueKind == JsonValueKind.Array ? v.EnumerateArray().Select(x => x.GetString()) : new[] { v.GetString() };
-            foreach (var call in calls)
-            {
-                var words = call.Split(' ', 2);
-                var target = words[0];
-                string path = null;
-                if (target.StartsWith("@")) { path = target.Substring(1, target.IndexOf(':') - 1); target = target.Substring(target.IndexOf(':') + 1); }
-                int dot = target.LastIndexOf('.');
-                var type = FindType(target.Substring(0, dot));
-                var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
-                    .First(m => m.Name == target.Substring(dot + 1) && m.GetParameters().Length == (words.Length > 1 ? 1 : 0));
-                var args = words.Length > 1 ? new[] { System.Convert.ChangeType(words[1], method.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) } : null;
-                var g = path == null ? root : Engine.Find(root.transform, path);
-                ((Events.UnityEventBase)ev).persistent.Add((g.GetComponent(type), method, args));
-            }
+            var ev = (Events.UnityEventBase)Activator.CreateInstance(t);
+            var words = v.GetString().Split(' ', 2);
+            int dot = words[0].LastIndexOf('.');
+            var type = FindType(words[0].Substring(0, dot));
+            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
+                .First(m => m.Name == words[0].Substring(dot + 1) && m.GetParameters().Length == (words.Length > 1 ? 1 : 0));
+            var args = words.Length > 1 ? new[] { System.Convert.ChangeType(words[1], method.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) } : null;
+            ev.persistent.Add((root.GetComponent(type), method, args));
             return ev;
         }
     }
@@ -219,7 +195,7 @@ namespace UnityEngine
             var sb = new StringBuilder();
             foreach (var canvas in Engine.SceneComponents(typeof(Canvas), false).Cast<Canvas>())
             {
-                if (!canvas.enabled || canvas.transform.parent != null && canvas.transform.parent.GetComponentInParent<Canvas>() != null) continue;
+                if (!canvas.enabled || canvas.transform.parent != null && canvas.transform.parent.gameObject.GetComponentInParent<Canvas>() != null) continue;
                 Walk(canvas.gameObject, sb);
             }
             return sb.ToString();

@@ -15,17 +15,12 @@ namespace UnityEngine
         internal static bool inFixedStep;
         /// <summary>Within a fixed step, the fixed step's length, as in the engine.</summary>
         public static float deltaTime { get => inFixedStep ? fixedDeltaTime : frameDeltaTime; private set => frameDeltaTime = value; }
-        public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
-        public static int frameCount { get; private set; }
-        internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; timeScale = 1; frameCount = 0; }
+        internal static void Reset() { time = deltaTime = 0; timeScale = 1; }
         internal static void Advance(float dt)
         {
-            unscaledDeltaTime = dt; unscaledTime += dt;
             deltaTime = dt * timeScale; time += deltaTime;
-            frameCount++;
         }
     }
 
@@ -56,7 +51,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int b) => held.Contains(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonDown(int b) => down.Contains(KeyCode.Mouse0 + b);
         public static bool GetMouseButtonUp(int b) => up.Contains(KeyCode.Mouse0 + b);
-        public static bool anyKeyDown => down.Count > 0;
     }
 
     public struct Resolution
@@ -93,7 +87,6 @@ namespace UnityEngine
             }
         }
         public static string persistentDataPath => dataPath;
-        public static bool isPlaying => true;
         public static void Quit() => Engine.RequestQuit();
         /// <summary>No browser here: the address is written to the log.</summary>
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
@@ -103,7 +96,6 @@ namespace UnityEngine
     {
         public static bool quiet;
         public static void Log(object message) { if (!quiet) Console.Error.WriteLine(message); }
-        public static void LogWarning(object message) => Log("Warning: " + message);
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + Short(message));
         static string Short(object message)
         {
@@ -117,7 +109,6 @@ namespace UnityEngine
     {
         public static Texture2D current { get; private set; }
         public static Vector2 hotspot { get; private set; }
-        public static bool visible { get; set; } = true;
         public static void SetCursor(Texture2D texture, Vector2 hot, CursorMode mode) { current = texture; hotspot = hot; }
     }
 

@@ -55,18 +55,12 @@ namespace UnityEngine.EventSystems
     {
         public enum InputButton { Left, Right, Middle }
         public InputButton button;
-        public Vector2 position;
-        public GameObject pointerEnter, pointerPress;
     }
 
-    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag, Drop, Scroll, UpdateSelected, Select, Deselect, Move, InitializePotentialDrag, BeginDrag, EndDrag, Submit, Cancel }
+    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag }
 
     public interface IEventSystemHandler { }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
 
     public class UIBehaviour : MonoBehaviour { }
 
@@ -80,13 +74,6 @@ namespace UnityEngine.EventSystems
             public TriggerEvent callback = new TriggerEvent();
         }
         public List<Entry> triggers = new List<Entry>();
-        public List<Entry> delegates { get => triggers; set => triggers = value; }
-    }
-
-    public class EventSystem : UIBehaviour
-    {
-        public static EventSystem current => (EventSystem)Engine.FindInScene(typeof(EventSystem));
-        public bool IsPointerOverGameObject() => false;
     }
 
     /// <summary>What the engine's event system does for a click on a UI object, driven by the host.</summary>
@@ -95,7 +82,7 @@ namespace UnityEngine.EventSystems
         /// <summary>Delivers a click to a UI object: its EventTrigger entries, Button listeners and click handlers.</summary>
         public static void Click(GameObject target, PointerEventData.InputButton button = PointerEventData.InputButton.Left)
         {
-            var data = new PointerEventData { button = button, pointerEnter = target, pointerPress = target };
+            var data = new PointerEventData { button = button };
             foreach (var id in new[] { EventTriggerType.PointerEnter, EventTriggerType.PointerDown, EventTriggerType.PointerClick, EventTriggerType.PointerUp, EventTriggerType.PointerExit })
             {
                 if (!target.activeInHierarchy) break;
@@ -119,45 +106,28 @@ namespace UnityEngine.UI
 {
     using UnityEngine.Events;
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-
     public class Graphic : EventSystems.UIBehaviour
     {
         public Color color = Color.white;
         public Material material;
-        public bool raycastTarget = true;
-        public RectTransform rectTransform => (RectTransform)transform;
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => color.a = alpha;
     }
-    public class MaskableGraphic : Graphic { }
 
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         public string text = "";
         public Font font;
         public int fontSize = 14;
-        public TextAnchor alignment;
-        public bool supportRichText = true;
     }
 
-    public class Image : MaskableGraphic
+    public class Image : Graphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite;
-        public Sprite overrideSprite;
-        public Type type;
         public float fillAmount = 1f;
-        public bool preserveAspect;
-        public void SetNativeSize() { }
     }
-
-    public class RawImage : MaskableGraphic { public Texture texture; }
 
     public class Selectable : EventSystems.UIBehaviour
     {
         public bool interactable = true;
-        public Graphic targetGraphic;
-        public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
     }
 
     public class Button : Selectable
@@ -180,15 +150,8 @@ namespace UnityEngine.UI
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
         public SubmitEvent onEndEdit = new SubmitEvent();
         public OnChangeEvent onValueChanged = new OnChangeEvent();
-        public int characterLimit;
-        public Text textComponent;
-        public Graphic placeholder;
         string value = "";
         public string text { get => value; set { this.value = value ?? ""; onValueChanged.Invoke(this.value); } }
-        public bool isFocused => false;
-        public void ActivateInputField() { }
-        public void DeactivateInputField() { }
-        public void Select() { }
     }
 
     public class Slider : Selectable
@@ -196,19 +159,17 @@ namespace UnityEngine.UI
         [Serializable] public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
         public float minValue = 0f, maxValue = 1f;
-        public bool wholeNumbers;
         float v;
         public float value
         {
             get => v;
             set
             {
-                var nv = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
+                var nv = Mathf.Clamp(value, minValue, maxValue);
                 if (nv == v) return;
                 v = nv; onValueChanged.Invoke(v);
             }
         }
-        public float normalizedValue { get => maxValue == minValue ? 0 : (value - minValue) / (maxValue - minValue); set => this.value = minValue + value * (maxValue - minValue); }
     }
 
     public class Dropdown : Selectable
@@ -224,57 +185,27 @@ namespace UnityEngine.UI
         [Serializable] public class DropdownEvent : UnityEvent<int> { }
         public DropdownEvent onValueChanged = new DropdownEvent();
         public List<OptionData> options = new List<OptionData>();
-        public Text captionText;
         int v;
         public int value
         {
             get => v;
-            set { var nv = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); if (nv == v) return; v = nv; RefreshShownValue(); onValueChanged.Invoke(v); }
+            set { var nv = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); if (nv == v) return; v = nv; onValueChanged.Invoke(v); }
         }
-        public void ClearOptions() { options.Clear(); v = 0; }
         public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
-        public void AddOptions(List<OptionData> o) => options.AddRange(o);
-        public void RefreshShownValue() { if (captionText != null && v < options.Count) captionText.text = options[v].text; }
     }
-
-    public class Scrollbar : Selectable { public float value; public float size; }
 
     public class ScrollRect : EventSystems.UIBehaviour
     {
-        public RectTransform content;
-        public float verticalNormalizedPosition = 1f, horizontalNormalizedPosition;
-        public bool horizontal = true, vertical = true;
-        public Vector2 normalizedPosition { get => new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); set { horizontalNormalizedPosition = value.x; verticalNormalizedPosition = value.y; } }
+        public float verticalNormalizedPosition = 1f;
     }
-
-    public class Mask : EventSystems.UIBehaviour { }
-    public class Outline : EventSystems.UIBehaviour { public Color effectColor; }
-    public class Shadow : EventSystems.UIBehaviour { public Color effectColor; }
-    public class LayoutElement : EventSystems.UIBehaviour { }
-    public class HorizontalLayoutGroup : EventSystems.UIBehaviour { }
-    public class VerticalLayoutGroup : EventSystems.UIBehaviour { }
-    public class GridLayoutGroup : EventSystems.UIBehaviour { }
-    public class ContentSizeFitter : EventSystems.UIBehaviour { }
-    public class CanvasScaler : EventSystems.UIBehaviour { }
-    public class GraphicRaycaster : EventSystems.UIBehaviour { }
 }
 
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
-
-    public class Canvas : Behaviour
-    {
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public RenderMode renderMode;
-        public Camera worldCamera;
-        public bool overrideSorting;
-    }
+    public class Canvas : Behaviour { }
 
     public class CanvasGroup : Component
     {
         public float alpha = 1f;
-        public bool interactable = true, blocksRaycasts = true, ignoreParentGroups;
     }
 }
