@@ -22,7 +22,9 @@ public class ChallengeTests
     public void PlayersOnTheDroneWinTheScrim()
     {
         PlaceDrone();
-        Scene.Run("call BalanceUI.boostPlayers", "mouse @PlayerCustom(Clone) 0 down", "mouse " + Tile10, "mouse " + Tile10 + " 0 up", "wait 2");
+        Scene.Run("call BalanceUI.boostPlayers");
+        Scene.Drag("@PlayerCustom(Clone)", Tile10);
+        Scene.Run("wait 2");
         Assert.Equal(170, Game.current.money);
         Assert.Equal(10, Game.current.fame);
         Assert.Empty(Object.FindObjectsOfType<Drone>());
@@ -34,7 +36,8 @@ public class ChallengeTests
     public void AnUnbeatenDroneLosesFameAndNothingElse()
     {
         var drone = PlaceDrone();
-        Scene.Run("call Bank.giveFame 50", "mouse @PlayerCustom(Clone) 0 down", "mouse " + Tile10, "mouse " + Tile10 + " 0 up");
+        Scene.Run("call Bank.giveFame 50");
+        Scene.Drag("@PlayerCustom(Clone)", Tile10);
         // The time runs out in the frame of a damage tick that would finish the drone.
         drone.health = 1;
         drone._liveTimer = 59.99f;

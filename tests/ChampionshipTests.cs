@@ -11,10 +11,9 @@ public class ChampionshipTests
     static void EnterStarterChampionship()
     {
         Scene.NewGame();
-        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandChamp",
-            "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
-            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
-            "call ContestEntryUI.startContest", "wait 6");
+        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandChamp");
+        Scene.Choose();
+        Scene.Run("call ContestEntryUI.startContest", "wait 6");
         for (int i = 0; i < 30 && DialogueController.controller.active; i++) Scene.Run("key Space");
         Assert.False(DialogueController.controller.active);
         Scene.Run("wait 5");
@@ -92,7 +91,7 @@ public class MiniGameTests
     static void AtTheStation()
     {
         Scene.NewGame();
-        Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse @Game/Ground/GroundTile(Clone)#17", "mouse @Game/Ground/GroundTile(Clone)#17 0 up");
+        Scene.Drag("@PlayerCustom(Clone)", "@Game/Ground/GroundTile(Clone)#17");
     }
 
     [Fact]

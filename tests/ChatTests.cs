@@ -19,12 +19,28 @@ public class ChatTests
     static void Connect(string token)
     {
         Scene.Run("call Twitch.show", "text Twitch.UsernameText streamer", "text Twitch.TokenText " + token, "call Twitch.Connect");
-        for (int i = 0; i < 40 && !TwitchIrc.Instance.connected && !TwitchIrc.Instance.connectionFailed; i++)
+        Until(() => TwitchIrc.Instance.connected || TwitchIrc.Instance.connectionFailed);
+        Scene.Run("wait 0.1");
+    }
+
+    /// <summary>Runs frames, giving the chat thread time, until done (at most about two seconds).</summary>
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 40 && !done(); i++)
         {
             System.Threading.Thread.Sleep(25);
             Scene.Run("wait 0.05");
         }
-        Scene.Run("wait 0.1");
+    }
+
+    /// <summary>A viewer in the streamer's channel, as a line-based chat client.</summary>
+    static StreamWriter Viewer(TcpClient client)
+    {
+        var writer = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
+        writer.WriteLine("PASS oauth:viewer");
+        writer.WriteLine("NICK viewer");
+        writer.WriteLine("JOIN #streamer");
+        return writer;
     }
 
     [Fact]
@@ -40,22 +56,14 @@ public class ChatTests
             Assert.True(Twitch.controller.connectedImage.enabled);
 
             using var viewer = new TcpClient("127.0.0.1", server.Port);
-            var writer = new StreamWriter(viewer.GetStream()) { NewLine = "\r\n", AutoFlush = true };
-            writer.WriteLine("PASS oauth:viewer");
-            writer.WriteLine("NICK viewer");
-            writer.WriteLine("JOIN #streamer");
+            var writer = Viewer(viewer);
             var player = GameController.players.Values.First().GetComponent<Player>();
             var cairo = GameController.controller.contests[Contest.ContestID.Cairo].GetComponent<Contest>();
             TournamentController.controller.startTournament(new System.Collections.Generic.List<Player> { player }, cairo);
             writer.WriteLine("PRIVMSG #streamer :hello there");
             writer.WriteLine("PRIVMSG #streamer :!kap");
-            FloatingEmote emote = null;
-            for (int i = 0; i < 40 && emote == null; i++)
-            {
-                System.Threading.Thread.Sleep(25);
-                Scene.Run("wait 0.05");
-                emote = UnityEngine.Object.FindObjectOfType<FloatingEmote>();
-            }
+            Until(() => UnityEngine.Object.FindObjectOfType<FloatingEmote>() != null);
+            var emote = UnityEngine.Object.FindObjectOfType<FloatingEmote>();
             Assert.NotNull(emote);
             Assert.Equal("viewer", emote.text.text);
             Assert.Single(UnityEngine.Object.FindObjectsOfType<FloatingEmote>());
@@ -73,25 +81,16 @@ public class ChatTests
             StartWithChat(server.Port);
             Connect("oauth:secret");
             using var viewer = new TcpClient("127.0.0.1", server.Port);
-            var writer = new StreamWriter(viewer.GetStream()) { NewLine = "\r\n", AutoFlush = true };
-            writer.WriteLine("PASS oauth:viewer");
-            writer.WriteLine("NICK viewer");
-            writer.WriteLine("JOIN #streamer");
+            var writer = Viewer(viewer);
             var player = GameController.players.Values.First().GetComponent<Player>();
-            Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse @Game/Ground/GroundTile(Clone)#13", "mouse @Game/Ground/GroundTile(Clone)#13 0 up");
+            Scene.Drag("@PlayerCustom(Clone)", "@Game/Ground/GroundTile(Clone)#13");
             player.playerInfo.realEgo = 10;
             for (int i = 0; i < 20 && !SwatQuitStartUI.controller.isOpen; i++) Scene.Run("wait 1");
             Scene.Run("call SwatQuitStartUI.close", "wait 0.1");
             Assert.True(SWATUI.controller.started);
             writer.WriteLine("PRIVMSG #streamer :!mercy");
-            FloatingText vote = null;
-            for (int i = 0; i < 40 && vote == null; i++)
-            {
-                System.Threading.Thread.Sleep(25);
-                Scene.Run("wait 0.05");
-                vote = UnityEngine.Object.FindObjectOfType<FloatingText>();
-            }
-            Assert.NotNull(vote);
+            Until(() => UnityEngine.Object.FindObjectOfType<FloatingText>() != null);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<FloatingText>());
         }
         finally { server.Stop(); }
     }

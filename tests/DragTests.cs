@@ -9,7 +9,7 @@ public class DragTests
     /// <summary>Drags the first player with the mouse onto a ground tile (its index).</summary>
     static void DragTo(string target)
     {
-        Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse " + target, "mouse " + target + " 0 up");
+        Scene.Drag("@PlayerCustom(Clone)", target);
     }
 
     static string Tile(int index) => "@Game/Ground/GroundTile(Clone)#" + (index + 1);
@@ -61,7 +61,7 @@ public class DragTests
         Assert.Equal(18, Player.placedOnTile.GetComponent<Tile>().index);
         Assert.Same(Player.gameObject, GameController.controller.tiles[18].GetComponent<Tile>().playerAtTile);
 
-        Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse 640 5", "mouse 640 5 0 up");
+        Scene.Drag("@PlayerCustom(Clone)", "640 5");
         Assert.Equal(18, Player.placedOnTile.GetComponent<Tile>().index);
         Assert.False(NewDragHandler.isDrag);
     }

@@ -10,7 +10,7 @@ public class EgoEventTests
     static void EgoAt(float ego)
     {
         Scene.NewGame();
-        Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse @Game/Ground/GroundTile(Clone)#13", "mouse @Game/Ground/GroundTile(Clone)#13 0 up");
+        Scene.Drag("@PlayerCustom(Clone)", "@Game/Ground/GroundTile(Clone)#13");
         Player.playerInfo.realEgo = ego;
         for (int i = 0; i < 20 && !Scene.Get<SwatQuitStartUI>().isOpen; i++) Scene.Run("wait 1");
         Assert.True(Scene.Get<SwatQuitStartUI>().isOpen);

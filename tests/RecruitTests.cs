@@ -47,10 +47,9 @@ public class RecruitTests
     public void FameRaisesTheScoutingLevelAfterAContest()
     {
         Scene.NewGame();
-        Scene.Run("call Bank.giveFame 200", "call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto",
-            "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
-            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
-            "call ContestEntryUI.startContest", "wait 32", "call WinFailUI.closeAutoWin", "call BonusUI.close");
+        Scene.Run("call Bank.giveFame 200", "call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
+        Scene.Choose();
+        Scene.Run("call ContestEntryUI.startContest", "wait 32", "call WinFailUI.closeAutoWin", "call BonusUI.close");
         Assert.Equal(2, Game.current.scoutLevel);
         Assert.True(Scene.Get<ScoutBonusUI>().canvas.enabled);
         Scene.Run("call ScoutBonusUI.close", "wait 1");

@@ -57,10 +57,9 @@ public class SaveLoadTests
     public void AContestUnderWayGoesOnAfterALoad()
     {
         Scene.NewGame();
-        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto",
-            "mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
-            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer",
-            "call ContestEntryUI.startContest", "wait 10", "call GameController.closeWorldMap",
+        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
+        Scene.Choose();
+        Scene.Run("call ContestEntryUI.startContest", "wait 10", "call GameController.closeWorldMap",
             "call UIController.showOptionsMenu", "call OptionsMenu.saveGame", "wait 1");
 
         Scene.Start(keepData: true);

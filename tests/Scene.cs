@@ -40,4 +40,14 @@ public static class Scene
     }
 
     public static T Get<T>() where T : Component => (T)Engine.FindInScene(typeof(T));
+
+    /// <summary>Drags with the mouse from one place to another (a path "@..." or "x y").</summary>
+    public static void Drag(string from, string to) => Run("mouse " + from + " 0 down", "mouse " + to, "mouse " + to + " 0 up");
+
+    /// <summary>In the open contest entry, puts the first player on offer into a slot.</summary>
+    public static void Choose(int slot = 1)
+    {
+        Run("mouse @ContestEntryUI/holder/PlayerSlot" + slot, "click @ContestEntryUI/holder/PlayerSlot" + slot,
+            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer");
+    }
 }

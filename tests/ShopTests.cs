@@ -51,13 +51,15 @@ public class ShopTests
     public void TheBinSellsItemsAndFiresPlayers()
     {
         Scene.NewGame();
-        Scene.Run("mouse " + Tile(16) + "/TrainingStationFPS(Clone) 0 down", "mouse @Game/Trash", "mouse @Game/Trash 0 up", "call AlertUI.yesButton", "wait 3");
+        Scene.Drag(Tile(16) + "/TrainingStationFPS(Clone)", "@Game/Trash");
+        Scene.Run("call AlertUI.yesButton", "wait 3");
         Assert.Equal(150 + Utils.getItemIdBuyPrice(Item.ItemId.TrainingStationFPS) / 4, Game.current.money);
         Assert.Empty(Object.FindObjectsOfType<TrainingStation>());
 
         float money = Game.current.money;
         int refund = GameController.players.Values.First().GetComponent<Player>().playerInfo.costToHire / 4;
-        Scene.Run("mouse @PlayerCustom(Clone) 0 down", "mouse @Game/Trash", "mouse @Game/Trash 0 up", "call AlertUI.yesButton", "wait 5");
+        Scene.Drag("@PlayerCustom(Clone)", "@Game/Trash");
+        Scene.Run("call AlertUI.yesButton", "wait 5");
         Assert.Empty(GameController.players);
         Assert.Empty(Game.current.players);
         Assert.Equal(money + refund, Game.current.money);

@@ -18,11 +18,7 @@ public class TutorialTests
         Dialogue();
     }
 
-    static void Drag(string who, int tile)
-    {
-        string to = "@Game/Ground/GroundTile(Clone)#" + (tile + 1);
-        Scene.Run("mouse @" + who + " 0 down", "mouse " + to, "mouse " + to + " 0 up");
-    }
+    static void Drag(string who, int tile) => Scene.Drag("@" + who, "@Game/Ground/GroundTile(Clone)#" + (tile + 1));
 
     /// <summary>Accepts the scrim on screen and places its drone on tile 10.</summary>
     static void Accept()
@@ -94,7 +90,8 @@ public class TutorialTests
         Dialogue(); Tip();
         Scene.Run("call RecruitUI.hireCandidate", "wait 1");
         var hired = GameController.players.Values.Select(p => p.GetComponent<Player>()).Single(p => p.playerInfo.inPortrait);
-        Scene.Run("mouse @" + EngineView.Path(hired.portrait) + " 0 down", "mouse @Game/Ground/GroundTile(Clone)#10", "mouse @Game/Ground/GroundTile(Clone)#10 0 up", "wait 1");
+        Drag(EngineView.Path(hired.portrait), 9);
+        Scene.Run("wait 1");
         Dialogue();
         Assert.Equal(Tutorial.TutorialEvent.WaitFor50Fame, Step);
         for (int round = 0; round < 4 && Step == Tutorial.TutorialEvent.WaitFor50Fame; round++) { Accept(); Fight(); }
@@ -110,8 +107,8 @@ public class TutorialTests
         Dialogue();
         Scene.Run("call BonusUI.close", "call ScoutBonusUI.close", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandChamp", "wait 1");
         Dialogue(); Tip();
-        Scene.Run("mouse @ContestEntryUI/holder/PlayerSlot1", "click @ContestEntryUI/holder/PlayerSlot1",
-            "click @ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)", "call ChoosePlayerUI.chooseSelectedPlayer", "call ContestEntryUI.startContest", "wait 1");
+        Scene.Choose();
+        Scene.Run("call ContestEntryUI.startContest", "wait 1");
         Assert.False(Tutorial.enabled);
         Assert.True(TournamentController.controller.canvas.enabled);
         Assert.Empty(Engine.Errors);

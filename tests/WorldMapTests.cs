@@ -4,14 +4,6 @@ using Xunit;
 
 public class WorldMapTests
 {
-    const string Entry = "@ChoosePlayerUI/playerHolder/ChoosePlayerEntry(Clone)";
-
-    static void Choose(int slot, string entry)
-    {
-        Scene.Run("mouse @ContestEntryUI/holder/PlayerSlot" + slot, "click @ContestEntryUI/holder/PlayerSlot" + slot,
-            "click " + entry, "call ChoosePlayerUI.chooseSelectedPlayer");
-    }
-
     [Fact]
     public void AnAutomatedContestSendsThePlayersAwayAndPaysOnReturn()
     {
@@ -19,8 +11,8 @@ public class WorldMapTests
         Game.current.unlocks[Utils.Unlocks.Bonus2x] = true;
         Scene.Run("call UIController.showRecruitUI", "call RecruitUI.hireCandidate", "call GameController.showWorldMap", "wait 1",
             "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
-        Choose(1, Entry);
-        Choose(2, Entry);
+        Scene.Choose(1);
+        Scene.Choose(2);
         var contest = GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>();
         float money = Game.current.money;
 
@@ -51,7 +43,7 @@ public class WorldMapTests
         Assert.Contains("requiredFameText: " + baghdad.fameToUnlock, Scene.Run("screen"));
 
         Scene.Run("call ContestLockedUI.close", "call Bank.takeMoney 140", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
-        Choose(1, Entry);
+        Scene.Choose(1);
         Scene.Run("call ContestEntryUI.startContest");
         Assert.Equal(10, Game.current.money);
         Assert.False(GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>().contestStarted);
