@@ -101,6 +101,7 @@ public class HouseExpandUI : MonoBehaviour {
                 room.createRoomAbove();
                 break;
         }
+        HouseController.controller.setupRooms();
         HudController.controller.updateHUD();
         SoundController.controller.playSound("HouseExpansion");
         UIController.controller.closeHouseExpandUI();

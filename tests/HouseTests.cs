@@ -28,6 +28,13 @@ public class HouseTests
         Assert.Equal(1, above.column);
         Assert.Equal("left", above.roofType);
         Assert.Equal(Start.transform.position.y + 73, above.transform.position.y, 1);
+
+        // The room above the start room is linked to the one beside it: no room is built on top of it.
+        Scene.Run("call Bank.giveTrophies 1", "click " + Button(above, "roomRightButton"), "wait 1");
+        Assert.Equal(4, HouseController.controller.rooms.Count);
+        Assert.Contains("Game/HUD/playerCountText: 1/8", Scene.Run("screen"));
+        Scene.Run("click " + Button(Start, "roomLeftbutton"), "wait 1");
+        Assert.Equal(0, HouseController.controller.rooms[4].column);
         Assert.Empty(Engine.Errors);
     }
 
