@@ -34,6 +34,9 @@ public class ChampionshipTests
         Assert.Equal(1, Game.current.journal.contestStarWins[Contest.ContestID.StarterIslandChamp]);
         Assert.Equal(caps, Player.playerInfo.skillCaps[Utils.GameType.FPS]);
         Assert.True(Scene.Get<WinFailUI>().manualWinUI.activeSelf);
+        // The crowd's camera flashes go on now and then, but each goes away by itself.
+        Scene.Run("call ManualWinUI.close", "wait 30");
+        Assert.InRange(TournamentController.controller.flashHolder.childCount, 0, 10);
         Assert.Empty(Engine.Errors);
     }
 

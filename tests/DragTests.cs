@@ -34,21 +34,27 @@ public class DragTests
     }
 
     [Fact]
-    public void TrainingRaisesTheSkillAndSleepingTheEnergy()
+    public void TrainingRaisesTheSkillOverTimeLowersTheEgoAndSleepingTheEnergy()
     {
         Scene.NewGame();
         int fps = Player.playerInfo.skills[Utils.GameType.FPS];
         DragTo(Tile(16));
-        Assert.IsType<TrainingStation>(Player.playerAtObject);
-        Scene.Run("wait 30");
-        Assert.True(Player.playerInfo.skills[Utils.GameType.FPS] > fps);
-        Assert.True(Player.playerInfo.skills[Utils.GameType.FPS] <= Player.playerInfo.skillCaps[Utils.GameType.FPS]);
+        var station = Assert.IsType<TrainingStation>(Player.playerAtObject);
+        // Below skill 10 a point takes ten seconds at the first station in the first room.
+        Scene.Run("wait 5");
+        Assert.Equal(fps, Player.playerInfo.skills[Utils.GameType.FPS]);
+        Scene.Run("wait 25");
+        Assert.InRange(Player.playerInfo.skills[Utils.GameType.FPS], fps + 2, fps + 3);
+        // Without an audience the ego falls by the station's own value each second.
+        Assert.True(station.egoChangeMod < 0);
+        Assert.Equal(30 * station.egoChangeMod, Player.playerInfo.realEgo, 1);
 
         float tired = Player.playerInfo.energy;
         DragTo(Tile(14));
-        Assert.IsType<Bed>(Player.playerAtObject);
-        Scene.Run("wait 10");
-        Assert.True(Player.playerInfo.energy > tired);
+        var bed = Assert.IsType<Bed>(Player.playerAtObject);
+        Scene.Run("wait 4");
+        // A bed in a room with the first roof gives its own regen and no more.
+        Assert.Equal(tired + 4 * bed.energyRegen, Player.playerInfo.energy);
         Assert.Empty(Engine.Errors);
     }
 

@@ -46,4 +46,19 @@ public class HouseTests
         Assert.Equal(1150 - Utils.getItemIdBuyPrice(Item.ItemId.Roof2), Game.current.money);
         Assert.Equal(Item.ItemId.Roof2, Start.roof.GetComponent<Item>().itemID);
     }
+
+    [Fact]
+    public void BoughtWallsSpeedUpTrainingByTheirOwnBonus()
+    {
+        Scene.NewGame();
+        var player = GameController.players.Values.Single().GetComponent<Player>();
+        float NextPoint() => player.playerInfo.nextGain[Utils.GameType.FPS] / (1 + player.egoSkillGainMod);
+        Scene.Drag("@PlayerCustom(Clone)", "@Game/Ground/GroundTile(Clone)#17");
+        Scene.Run("wait 1");
+        Assert.Equal(10, NextPoint(), 2);
+        Scene.Run("call Bank.giveMoney 100", "click " + Button(Start, "houseUIButton"), "call HouseUI.showTab Walls", "call HouseUI.nextright", "call HouseUI.buyItem", "wait 1");
+        Assert.Equal(Item.ItemId.Walls2, Start.walls.GetComponent<Item>().itemID);
+        // "+2% Faster Skill Gain": the next point takes 2% less time.
+        Assert.Equal(9.8, NextPoint(), 2);
+    }
 }

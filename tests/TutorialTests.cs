@@ -32,7 +32,7 @@ public class TutorialTests
     static void Fight()
     {
         Drag("PlayerCustom(Clone)", 10);
-        Scene.Run("wait 8");
+        for (int k = 0; k < 60 && Object.FindObjectOfType<Drone>() != null; k++) Scene.Run("wait 1");
         Dialogue();
     }
 

@@ -48,4 +48,28 @@ public class WorldMapTests
         Assert.Equal(10, Game.current.money);
         Assert.False(GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>().contestStarted);
     }
+
+    [Fact]
+    public void StarChancesFollowTheTeamsSkillsAndAWeakTeamWinsFewerStars()
+    {
+        Scene.NewGame();
+        var player = GameController.players.Values.Single().GetComponent<Player>();
+        Game.current.unlocks[Utils.Unlocks.Africa] = true;
+        Scene.Run("call GameController.showWorldMap", "wait 10", "call RegionUnlockUI.close", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
+        Scene.Choose();
+        var starter = GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>();
+        int fps = player.playerInfo.skills[Utils.GameType.FPS];
+        Assert.Contains("ContestEntryUI/holder/StarText1: " + (100 * fps / starter.star1Level).ToString("F0") + "%", Scene.Run("screen"));
+        Assert.Contains("ContestEntryUI/holder/StarText3: 0%", Scene.Run("screen"));
+
+        Scene.Run("call ContestEntryUI.close", "click @WorldMap/mapHolder/map/Africa/Johannesburg");
+        Scene.Choose();
+        Scene.Run("call ContestEntryUI.startContest", "wait 2");
+        var johannesburg = GameController.controller.contests[Contest.ContestID.Johannesburg].GetComponent<Contest>();
+        Assert.True(johannesburg.contestStarted);
+        Scene.Run("wait " + (johannesburg.contestDuration + 2));
+        // Rick's chance of one star is below certain, and this roll loses.
+        Assert.Contains("WinFailUI/LoseUI/contestName: JOHANNESBURG", Scene.Run("screen"));
+        Assert.False(Game.current.journal.contestStarWins.ContainsKey(Contest.ContestID.Johannesburg));
+    }
 }
