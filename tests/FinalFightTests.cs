@@ -72,7 +72,7 @@ public class FinalFightTests
         foreach (var game in MiniGameController.controller.miniGames.ToList()) Object.Destroy(game);
         MiniGameController.controller.stopAllMiniGames();
         FinalFight.controller.playerPointsPerMiniGame = 0;
-        Scene.Run("wait 20", "call Tutorial.skipCinematics", "wait 5");
+        Scene.Run("wait 50", "call Tutorial.skipCinematics", "wait 5");
         Assert.False(Game.current.gameBeaten);
         Assert.Contains("GAME OVER", Scene.Run("screen"));
         Scene.Run("call AlertUI.yesButton", "wait 1");

@@ -35,4 +35,16 @@ public class OptionsTests
         Scene.Run("call OptionsMenu.quitGame", "call AlertUI.yesButton");
         Assert.True(quit);
     }
+
+    [Fact]
+    public void AResolutionPickedFromTheListIsSet()
+    {
+        Scene.Start();
+        Scene.Run("call OptionsMenu.show");
+        Assert.Equal(new[] { "640x360", "1280x720", "1920x1080" }, OptionsMenu.controller.resDropdown.options.ConvertAll(o => o.text));
+        Scene.Run("text OptionsMenu.resDropdown 2", "wait 0.2");
+        Assert.Equal((1920, 1080), (Screen.width, Screen.height));
+        Scene.Run("text OptionsMenu.resDropdown 1", "wait 0.2");
+        Assert.Equal((1280, 720), (Screen.width, Screen.height));
+    }
 }

@@ -61,6 +61,11 @@ public class WorldMapTests
         int fps = player.playerInfo.skills[Utils.GameType.FPS];
         Assert.Contains("ContestEntryUI/holder/StarText1: " + (100 * fps / starter.star1Level).ToString("F0") + "%", Scene.Run("screen"));
         Assert.Contains("ContestEntryUI/holder/StarText3: 0%", Scene.Run("screen"));
+        // A right click empties the slot: no chance left, and no start.
+        Scene.Run("click @ContestEntryUI/holder/PlayerSlot1 1");
+        Assert.Contains("ContestEntryUI/holder/StarText1: 0%", Scene.Run("screen"));
+        Assert.False(Scene.Get<ContestEntryUI>().startButton.activeSelf);
+        Scene.Choose();
 
         Scene.Run("call ContestEntryUI.close", "click @WorldMap/mapHolder/map/Africa/Johannesburg");
         Scene.Choose();

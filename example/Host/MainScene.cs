@@ -81,8 +81,7 @@ public static class MainScene
         var tournament = Panel<TournamentController>("TournamentController");
         for (int i = 0; i < 5; i++) tournament.miniGamePositions.Add(new Vector3(-160 + 80 * i, 60, 0));
         var finalFight = Panel<FinalFight>("FinalFight");
-        // Sixteen rigs along the house; ten won mini-games win the fight, five of them a phase.
-        (finalFight.pointsToWin, finalFight.playerPointsPerMiniGame) = (300, 30);
+        // Sixteen rigs along the house.
         finalFight.rigs = new List<Transform>();
         for (int i = 0; i < 16; i++)
         {
@@ -117,6 +116,9 @@ public static class MainScene
         hud.fpsCounter = Root("fpsCounter", hud.transform);
         hud.fpsCounter.SetActive(false);
         hud.fpsCounter.AddComponent<FPSCounter>();
+        // The team's portraits along the bottom of the screen, side by side.
+        var bottomBar = Add<UnityEngine.UI.HorizontalLayoutGroup>("playersBottomBar", hud.transform);
+        (bottomBar.transform.position, bottomBar.spacing) = (new Vector3(-270, -160, 0), 30);
         Panel<Calendar>("Calendar", shown: true, parent: game.transform);
         Panel<UIController>("UIController", shown: true, parent: game.transform);
         Panel<Bank>("Bank", shown: true, parent: game.transform);
@@ -133,6 +135,8 @@ public static class MainScene
                 night.nightTiles.Add(tile);
             }
         var tutorial = Panel<Tutorial>("Tutorial");
+        tutorial.toolTip = Root("toolTip", tutorial.transform);
+        tutorial.toolTipText = Add<UnityEngine.UI.Text>("toolTipText", tutorial.toolTip.transform);
         // The tutorial's sequences: the events that the tutorial handles, in the order the enum
         // lists them; CafeStart, WaitForGameToLoad and SwitchToWorldMapScene hand on to the next list.
         tutorial.introScene = Events("PlayIntroCinematicScene CafeShow CafeStart");
@@ -163,6 +167,9 @@ public static class MainScene
             alert.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => tutorial.startMiniGame(index));
             tutorial.miniGameAlerts.Add(alert);
         }
+        // The pictures of the half-way scene (the houseHalfWayCinematics that Tutorial registers).
+        tutorial.houseCinematicSceneHalfway = "KimCinematic73 KimCinematic74 KimCinematic75 KimCinematic76 KimCinematic77 KimCinematic78_1 BlackCinematic KimCinematic79 KimCinematic80 WhiteCinematic KimCinematic81_1 KimCinematic82"
+            .Split(' ').Select(Enum.Parse<Tutorial.CinematicID>).ToList();
         tutorial.finalFightScene1 = Events("PlayCinematicSceneHouseHalfway HideAndFadeTutorial NubbyDialogue16_1 ActivateSuperNubby startFinalFightPhase2");
         tutorial.missileSceneWin = Events("PlayCinematicSceneHouseWin HideAndFadeTutorial GoToCharredHouse ShowCredits");
         tutorial.missileSceneLose = Events("PlayCinematicSceneHouseLose HideAndFadeTutorial ShowGameOver");
@@ -183,13 +190,22 @@ public static class MainScene
         Panel<NewItemShop>("ItemShop");
         Panel<ItemShop>("OldItemShop");
         Panel<ChooseColorUI>("ChooseColorUI");
-        Panel<RecruitUI>("RecruitUI", parent: game.transform);
+        Panel<RecruitUI>("RecruitUI", parent: game.transform).playersBottomBar = bottomBar.transform;
         var options = Panel<OptionsMenu>("OptionsMenu");
         options.lanDropdown = Add<UnityEngine.UI.Dropdown>("lanDropdown", options.transform);
-        options.lanDropdown.AddOptions(Enum.GetNames(typeof(Language.Languages)).ToList());
+        // The languages that have texts (Spanish has none); the index is the enum value.
+        options.lanDropdown.AddOptions(Enum.GetNames(typeof(Language.Languages)).Where(l => l != nameof(Language.Languages.Spanish)).ToList());
         options.lanDropdown.onValueChanged.AddListener(options.setLanguage);
         options.resDropdown = Add<UnityEngine.UI.Dropdown>("resDropdown", options.transform);
+        // The sizes that every display has; OptionsMenu adds the larger ones that this one supports.
+        options.resDropdown.AddOptions(new List<string> { "640x360", "1280x720" });
         options.resDropdown.onValueChanged.AddListener(_ => options.setResolution());
+        // The save status panel, hidden until a save is made from the menu.
+        options.saveLoadObj = Root("saveLoadObj", options.transform);
+        options.saveLoadObj.SetActive(false);
+        options.saveLoadText = Add<UnityEngine.UI.Text>("saveLoadText", options.saveLoadObj.transform);
+        options.saveLoadButton = Root("saveLoadButton", options.saveLoadObj.transform);
+        options.saveLoadButton.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(options.hideSaveLoadObj);
         Panel<PauseMenu>("PauseMenu");
         var swat = Panel<SWATUI>("SWATUI");
         (swat.vignetteMin, swat.vignetteMax, swat.vignetteSpeed) = (0.2f, 0.6f, 0.01f);
@@ -227,7 +243,13 @@ public static class MainScene
         Panel<AlertUI>("AlertUI");
         Panel<GenericPopup>("GenericPopup");
         Panel<ToolTip>("ToolTip");
-        Panel<BalanceUI>("BalanceUI");
+        var balance = Panel<BalanceUI>("BalanceUI");
+        // The skill speed in whole percent.
+        balance.skillIncreaseSlider = Add<UnityEngine.UI.Slider>("skillIncreaseSlider", balance.transform);
+        (balance.skillIncreaseSlider.minValue, balance.skillIncreaseSlider.maxValue, balance.skillIncreaseSlider.wholeNumbers) = (1, 1000, true);
+        balance.skillIncreaseSlider.onValueChanged.AddListener(_ => balance.updateSkillIncreaseSlider());
+        balance.skillIncreaseField = Add<UnityEngine.UI.InputField>("skillIncreaseField", balance.transform);
+        balance.skillIncreaseField.onEndEdit.AddListener(_ => balance.updateSkillIncrease());
         var sounds = Panel<SoundEditor>("SoundEditor");
         sounds.dropdown = Add<UnityEngine.UI.Dropdown>("dropdown", sounds.transform);
         sounds.dropdown.onValueChanged.AddListener(sounds.soundChange);

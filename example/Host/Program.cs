@@ -53,7 +53,14 @@ public static class Program
                 Input.SetKey(key, false); Frames(1);
                 break;
             case "mouse": Mouse(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries)); break;
-            case "click": UnityEngine.EventSystems.Pointer.Click(Find(rest)); Frames(1); break;
+            case "click":
+                // A button number after the path: 1 is a right click.
+                int space = rest.LastIndexOf(' ');
+                bool withButton = space > 0 && int.TryParse(rest.Substring(space + 1), out _);
+                UnityEngine.EventSystems.Pointer.Click(Find(withButton ? rest.Substring(0, space) : rest),
+                    withButton ? (PointerEventData.InputButton)int.Parse(rest.Substring(space + 1)) : PointerEventData.InputButton.Left);
+                Frames(1);
+                break;
             case "wait": Frames((int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / FrameTime)); break;
             case "screen": output.Write(EngineView.Screen()); break;
             case "quit": quit = true; Application.Quit(); break;

@@ -1,5 +1,5 @@
 // Stand-in for the engine's UI: Canvas, Text, Image, Button, InputField, Dropdown, Slider,
-// Toggle, ScrollRect, EventTrigger and UnityEvent. They hold their values; listeners that the
+// Toggle, ScrollRect, a row layout, EventTrigger and UnityEvent. They hold their values; listeners that the
 // code adds are really invoked (by the host's clicks and typing). Nothing is drawn.
 using System;
 using System.Collections.Generic;
@@ -159,13 +159,14 @@ namespace UnityEngine.UI
         [Serializable] public class SliderEvent : UnityEvent<float> { }
         public SliderEvent onValueChanged = new SliderEvent();
         public float minValue = 0f, maxValue = 1f;
+        public bool wholeNumbers;
         float v;
         public float value
         {
             get => v;
             set
             {
-                var nv = Mathf.Clamp(value, minValue, maxValue);
+                var nv = Mathf.Clamp(wholeNumbers ? Mathf.Round(value) : value, minValue, maxValue);
                 if (nv == v) return;
                 v = nv; onValueChanged.Invoke(v);
             }
@@ -192,6 +193,19 @@ namespace UnityEngine.UI
             set { var nv = options.Count == 0 ? 0 : Mathf.Clamp(value, 0, options.Count - 1); if (nv == v) return; v = nv; onValueChanged.Invoke(v); }
         }
         public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
+    }
+
+    /// <summary>Lays out its shown children in a row, spacing apart, in sibling order.</summary>
+    public class HorizontalLayoutGroup : EventSystems.UIBehaviour
+    {
+        public float spacing;
+
+        void LateUpdate()
+        {
+            int i = 0;
+            foreach (Transform child in transform)
+                if (child.gameObject.activeSelf) child.localPosition = new Vector3(spacing * i++, 0, 0);
+        }
     }
 
     public class ScrollRect : EventSystems.UIBehaviour
