@@ -57,7 +57,7 @@ public class BalanceUI : MonoBehaviour
 
     public void show()
     {
-        moneyField.text = Game.current.money.ToString();
+        moneyField.text = ((int)Game.current.money).ToString();
         fameField.text = Game.current.fame.ToString();
         medalsField.text = Game.current.medals.ToString();
         // Inverse of setValues: skillGainSped 0.5 shows as 200.

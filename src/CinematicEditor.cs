@@ -40,8 +40,7 @@ public class CinematicEditor : MonoBehaviour
 
     public void cinematicChange(int choice)
     {
-        cinematicID = (Tutorial.CinematicID)choice;
-        // Throws if the dropdown index has no matching CinematicID entry in cinematics.
+        cinematicID = (Tutorial.CinematicID)System.Enum.Parse(typeof(Tutorial.CinematicID), cinematicDropdown.options[choice].text);
         GameObject newcin = (GameObject)Tutorial.controller.cinematics[cinematicID];
         // The previous preview is destroyed before the new copy is made, so only one cinematic
         // sits under cinematicHolder at a time.

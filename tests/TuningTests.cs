@@ -6,14 +6,41 @@ using Xunit;
 public class TuningTests
 {
     [Fact]
-    public void TheBalancePanelShowsAndAddsMoney()
+    public void TheBalancePanelShowsAndAddsMoneyAndFame()
     {
         Scene.NewGame();
+        // A minute of streaming gives money with cents.
+        Scene.Drag("@PlayerCustom(Clone)", "@Game/Ground/GroundTile(Clone)#13");
+        Scene.Run("wait 60");
+        Scene.Drag("@PlayerCustom(Clone)", "@Game/Ground/GroundTile(Clone)#19");
         Scene.Run("call BalanceUI.show");
-        Assert.Equal("150", Scene.Get<BalanceUI>().moneyField.text);
-        Scene.Run("text BalanceUI.moneyField 5000", "call BalanceUI.setValues");
-        Assert.Equal(5150, Game.current.money);
-        Assert.Contains("Game/Bank/moneyText: 5150.00", Scene.Run("screen"));
+        float money = Game.current.money;
+        Assert.Equal(((int)money).ToString(), Scene.Get<BalanceUI>().moneyField.text);
+        Scene.Run("text BalanceUI.moneyField 5000", "text BalanceUI.fameField 20", "call BalanceUI.setValues");
+        Assert.Equal(money + 5000, Game.current.money, 2);
+        Assert.Equal(20, Game.current.fame);
+        Assert.Contains("Game/Bank/moneyText: " + (money + 5000).ToString("F2"), Scene.Run("screen"));
+        // Shown and confirmed again, it adds what it shows and keeps the skill speed.
+        Scene.Run("call BalanceUI.show", "call BalanceUI.setValues");
+        Assert.Equal(40, Game.current.fame);
+        Assert.Equal(1, SkillHandler.controller.skillGainSped);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheCinematicEditorEditsThePickedCinematic()
+    {
+        Scene.NewGame();
+        string dir = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory(Scene.DataPath);
+        try
+        {
+            Scene.Run("call CinematicEditor.show", "text CinematicEditor.cinematicDropdown 13");
+            string picked = Scene.Get<CinematicEditor>().cinematicDropdown.options[13].text;
+            Scene.Run("text CinematicEditor.durationInput 3.5", "call CinematicEditor.outputEverything");
+            Assert.Contains("cinematicDurations[CinematicID." + picked + "] = 3.5;", File.ReadAllLines(Path.Combine(Scene.DataPath, "CinematicData.txt")));
+        }
+        finally { Directory.SetCurrentDirectory(dir); }
     }
 
     [Fact]
