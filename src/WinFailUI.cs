@@ -79,6 +79,7 @@ public class WinFailUI : MonoBehaviour {
         GameController.controller.autoContestsPaused = true;
         loseUI.SetActive(true);
         loseUI.GetComponent<LoseUI>().show(contest, auto);
+        Bank.bank.takeFame(contest.fameLoss);
     }
 
     public void closeLose(bool auto = true)

@@ -7,11 +7,10 @@ public class ChampionshipTests
 {
     static Player Player => GameController.players.Values.First().GetComponent<Player>();
 
-    /// <summary>The starter championship with the one player, through the dialogue to the countdown.</summary>
-    static void EnterStarterChampionship()
+    /// <summary>A championship on the open map with the one player, through the dialogue to the countdown.</summary>
+    static void EnterChampionship(string location = "StarterIsland/StarterIslandChamp")
     {
-        Scene.NewGame();
-        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandChamp");
+        Scene.Run("call GameController.showWorldMap", "wait 1", "click @WorldMap/mapHolder/map/" + location);
         Scene.Choose();
         Scene.Run("call ContestEntryUI.startContest", "wait 6");
         for (int i = 0; i < 30 && DialogueController.controller.active; i++) Scene.Run("key Space");
@@ -22,7 +21,8 @@ public class ChampionshipTests
     [Fact]
     public void WinningTheStarterChampionshipGivesATrophyAndTheRewards()
     {
-        EnterStarterChampionship();
+        Scene.NewGame();
+        EnterChampionship();
         var contest = GameController.controller.contests[Contest.ContestID.StarterIslandChamp].GetComponent<Contest>();
         int caps = Player.playerInfo.skillCaps[Utils.GameType.FPS];
         Scene.Run("wait 90");
@@ -54,13 +54,21 @@ public class ChampionshipTests
     }
 
     [Fact]
-    public void SurrenderingLosesTheChampionship()
+    public void SurrenderingLosesTheChampionshipAndTheFameItShows()
     {
-        EnterStarterChampionship();
+        Scene.NewGame();
+        Game.current.unlocks[Utils.Unlocks.Africa] = true;
+        Game.current.medals = 3;
+        Scene.Run("call Bank.giveFame 600", "call Bank.giveMoney 1000", "call GameController.showWorldMap", "wait 10", "call RegionUnlockUI.close", "call GameController.closeWorldMap");
+        EnterChampionship("Africa/Cairo");
+        var cairo = GameController.controller.contests[Contest.ContestID.Cairo].GetComponent<Contest>();
+        Assert.True(TournamentController.controller.canvas.enabled);
         Scene.Run("call TournamentController.showSurrender", "call TournamentController.cancelSurrender");
         Assert.False(TournamentController.controller.surrenderUI.activeSelf);
         Scene.Run("call TournamentController.showSurrender", "call TournamentController.surrender", "wait 1");
         Assert.True(Scene.Get<WinFailUI>().loseUI.activeSelf);
+        Assert.Contains("WinFailUI/LoseUI/fameLossText: " + cairo.fameLoss, Scene.Run("screen"));
+        Assert.Equal(600 - cairo.fameLoss, Game.current.fame);
         Assert.Equal(0, Game.current.trophies);
         Assert.Empty(MiniGameController.controller.miniGames);
     }

@@ -55,7 +55,7 @@ public class WorldMapTests
         Scene.NewGame();
         var player = GameController.players.Values.Single().GetComponent<Player>();
         Game.current.unlocks[Utils.Unlocks.Africa] = true;
-        Scene.Run("call GameController.showWorldMap", "wait 10", "call RegionUnlockUI.close", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
+        Scene.Run("call Bank.giveFame 50", "call GameController.showWorldMap", "wait 10", "call RegionUnlockUI.close", "click @WorldMap/mapHolder/map/StarterIsland/StarterIslandAuto");
         Scene.Choose();
         var starter = GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>();
         int fps = player.playerInfo.skills[Utils.GameType.FPS];
@@ -73,8 +73,10 @@ public class WorldMapTests
         var johannesburg = GameController.controller.contests[Contest.ContestID.Johannesburg].GetComponent<Contest>();
         Assert.True(johannesburg.contestStarted);
         Scene.Run("wait " + (johannesburg.contestDuration + 2));
-        // Rick's chance of one star is below certain, and this roll loses.
+        // Rick's chance of one star is below certain, and this roll loses, with the fame that the lose screen shows.
         Assert.Contains("WinFailUI/LoseUI/contestName: JOHANNESBURG", Scene.Run("screen"));
+        Assert.Contains("WinFailUI/LoseUI/fameLossText: " + johannesburg.fameLoss, Scene.Run("screen"));
+        Assert.Equal(50 - johannesburg.fameLoss, Game.current.fame);
         Assert.False(Game.current.journal.contestStarWins.ContainsKey(Contest.ContestID.Johannesburg));
     }
 }
