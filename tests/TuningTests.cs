@@ -27,34 +27,32 @@ public class TuningTests
         Assert.Empty(Engine.Errors);
     }
 
+    /// <summary>Runs an editor's commands in the data folder and reads back the file that it writes there.</summary>
+    static string[] Written(string file, params string[] commands)
+    {
+        string dir = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory(Scene.DataPath);
+        try { Scene.Run(commands); }
+        finally { Directory.SetCurrentDirectory(dir); }
+        return File.ReadAllLines(Path.Combine(Scene.DataPath, file));
+    }
+
     [Fact]
     public void TheCinematicEditorEditsThePickedCinematic()
     {
         Scene.NewGame();
-        string dir = Directory.GetCurrentDirectory();
-        Directory.SetCurrentDirectory(Scene.DataPath);
-        try
-        {
-            Scene.Run("call CinematicEditor.show", "text CinematicEditor.cinematicDropdown 13");
-            string picked = Scene.Get<CinematicEditor>().cinematicDropdown.options[13].text;
-            Scene.Run("text CinematicEditor.durationInput 3.5", "call CinematicEditor.outputEverything");
-            Assert.Contains("cinematicDurations[CinematicID." + picked + "] = 3.5;", File.ReadAllLines(Path.Combine(Scene.DataPath, "CinematicData.txt")));
-        }
-        finally { Directory.SetCurrentDirectory(dir); }
+        var lines = Written("CinematicData.txt", "call CinematicEditor.show", "text CinematicEditor.cinematicDropdown 13",
+            "text CinematicEditor.durationInput 3.5", "call CinematicEditor.outputEverything");
+        string picked = Scene.Get<CinematicEditor>().cinematicDropdown.options[13].text;
+        Assert.Contains("cinematicDurations[CinematicID." + picked + "] = 3.5;", lines);
     }
 
     [Fact]
     public void TheSoundEditorWritesTheVolumes()
     {
         Scene.NewGame();
-        string dir = Directory.GetCurrentDirectory();
-        Directory.SetCurrentDirectory(Scene.DataPath);
-        try
-        {
-            Scene.Run("call SoundEditor.openOrClose", "text SoundEditor.dropdown 1", "text SoundEditor.inputField 0.25", "call SoundEditor.outputEverything");
-            string sound = Scene.Get<SoundEditor>().dropdown.options[1].text;
-            Assert.Contains("updateSoundVolume(\"" + sound + "\", 0.25f);", File.ReadAllLines(Path.Combine(Scene.DataPath, "SoundVolumes.txt")));
-        }
-        finally { Directory.SetCurrentDirectory(dir); }
+        var lines = Written("SoundVolumes.txt", "call SoundEditor.openOrClose", "text SoundEditor.dropdown 1", "text SoundEditor.inputField 0.25", "call SoundEditor.outputEverything");
+        string sound = Scene.Get<SoundEditor>().dropdown.options[1].text;
+        Assert.Contains("updateSoundVolume(\"" + sound + "\", 0.25f);", lines);
     }
 }
