@@ -59,8 +59,9 @@ public class WorldMapTests
         Scene.Choose();
         var starter = GameController.controller.contests[Contest.ContestID.StarterIslandAuto].GetComponent<Contest>();
         int fps = player.playerInfo.skills[Utils.GameType.FPS];
-        Assert.Contains("ContestEntryUI/holder/StarText1: " + (100 * fps / starter.star1Level).ToString("F0") + "%", Scene.Run("screen"));
-        Assert.Contains("ContestEntryUI/holder/StarText3: 0%", Scene.Run("screen"));
+        var screen = Scene.Run("screen");
+        Assert.Contains("ContestEntryUI/holder/StarText1: " + (100 * fps / starter.star1Level).ToString("F0") + "%", screen);
+        Assert.Contains("ContestEntryUI/holder/StarText3: 0%", screen);
         // A right click empties the slot: no chance left, and no start.
         Scene.Run("click @ContestEntryUI/holder/PlayerSlot1 1");
         Assert.Contains("ContestEntryUI/holder/StarText1: 0%", Scene.Run("screen"));
@@ -74,8 +75,9 @@ public class WorldMapTests
         Assert.True(johannesburg.contestStarted);
         Scene.Run("wait " + (johannesburg.contestDuration + 2));
         // Rick's chance of one star is below certain, and this roll loses, with the fame that the lose screen shows.
-        Assert.Contains("WinFailUI/LoseUI/contestName: JOHANNESBURG", Scene.Run("screen"));
-        Assert.Contains("WinFailUI/LoseUI/fameLossText: " + johannesburg.fameLoss, Scene.Run("screen"));
+        screen = Scene.Run("screen");
+        Assert.Contains("WinFailUI/LoseUI/contestName: JOHANNESBURG", screen);
+        Assert.Contains("WinFailUI/LoseUI/fameLossText: " + johannesburg.fameLoss, screen);
         Assert.Equal(50 - johannesburg.fameLoss, Game.current.fame);
         Assert.False(Game.current.journal.contestStarWins.ContainsKey(Contest.ContestID.Johannesburg));
     }

@@ -56,9 +56,9 @@ public static class Program
             case "click":
                 // A button number after the path: 1 is a right click.
                 int space = rest.LastIndexOf(' ');
-                bool withButton = space > 0 && int.TryParse(rest.Substring(space + 1), out _);
-                UnityEngine.EventSystems.Pointer.Click(Find(withButton ? rest.Substring(0, space) : rest),
-                    withButton ? (PointerEventData.InputButton)int.Parse(rest.Substring(space + 1)) : PointerEventData.InputButton.Left);
+                var button = PointerEventData.InputButton.Left;
+                if (space > 0 && int.TryParse(rest.Substring(space + 1), out var number)) (button, rest) = ((PointerEventData.InputButton)number, rest.Substring(0, space));
+                UnityEngine.EventSystems.Pointer.Click(Find(rest), button);
                 Frames(1);
                 break;
             case "wait": Frames((int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / FrameTime)); break;
