@@ -190,9 +190,9 @@ namespace UnityEngine
         {
             if (liveVersion != version)
             {
-                // The game's scripts: the engine's own UI parts get no messages.
+                // The game's scripts and the row layout: the engine's other UI parts get no messages.
                 live = sceneObjects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components)
-                    .Where(c => c is MonoBehaviour && !c.destroyed && c.GetType().Assembly != typeof(Engine).Assembly).ToList();
+                    .Where(c => c is MonoBehaviour && !c.destroyed && (c.GetType().Assembly != typeof(Engine).Assembly || c is UI.HorizontalLayoutGroup)).ToList();
                 liveVersion = version;
             }
             return live;
