@@ -167,6 +167,10 @@ public static class MainScene
             alert.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => tutorial.startMiniGame(index));
             tutorial.miniGameAlerts.Add(alert);
         }
+        // The button that skips the half-way scene once the final fight has been played.
+        tutorial.skipButton = Root("skipButton", tutorial.transform);
+        tutorial.skipButton.SetActive(false);
+        tutorial.skipButton.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(tutorial.skipCinematics);
         // The pictures of the half-way scene (the houseHalfWayCinematics that Tutorial registers).
         tutorial.houseCinematicSceneHalfway = "KimCinematic73 KimCinematic74 KimCinematic75 KimCinematic76 KimCinematic77 KimCinematic78_1 BlackCinematic KimCinematic79 KimCinematic80 WhiteCinematic KimCinematic81_1 KimCinematic82"
             .Split(' ').Select(Enum.Parse<Tutorial.CinematicID>).ToList();
