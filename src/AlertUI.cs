@@ -85,17 +85,20 @@ public class AlertUI : MonoBehaviour
     {
         SoundController.controller.playSound("MenuClose");
         canvas.enabled = false;
-        // The callback is cleared after it runs so a later hide or close cannot invoke it again.
-        callback(true);
+        // The callback is cleared before it runs, so a later hide or close cannot invoke it again
+        // and a dialog that it opens keeps its own callback.
+        Action<bool> answer = callback;
 		callback = null;
+        answer(true);
     }
 
     public void noButton()
     {
         SoundController.controller.playSound("MenuClose");
         canvas.enabled = false;
-        callback(false);
+        Action<bool> answer = callback;
 		callback = null;
+        answer(false);
     }
 
     /// <summary>
@@ -103,22 +106,24 @@ public class AlertUI : MonoBehaviour
     /// </summary>
     public void hide()
     {
-        if (callback != null)
-        {
-            callback(false);
-        }
+        Action<bool> answer = callback;
         callback = null;
         canvas.enabled = false;
+        if (answer != null)
+        {
+            answer(false);
+        }
     }
 
     public void close()
     {
-        if (callback != null)
-        {
-            callback(trueOnClose);
-        }
+        Action<bool> answer = callback;
         callback = null;
         SoundController.controller.playSound("MenuClose");
         canvas.enabled = false;
+        if (answer != null)
+        {
+            answer(trueOnClose);
+        }
     }
 }

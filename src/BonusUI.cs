@@ -45,6 +45,7 @@ public class BonusUI : MonoBehaviour
         {
             Destroy(child.gameObject);
         }
+        unlockObjects.Clear();
         foreach(Utils.Unlocks unlock in unlocks)
         {
             string nextObjectName = Utils.getUnlockPrefabName(unlock);

@@ -45,10 +45,8 @@ public class CameraController : MonoBehaviour
     {
         if (panCam)
         {
-            // Compares absolute values, so targets mirrored across zero read as close even when
-            // far apart.
-            float distX = Mathf.Abs(Mathf.Abs(panX) - Mathf.Abs(this.transform.position.x));
-            float distY = Mathf.Abs(Mathf.Abs(panY) - Mathf.Abs(this.transform.position.y));
+            float distX = Mathf.Abs(panX - this.transform.position.x);
+            float distY = Mathf.Abs(panY - this.transform.position.y);
 
             float xMod = 2.0f;
             float yMod = 2.0f;

@@ -42,6 +42,7 @@ public class Challenge : MonoBehaviour {
 			}
 			declineChallenge ();
 			Destroy (this.gameObject);
+			enabled = false;
 		}
 	}
 

@@ -72,6 +72,11 @@ public class ChooseColorUI : MonoBehaviour
 		string monitorName = currentSet.monitor.GetComponent<Item> ().uiPrefabName;
 		string computerName = currentSet.computer.GetComponent<Item> ().uiPrefabName;
 		string chairName = currentSet.chair.GetComponent<Item> ().uiPrefabName;
+		// The cells of the set shown before are removed first.
+		Destroy (currentDesk);
+		Destroy (currentMonitor);
+		Destroy (currentComputer);
+		Destroy (currentChair);
 		currentDesk = Instantiate (Resources.Load ("UI/" + deskName), objectHolder.transform, false) as GameObject;
 		currentMonitor = Instantiate (Resources.Load ("UI/" + monitorName), objectHolder.transform, false) as GameObject;
 		currentComputer = Instantiate (Resources.Load ("UI/" + computerName), objectHolder.transform, false) as GameObject;

@@ -174,10 +174,10 @@ public class ChoosePlayerUI : MonoBehaviour
         {
             SoundController.controller.playSound("MenuSelect");
         }
-        // Clears every highlight on the previous entry. SleepyAnimation is switched on here but
-        // never switched off.
+        // Clears every highlight on the previous entry.
         if (selectedEntry != null)
         {
+            selectedEntry.transform.Find("SleepyAnimation").gameObject.SetActive(false);
             selectedEntry.transform.Find("LowEnergyHighlightedAnimation").GetComponent<Image>().enabled = false;
             selectedEntry.transform.Find("LowEnergyHighlightedAnimation").GetComponent<Animator>().enabled = false;
             selectedEntry.transform.Find("Highlight").GetComponent<Image>().enabled = false;

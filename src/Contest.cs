@@ -255,21 +255,21 @@ public class Contest : MonoBehaviour {
     WorldMapController.controller.setTournamentEnded(contestID);
     int starReward = 0;
     // The highest nonzero chance decides the range. With chances[2] above zero, the result is only
-    // 3 or 2. Random.Range(0,100) gives 0 to 99, so a chance of 0.5 passes on 0 to 50, which is 51
+    // 3 or 2. Random.Range(0,100) gives 0 to 99, so a chance of 0.5 passes on 0 to 49, which is 50
     // out of 100 rolls.
     if(starChances[2] > 0f){
-      if(Random.Range(0, 100) <= starChances[2] * 100f){
+      if(Random.Range(0, 100) < starChances[2] * 100f){
         starReward = 3;
       } else {
         starReward = 2;
       }
     } else if(starChances[1] > 0f) {
-      if(Random.Range(0, 100) <= starChances[1] * 100f){
+      if(Random.Range(0, 100) < starChances[1] * 100f){
         starReward = 2;
       } else {
         starReward = 1;
       }
-    } else if(Random.Range(0, 100) <= starChances[0] * 100f) {
+    } else if(Random.Range(0, 100) < starChances[0] * 100f) {
       starReward = 1;
     } else {
       starReward = 0;

@@ -71,6 +71,8 @@ public class ContestEntryUI : MonoBehaviour
 			playerButtons[selectedIndex].transform.Find("Head").GetComponent<Image>().enabled = false;
 			playerButtons[selectedIndex].transform.Find("Body").GetComponent<Image>().enabled = false;
 			playerButtons[selectedIndex].transform.Find("Trigger").gameObject.SetActive(false);
+			playerButtons[selectedIndex].transform.Find("EmptySlot").gameObject.SetActive(true);
+			statTexts[selectedIndex].text = "0";
             chosenPlayers[selectedIndex] = null;
             if (contest.automated)
             {
@@ -86,6 +88,7 @@ public class ContestEntryUI : MonoBehaviour
             if(total <= 0)
             {
                 startButton.SetActive(false);
+                startButtonRed.SetActive(false);
             }
         }
 		else
@@ -322,6 +325,7 @@ public class ContestEntryUI : MonoBehaviour
 		SoundController.controller.playSound("MenuOpen");
 
 		startButton.SetActive(false);
+		startButtonRed.SetActive(false);
 
 		foreach (GameObject playerButton in playerButtons)
 		{

@@ -436,15 +436,14 @@ public class DialogueController : MonoBehaviour {
 				}
 
 				// If there is no '>' after the '<', IndexOf returns -1. Substring then takes zero
-				// characters and nextChar does not move past the tag.
+				// characters and nextChar does not move past the '<', so every text closes its tags.
 				int indexOfEnd = righttext.IndexOf ('>');
 				righttext = dialogueText.Substring (nextChar, indexOfEnd + 1);
 
 				// Example: with "<COLOR=RED>AB" and nextChar at 0, the tag is 11 characters long.
-				// nextChar becomes 11, and then 13 after the two increments below. So the first
-				// character after a tag is skipped for one step, and the next call shows it along
-				// with the character after it.
-				nextChar += righttext.Length;
+				// nextChar becomes 10, on the '>', and 11 after the increment below, so the next
+				// call shows the 'A' right after the tag.
+				nextChar += righttext.Length - 1;
 
                 string infix2 = string.Empty;
                 // While a colored run is open, a closing COLOR tag is added to the shown text so
@@ -454,8 +453,7 @@ public class DialogueController : MonoBehaviour {
                     infix2 = "</COLOR>";
                 }
 
-                text.text = dialogueText.Substring (0, nextChar) + infix2;
-                nextChar++;
+                text.text = dialogueText.Substring (0, nextChar + 1) + infix2;
 			} else {
 
                 string infix = string.Empty;

@@ -258,12 +258,12 @@ public class FGMiniGame: MiniGame {
             bool saiyanFaceHit = false;
             for (int i = 0; i < count; i++) {
                 if (click) {
-                    // A hand click ends the game as a miss; the loop must stop here so a head
-                    // under the same point cannot also trigger a success.
+                    // A hand click ends the game as a miss; the handler must stop here so a head
+                    // under the same point, found before or after the hand, cannot also trigger a success.
                     if (hits[i].gameObject == leftHand || hits[i].gameObject == rightHand) {
                         ClickMiss();
-                        //this break is important
-                        break;
+                        //this return is important
+                        return;
                     }
                 }
                 if (hits[i].gameObject == body) {

@@ -68,6 +68,7 @@ public class FPSMiniGame: MiniGame {
         start();
     }
     public void start() {
+        win = false;
         hasBlueGuyLeft = false;
         hasBlueGuyRight = false;
         hasBlueGuyTop = false;

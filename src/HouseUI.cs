@@ -176,6 +176,10 @@ public class HouseUI : MonoBehaviour {
     /// last so it draws on top.
     /// </summary>
     void renderCurrentSet() {
+        // The previews of the set shown before are removed, so only the equipped set stays.
+        Destroy(currentRoof);
+        Destroy(currentBackground);
+        Destroy(currentWalls);
         string roofName = currentRoom.roof.GetComponent<Item>().uiPrefabName;
         string backgroundName = currentRoom.background.GetComponent<Item>().uiPrefabName;
         string wallsName = currentRoom.walls.GetComponent<Item>().uiPrefabName;

@@ -208,9 +208,11 @@ public class LoadUI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// With nothing selected, selectedSaveIndex is -1 and the list lookup throws.
+	/// With nothing selected, selectedSaveIndex is -1 and the button does nothing.
 	/// </summary>
 	public void clickActionButton () {
+		if (selectedSaveIndex < 0)
+			return;
 
 		if (chooseSlot) {
 

@@ -67,7 +67,9 @@ public class MiniGameController : MonoBehaviour {
 		NewDragHandler.isEnabled = false;
 		// The flag is set before the prefab is spawned. An unknown game type clears it again
 		// below.
-		player.inMiniGame = true;
+		if (player != null) {
+			player.inMiniGame = true;
+		}
 		switch (gameType)
 		{
 			case Utils.GameType.FPS:

@@ -12,9 +12,10 @@ public class MouseHit : MonoBehaviour {
 		if (Tutorial.enabled && Tutorial.houseExpandDisabled) {
 			return;
 		}
-		// During a drag the highlight is first cleared, then turned back on by the lines below.
+		// During a drag the highlight is cleared and stays off.
 		if (NewDragHandler.isDrag || ObjectDragHandler.controller.isDrag) {
 			OnMouseExit();
+			return;
 		}
 		if (GetComponent<Animator>() != null) {
 			GetComponent<Animator>().enabled = true;

@@ -278,13 +278,13 @@ public class NewDragHandler : MonoBehaviour {
 
             // When the equipment is full, its first occupant is moved out to the tile the dragged
             // character started on, or onto the equipment on that tile if it is usable. A
-            // character dragged from a portrait goes back to its portrait instead, so there is no
-            // swap.
+            // character dragged from a portrait goes back to its portrait instead, and one picked
+            // up with no start tile is let go here, so there is no swap.
             if (slotObject.players.Count >= slotObject.numSlots) {
                 if (currentlyDraggedObject.GetComponent<Player>().playerInfo.inPortrait) {
                     currentlyDraggedObject.GetComponent<Player>().placeOnPortrait();
                 }
-                else {
+                else if (tilePlayerStart != null) {
                     GameObject playerToReset = slotObject.players[0];
                     slotObject.removePlayer(playerToReset);
                     placePlayerOnObject(slotObject, currentlyDraggedObject);
@@ -292,9 +292,6 @@ public class NewDragHandler : MonoBehaviour {
                     // placed, so both bodies are live for the rest of this frame.
                     currentlyDraggedObject.GetComponent<Rigidbody2D>().simulated = true;
 
-                    // This assumes the drag began on a tile. A character picked up with no
-                    // placedOnTile leaves tilePlayerStart null, and a swap would then throw here
-                    // and at the matching lines below.
                     GameObject tileSlotObj = tilePlayerStart.GetComponent<Tile>().objectInSlot;
                     if (tileSlotObj != null && ((tileSlotObj.GetComponent<SlotObject>().isOutside && tileSlotObj.GetComponent<SlotObject>().useableOutside) || !tileSlotObj.GetComponent<SlotObject>().isOutside)) {
                         placePlayerOnObject(tilePlayerStart.GetComponent<Tile>().objectInSlot.GetComponent<SlotObject>(), playerToReset);
@@ -316,7 +313,7 @@ public class NewDragHandler : MonoBehaviour {
                 if (currentlyDraggedObject.GetComponent<Player>().playerInfo.inPortrait) {
                     currentlyDraggedObject.GetComponent<Player>().placeOnPortrait();
                 }
-                else {
+                else if (tilePlayerStart != null) {
                     GameObject playerToReset = tileToUse.playerAtTile;
                     placePlayerOnSlot(currentlyDraggedObject, currentlyHitObject);
                     currentlyDraggedObject.GetComponent<Rigidbody2D>().simulated = true;

@@ -291,6 +291,10 @@ public class NewItemShop : MonoBehaviour {
             objTexts[i].enabled = false;
         }
 
+        if (selectedItem != null) {
+            unSelectItem(selectedItem, selectedShadow);
+        }
+        selectedShadow = null;
         selectedItem = null;
 
         // The full lists set slot order. The available lists decide which slots can be bought.

@@ -63,7 +63,7 @@ public class NightHandler : MonoBehaviour {
 
     public void unpauseSounds()
     {
-        if (sunrise)
+        if (Game.current.timeOfDay < _switchToNight)
         {
             currentDaySound.Play();
         }

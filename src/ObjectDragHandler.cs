@@ -93,7 +93,7 @@ public class ObjectDragHandler : MonoBehaviour
 		currentSlotObject = obj.GetComponent<SlotObject>();
 		currentSlotObject.startDrag();
 
-
+		oldVector3 = obj.transform.position;
 		currentlyDraggedObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
 		screenPoint = Camera.main.WorldToScreenPoint(this.gameObject.transform.position);
 
@@ -174,8 +174,7 @@ public class ObjectDragHandler : MonoBehaviour
 			if(!destroy) {
 				//reset position
 				if (currentlyDraggedObject != null) {
-					// The old position applies only to moves; after startDrag, oldVector3 still
-					// holds whatever the last move stored.
+					// The old position is where startMove or startDrag picked the object up.
 					currentlyDraggedObject.transform.position = oldVector3;
 					if(isMove) {
 						foreach(Tile tile in tilesUsedByObject) {
@@ -236,11 +235,9 @@ public class ObjectDragHandler : MonoBehaviour
 					// Players standing on the footprint may not outnumber the object's slots.
 					if(numTilesWithArcadePlayer <= currentSlotObject.numSlots) {
 
-						currentSlotObject.stopDrag();
-
 						if (fromStore) {
-							// Charging happens after stopDrag; if payment fails, the click returns
-							// with the drag state unchanged.
+							// Charging happens before stopDrag; if payment fails, the click returns
+							// with the drag going on unchanged.
 							if (!Bank.bank.takeMoney(objectPrice)) {
 								return;
 							}
@@ -248,6 +245,8 @@ public class ObjectDragHandler : MonoBehaviour
 							// the tile centre, showing the price as a negative amount.
 							GameController.spawnFloatingMoney(new Vector3(currentlyHitTile.transform.position.x - 12, currentlyHitTile.transform.position.y + 26.5f, 0), -objectPrice);
 						}
+
+						currentSlotObject.stopDrag();
 
 						GameController.controller.resetTileHighlights();
 

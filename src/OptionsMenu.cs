@@ -476,10 +476,11 @@ public class OptionsMenu : MonoBehaviour {
 
             // Both width and height must differ. The first mismatched frame after a change applies
             // the size and marks it tried. If it still mismatches afterwards, the next lower
-            // dropdown entry is tried.
+            // dropdown entry is chosen, and the frame after applies it.
             if (didJustChangeRes) {
                 if (triedSettingRes && isResOk == false) {
                     setRes(chosenRes - 1);
+                    triedSettingRes = false;
                 } else {
                     Screen.SetResolution(width, height, isFullscreen);
                     res = Screen.currentResolution;

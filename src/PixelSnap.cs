@@ -28,7 +28,6 @@ public class PixelSnap : MonoBehaviour {
 		}
 		var retroCamera = camera.GetComponent<PixelPerfectCamera>();
 		var retroPerfect = retroCamera != null ? retroCamera.retroSnap :  false;
-		if (!retroPerfect) return;
 
 		// The snapped position lasts only for this render. OnRenderObject puts the real position
 		// back, so other scripts always read the unsnapped value.

@@ -43,7 +43,7 @@ public class PlayerInfo {
 		if(Game.current.unlocks[Utils.Unlocks.FgStation1])
 			validStartingGames.Add (Utils.GameType.FG);
 		int skillTotal = Random.Range (Utils.getLowSkillForScoutLevel(Game.current.scoutLevel), Utils.getHighSkillForScoutLevel(Game.current.scoutLevel) + 1);
-		moneyLevel = Random.Range (Utils.getLowMoneyLevelForScoutLevel(Game.current.scoutLevel), Utils.getLowMoneyLevelForScoutLevel(Game.current.scoutLevel) + 1);
+		moneyLevel = Random.Range (Utils.getLowMoneyLevelForScoutLevel(Game.current.scoutLevel), Utils.getHighMoneyLevelForScoutLevel(Game.current.scoutLevel) + 1);
 		for (int currentSkill = 0; currentSkill < 4; currentSkill++) {
 			Utils.GameType g = Utils.GameType.FPS;
 			int lowSkillCap = 0;

@@ -125,9 +125,8 @@ public class PlayerUI : MonoBehaviour
 			fgPanelLock.enabled = false;
 		}
 		playerNameText.text = player.playerInfo.name;
-		updatePlayerInfo(player);
-
         canvas.enabled = true;
+		updatePlayerInfo(player);
     }
 
     public void updatePlayerInfo(Player player)

@@ -96,6 +96,7 @@ public class QuitterUI : MonoBehaviour {
         int numSwats = 12;
 
         _endTimer = 0;
+        _negTimer = 0;
         // With chat connected the round lasts 15 seconds and uses the long timer; otherwise it
         // lasts 5 seconds with the short one.
         if (onTwitch) {//Prise en compte du chat

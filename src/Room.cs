@@ -513,6 +513,23 @@ public class Room : MonoBehaviour {
         GameObject connectedRightRoom = HouseController.controller.getRoomRight(roomAbove.GetComponent<Room>());
         GameObject connectedAboveRoom = HouseController.controller.getRoomAbove(roomAbove.GetComponent<Room>());
 
+        // The new room is linked to the rooms beside it, and the shared sides lose their expand
+        // buttons.
+        if (connectedLeftRoom)
+        {
+            roomAbove.GetComponent<Room>().roomLeft = connectedLeftRoom;
+            connectedLeftRoom.GetComponent<Room>().roomRight = roomAbove;
+            roomAbove.GetComponent<Room>().expandHouseButtonLeftCanvas.gameObject.SetActive(false);
+            connectedLeftRoom.GetComponent<Room>().expandHouseButtonRightCanvas.gameObject.SetActive(false);
+        }
+        if (connectedRightRoom)
+        {
+            roomAbove.GetComponent<Room>().roomRight = connectedRightRoom;
+            connectedRightRoom.GetComponent<Room>().roomLeft = roomAbove;
+            roomAbove.GetComponent<Room>().expandHouseButtonRightCanvas.gameObject.SetActive(false);
+            connectedRightRoom.GetComponent<Room>().expandHouseButtonLeftCanvas.gameObject.SetActive(false);
+        }
+
         // A room already sits over the new one, so the new one gets no roof and that room's stilts
         // are hidden, not destroyed.
         if (connectedAboveRoom)
@@ -535,11 +552,20 @@ public class Room : MonoBehaviour {
         {
             setRightRoof(roomAbove.GetComponent<Room>());
             roomAbove.GetComponent<Room>().roofType = "right";
+            // The left neighbour is now the left end of the roof, or its middle.
+            if (HouseController.controller.getRoomLeft(connectedLeftRoom.GetComponent<Room>()))
+                setCenterRoof(connectedLeftRoom.GetComponent<Room>());
+            else
+                setLeftRoof(connectedLeftRoom.GetComponent<Room>());
         }
         else if (!connectedLeftRoom && connectedRightRoom)
         {
             setLeftRoof(roomAbove.GetComponent<Room>());
             roomAbove.GetComponent<Room>().roofType = "left";
+            if (HouseController.controller.getRoomRight(connectedRightRoom.GetComponent<Room>()))
+                setCenterRoof(connectedRightRoom.GetComponent<Room>());
+            else
+                setRightRoof(connectedRightRoom.GetComponent<Room>());
         }
 
         expandHouseButtonUpCanvas.gameObject.SetActive(false);

@@ -97,7 +97,7 @@ public static class SaveLoad {
 				Player p = entry.Value.GetComponent<Player> ();
 				if (p.placedOnTile == tile) {
 					p.playerInfo.tileIndex = tile.GetComponent<Tile> ().index;
-					if (p.playerAtObject != null && p.playerAtObject == tileInfo.objectInSlot) {
+					if (p.playerAtObject != null && p.playerAtObject.gameObject == tileInfo.objectInSlot) {
 						p.playerInfo.atObject = true;
 					}
 				}
@@ -162,6 +162,10 @@ public static class SaveLoad {
 				info.hasStilts = false;
 			}
 			info.roofEnabled = room.roof.activeSelf;
+			foreach (GameObject tile in GameController.controller.tiles) {
+				if (tile.GetComponent<Tile> ().room == room)
+					info.roomTiles.Add (tile.GetComponent<Tile> ().index);
+			}
 			Game.current.rooms.Add (info);
 		}
 		generateTileInfo();
@@ -191,9 +195,9 @@ public static class SaveLoad {
 		Logger.Log("Loading saveinfo from path " + path);
 		if (File.Exists(path)) {
 			BinaryFormatter bf = new BinaryFormatter();
-			FileStream file = File.Open(path, FileMode.Open);
-			savedGames = (List<Game>)bf.Deserialize(file);
-			file.Close();
+			using (FileStream file = File.Open(path, FileMode.Open)) {
+				savedGames = (List<Game>)bf.Deserialize(file);
+			}
 		}
 
 		if(savedGames.Count > 0) {
@@ -211,9 +215,9 @@ public static class SaveLoad {
 		Logger.Log ("Loading game from " + path);
 		if (File.Exists (path)) {
 			BinaryFormatter bf = new BinaryFormatter ();
-			FileStream file = File.Open (path, FileMode.Open);
-			savedGames = (List<Game>)bf.Deserialize (file);
-			file.Close ();
+			using (FileStream file = File.Open (path, FileMode.Open)) {
+				savedGames = (List<Game>)bf.Deserialize (file);
+			}
 		} 
 		if (savedGames.Count > 0) {
 			Game.current = savedGames [0];
@@ -295,6 +299,7 @@ public static class SaveLoad {
 				foreach (int tileIndex in roomInfo.roomTiles) {
 					GameController.controller.tiles [tileIndex].GetComponent<Tile> ().room = HouseController.controller.rooms[roomSlots];
 				}
+				roomSlots++;
 			}
 			foreach (KeyValuePair<string, GameObject> entry in GameController.players) {
 				GameObject.Destroy (entry.Value);

@@ -108,9 +108,9 @@ public class SkillHandler : MonoBehaviour
 		foreach (KeyValuePair<Utils.GameType, int> pair in player.playerInfo.skills) 
 		{
 			totalSkills += pair.Value;
-			// The lock test looks at the given game type rather than pair.Key, so when that type
-			// is locked no skill is picked and bestType stays the given type.
-			if (pair.Value > max && pair.Key != gameType && player.playerInfo.skillLocked[gameType] == false) 
+			// A locked skill is never picked; when every other skill is locked or zero, bestType
+			// stays the given type.
+			if (pair.Value > max && pair.Key != gameType && player.playerInfo.skillLocked[pair.Key] == false) 
 			{
 				bestType = pair.Key;
 				max = pair.Value;

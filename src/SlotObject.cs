@@ -53,9 +53,10 @@ public class SlotObject : MonoBehaviour
 
 	public virtual void removePlayer(GameObject player)
 	{
-		// The animation turns off on every removal, even if other players are still in the list.
+		// The animation turns off once no player is left.
 		players.Remove(player);
-		deactivateAnimation();
+		if (players.Count <= 0)
+			deactivateAnimation();
 	}
 
 	public virtual void exitObject()

@@ -214,9 +214,10 @@ public class SoundController : MonoBehaviour
 	/// </summary>
 	public AudioSource startSound (string soundName, bool loop = false)
 	{
-		// This uses only the sound effects option, so with effects off even music goes this way.
+		// This uses only the sound effects option, so with effects off even music goes this way:
+		// the caller gets a silent source with no clip on this object, which it can still stop.
 		if (!OptionsMenu.controller.isSfxOn) {
-			return new AudioSource ();
+			return this.gameObject.AddComponent<AudioSource> ();
 		} 
 		
 		AudioClip sound = SpriteLoader.loader.getSound (soundName);

@@ -30,14 +30,13 @@ public class SoundEditor : MonoBehaviour
 		if (canvas.enabled) {
 			canvas.enabled = false;
 		} else {
-			// Options are appended every time the editor opens and never cleared, so the list
-			// grows with duplicates on each reopen.
+			// The options are filled afresh every time the editor opens.
+			dropdown.options.Clear ();
 			foreach (KeyValuePair<string, AudioClip> pair in SpriteLoader.loader.sounds) {
 				dropdown.options.Add (new Dropdown.OptionData (pair.Key));
 			}
-			// This fills the slider for entry 0 but leaves currentSound unset, so edits do nothing
-			// until a sound is chosen.
-			setValues (0);
+			// Entry 0 is shown and selected, so its volume can be edited at once.
+			soundChange (0);
 			canvas.enabled = !canvas.enabled;
 		}
 	}
@@ -97,7 +96,7 @@ public class SoundEditor : MonoBehaviour
 			foreach (KeyValuePair<string, float> pair in SoundController.controller.soundLevels) {
 				// Each line is an updateSoundVolume call in the same form used in
 				// SoundController.Start.
-				string toWrite = "updateSoundVolume(\"" + pair.Key + "\", " + pair.Value + "f);";
+				string toWrite = "updateSoundVolume(\"" + pair.Key + "\", " + pair.Value.ToString (System.Globalization.CultureInfo.InvariantCulture) + "f);";
 				writer.WriteLine (toWrite);
 			}
 		}

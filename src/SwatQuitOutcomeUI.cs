@@ -24,8 +24,7 @@ public class SwatQuitOutcomeUI : MonoBehaviour {
   /// </summary>
   public void show(MedTrialUI.PostEvent postEvent, Player _player, float _chance) {
     int randChance = (int)(_chance * 100);
-    // rand is 0..99, and the tests use <=, so 0.35 succeeds on 36 of 100 values and 0 still
-    // succeeds once in 100.
+    // rand is 0..99, and the tests use <, so 0.35 succeeds on 35 of 100 values and 0 never does.
     int rand = Random.Range(0, 100);
 
     player = _player;
@@ -49,7 +48,7 @@ public class SwatQuitOutcomeUI : MonoBehaviour {
     // PostEvent values not listed here leave the canvas hidden and show nothing.
     switch(postEvent) {
       case MedTrialUI.PostEvent.Trial:
-        if(rand <= randChance) {
+        if(rand < randChance) {
           swatFree();
         }
         else {
@@ -58,7 +57,7 @@ public class SwatQuitOutcomeUI : MonoBehaviour {
         break;
 
       case MedTrialUI.PostEvent.Injury:
-        if(rand <= randChance) {
+        if(rand < randChance) {
           swatSurvive();
         }
         else {
@@ -67,7 +66,7 @@ public class SwatQuitOutcomeUI : MonoBehaviour {
         break;
 
       case MedTrialUI.PostEvent.QuitLose:
-        if(rand <= randChance) {
+        if(rand < randChance) {
           quitStays();
         }
         else {

@@ -230,11 +230,7 @@ public class Tutorial : MonoBehaviour {
 		PointAtEnergyBar,
 		NubbyDialogue6,
 		PlayerInBed,
-		/// <summary>
-		/// Pinned to 28 so that later members keep the numbers already stored in serialized
-		/// sequence lists. Inserting or reordering members before it would shift every list entry.
-		/// </summary>
-		PointAtPlayerUIEnergyBar = 28,
+		PointAtPlayerUIEnergyBar,
 		NubbyDialogue7,
 		PointAtPlayerUIEgoBar,
 		NubbyDialogue8,

@@ -212,6 +212,7 @@ public class Twitch : MonoBehaviour
                 // says.
                 if (TournamentController.controller != null && TournamentController.controller.allowEmotes && Time.time > lastEmoteTime + .1f)
                 {
+                    lastEmoteTime = Time.time;
                     if(command == "kap")
                     {
                         TournamentController.controller.showEmote(channelMessageArgs.From, FloatingEmote.Emotes.KAP);

@@ -79,6 +79,9 @@ public class TwitchUI : MonoBehaviour {
     void OnExceptionThrown(Exception exeption)
     {
         Debug.Log(exeption);     
+        connecting = false;
+        connectingImage.enabled = false;
+        notConnectedImage.enabled = true;
     }
 
 }

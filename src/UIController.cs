@@ -248,12 +248,12 @@ public class UIController : MonoBehaviour {
             return;
         }
         SoundController.controller.playSound("MenuOpen");
-        GameController.controller.gamePaused = true;
-        // No panel opens when the tile's slot is empty.
+        // No panel opens, and play is not paused, when the tile's slot is empty.
         if (tile.objectInSlot != null)
         {
             DeskSet deskSet = tile.objectInSlot.GetComponent<DeskSet>();
             hideAllUI();
+            GameController.controller.gamePaused = true;
             darkenBackground();
             chooseColorUI.show(deskSet);
             uiOrDragActive = true;
@@ -320,8 +320,8 @@ public class UIController : MonoBehaviour {
         // left alone.
         if (GameController.controller != null)
 		{   
-            hideAllUI();
             gameWasPaused = GameController.controller.gamePaused;
+            hideAllUI();
             GameController.controller.gamePaused = true;
             darkenBackground();
             GameController.controller.autoContestsPaused = true;
@@ -509,8 +509,8 @@ public class UIController : MonoBehaviour {
         // No open sound plays here, while closeHouseExpandUI plays one.
         if (GameController.controller != null)
         {
-            GameController.controller.gamePaused = true;
             hideAllUI();
+            GameController.controller.gamePaused = true;
             darkenBackground();
         }
         uiOrDragActive = true;
@@ -539,8 +539,8 @@ public class UIController : MonoBehaviour {
         {
             // Contest reminders and championship unlocks pause play while shown; their close
             // methods unpause.
-            GameController.controller.gamePaused = true;
             hideAllUI();
+            GameController.controller.gamePaused = true;
             darkenBackground();
         }
         contestReminderUI.show();
@@ -570,8 +570,8 @@ public class UIController : MonoBehaviour {
         SoundController.controller.playSound("MenuOpen");
         if (GameController.controller != null)
         {
-            GameController.controller.gamePaused = true;
             hideAllUI();
+            GameController.controller.gamePaused = true;
             darkenBackground();
         }
         championshipUnlockedUI.show(contest);

@@ -37,6 +37,8 @@ public class ChampionshipTests
         // The crowd's camera flashes go on now and then, but each goes away by itself.
         Scene.Run("call ManualWinUI.close", "wait 30");
         Assert.InRange(TournamentController.controller.flashHolder.childCount, 0, 10);
+        // Back in the house by day, the day's music plays again and not the night's.
+        Assert.DoesNotContain(SoundController.controller.GetComponents<AudioSource>(), a => a.isPlaying && a.clip == SpriteLoader.loader.getSound("House_TrackNight"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -127,6 +129,11 @@ public class MiniGameTests
         Assert.True(Game.current.playedFirstFG);
         game = Start<FGMiniGame>(Utils.GameType.FG);
         Scene.Run("mouse " + At(game.leftHand) + " 0");
+        Assert.False(Won(game.exitHit, game.exitMiss));
+        // A hand raised over the head guards it: a click there misses.
+        game = Start<FGMiniGame>(Utils.GameType.FG);
+        game.leftHand.transform.position = game.head.transform.position;
+        Scene.Run("mouse " + At(game.head) + " 0");
         Assert.False(Won(game.exitHit, game.exitMiss));
         Assert.Empty(Engine.Errors);
     }

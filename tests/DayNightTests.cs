@@ -8,7 +8,10 @@ public class DayNightTests
     {
         Scene.NewGame();
         var night = NightHandler.controller;
-        Scene.Run("wait 420");
+        // After five minutes of play a contest reminder holds the game until it is answered.
+        Assert.Contains("Game/ContestReminderUI/noButton (button)", Scene.Run("wait 305", "screen"));
+        Assert.Equal(300, Game.current.timeOfDay, 0);
+        Scene.Run("click @Game/ContestReminderUI/noButton", "wait 120");
         Assert.Equal(Calendar.Month.February, Game.current.month);
         Assert.Contains("Game/Calendar/monthText: 02", Scene.Run("screen"));
         Assert.True(night.sunset);

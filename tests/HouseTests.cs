@@ -14,6 +14,7 @@ public class HouseTests
         Scene.Run("click " + Button(Start.roomRightButton));
         Assert.Single(HouseController.controller.rooms);
         Assert.True(Scene.Get<HouseExpandUI>().champCanvas.enabled);
+        Assert.True(GameController.controller.gamePaused);
 
         Scene.Run("call HouseExpandUI.close", "call UIController.closeHouseExpandUI", "call Bank.giveTrophies 3", "click " + Button(Start.roomRightButton), "wait 1");
         var right = HouseController.controller.rooms[1];
@@ -28,6 +29,12 @@ public class HouseTests
         Assert.Equal(1, above.column);
         Assert.Equal("left", above.roofType);
         Assert.Equal(Start.transform.position.y + 73, above.transform.position.y, 1);
+        // The room already on that floor is its neighbour: linked, no expand button between them, its roof the right end.
+        var aboveRight = HouseController.controller.rooms[2];
+        Assert.Same(aboveRight.gameObject, above.roomRight);
+        Assert.Same(above.gameObject, aboveRight.roomLeft);
+        Assert.False(aboveRight.expandHouseButtonLeftCanvas.gameObject.activeSelf);
+        Assert.Equal("right", aboveRight.roofType);
 
         // The room above the start room is linked to the one beside it: no room is built on top of it.
         Scene.Run("call Bank.giveTrophies 1", "click " + Button(above.roomRightButton), "wait 1");

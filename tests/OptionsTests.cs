@@ -37,6 +37,38 @@ public class OptionsTests
     }
 
     [Fact]
+    public void ADialogOpenedByAnAnswerStaysOpenForItsOwnAnswer()
+    {
+        Scene.NewGame();
+        var answers = new System.Collections.Generic.List<bool>();
+        AlertUI.controller.showConfirm("first?", yes => AlertUI.controller.showAlert("second", answers.Add));
+        Scene.Run("call AlertUI.yesButton");
+        Assert.Contains("SECOND", Scene.Run("screen"));
+        Scene.Run("call AlertUI.close");
+        Assert.Equal(new[] { true }, answers);
+        Assert.DoesNotContain("SECOND", Scene.Run("screen"));
+    }
+
+    [Fact]
+    public void PanelsThatPauseThePlayKeepAPauseThatWasThere()
+    {
+        Scene.NewGame();
+        // A screen such as the world map pauses the play; the options opened and closed over it leave it paused.
+        Scene.Run("call GameController.showWorldMap", "call UIController.showOptionsMenu", "call UIController.closeOptionsMenu");
+        Assert.True(GameController.controller.gamePaused);
+        Scene.Run("call GameController.closeWorldMap");
+        Assert.False(GameController.controller.gamePaused);
+
+        // The colours of a desk pause the play while they are open; an empty tile opens nothing and pauses nothing.
+        UIController.controller.showChooseColor(GameController.controller.tiles[19].GetComponent<Tile>());
+        Assert.False(GameController.controller.gamePaused);
+        Scene.Run("mouse @Game/Ground/GroundTile(Clone)#13/upgradeCanvas", "click @Game/Ground/GroundTile(Clone)#13/upgradeCanvas/upgradeButton");
+        Assert.True(GameController.controller.gamePaused);
+        Scene.Run("call UIController.hideChooseColor");
+        Assert.False(GameController.controller.gamePaused);
+    }
+
+    [Fact]
     public void AResolutionPickedFromTheListIsSet()
     {
         Scene.Start();

@@ -54,6 +54,9 @@ public class RecruitTests
         Assert.True(Scene.Get<ScoutBonusUI>().canvas.enabled);
         Scene.Run("call ScoutBonusUI.close", "wait 1");
         Assert.Equal(Utils.getNumCandidates(2), RecruitUI.controller.candidates.Count);
+        // At scouting level 2 the players found ask for money level 1 or 2.
+        var moneyLevels = Enumerable.Range(0, 20).Select(_ => { var p = new PlayerInfo(); p.generate(); return p.moneyLevel; });
+        Assert.Equal(new[] { 1, 2 }, moneyLevels.Distinct().OrderBy(m => m));
     }
 
     [Fact]

@@ -37,6 +37,7 @@ public class SaveLoadTests
         var items = Items();
         var unlocks = Game.current.unlocks.Where(u => u.Value).Select(u => u.Key).ToList();
         Assert.Equal(2, players.Count);
+        Assert.Equal(GameController.controller.tiles.Count(t => t.GetComponent<Tile>().room != null), Game.current.rooms.Single().roomTiles.Count);
         Assert.Contains("/" + (Utils.Colors)2, items);
 
         Scene.Start(keepData: true);

@@ -51,8 +51,11 @@ public class TuningTests
     public void TheSoundEditorWritesTheVolumes()
     {
         Scene.NewGame();
-        var lines = Written("SoundVolumes.txt", "call SoundEditor.openOrClose", "text SoundEditor.dropdown 1", "text SoundEditor.inputField 0.25", "call SoundEditor.outputEverything");
-        string sound = Scene.Get<SoundEditor>().dropdown.options[1].text;
-        Assert.Contains("updateSoundVolume(\"" + sound + "\", 0.25f);", lines);
+        // The first sound, shown when the editor opens, takes an edit at once.
+        var lines = Written("SoundVolumes.txt", "call SoundEditor.openOrClose", "text SoundEditor.inputField 0.3",
+            "text SoundEditor.dropdown 1", "text SoundEditor.inputField 0.25", "call SoundEditor.outputEverything");
+        var options = Scene.Get<SoundEditor>().dropdown.options;
+        Assert.Contains("updateSoundVolume(\"" + options[0].text + "\", 0.3f);", lines);
+        Assert.Contains("updateSoundVolume(\"" + options[1].text + "\", 0.25f);", lines);
     }
 }

@@ -37,6 +37,17 @@ public class TutorialTests
     }
 
     [Fact]
+    public void ALineIsTypedToItsLastCharacterAfterAColourTag()
+    {
+        Scene.NewGame();
+        Scene.Run("call OptionsMenu.show", "call OptionsMenu.setLanguage 1", "call OptionsMenu.close");
+        Dialogue();
+        DialogueController.controller.startDialogueSequence("NubbyDialogue3");
+        Scene.Run("wait 0.5", "key Space");
+        Assert.Equal(Language.getText(Language.Texts.NubbyDialogue2_1).ToUpper(), DialogueController.controller.text.text);
+    }
+
+    [Fact]
     public void TheCinematicCanBeSkipped()
     {
         Scene.Start();

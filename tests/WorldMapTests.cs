@@ -34,6 +34,20 @@ public class WorldMapTests
     }
 
     [Fact]
+    public void ANewChampionshipIsAnnouncedAndHoldsThePlayUntilAnswered()
+    {
+        Scene.NewGame();
+        Game.current.unlocks[Utils.Unlocks.Africa] = true;
+        Game.current.medals = 3;
+        // What the end of an automated contest does, with the fame and medals that the championship asks.
+        Scene.Run("call Bank.giveFame 600", "call WorldMapController.checkWinsAndUnlocks");
+        Assert.Contains("ChampionshipUnlockedUI/noButton (button)", Scene.Run("screen"));
+        Assert.True(GameController.controller.gamePaused);
+        Scene.Run("click @ChampionshipUnlockedUI/noButton");
+        Assert.False(GameController.controller.gamePaused);
+    }
+
+    [Fact]
     public void ALockedCityTellsWhatItNeedsAndAStartWithoutMoneyIsRefused()
     {
         Scene.NewGame();

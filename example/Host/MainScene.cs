@@ -223,8 +223,13 @@ public static class MainScene
         medTrial.chanceSlider = Add<UnityEngine.UI.Slider>("chanceSlider", medTrial.transform);
         medTrial.chanceSlider.onValueChanged.AddListener(_ => medTrial.updateChance());
         Panel<HouseExpandUI>("HouseExpandUI", shown: true);
-        Panel<ContestReminderUI>("ContestReminderUI", parent: game.transform);
-        Panel<ChampionshipUnlockedUI>("ChampionshipUnlockedUI");
+        var reminder = Panel<ContestReminderUI>("ContestReminderUI", parent: game.transform);
+        var unlocked = Panel<ChampionshipUnlockedUI>("ChampionshipUnlockedUI");
+        // The answers of these two screens: open the world map, or not now.
+        Root("yesButton", reminder.transform).AddComponent<UnityEngine.UI.Button>().onClick.AddListener(reminder.yesButton);
+        Root("noButton", reminder.transform).AddComponent<UnityEngine.UI.Button>().onClick.AddListener(reminder.noButton);
+        Root("yesButton", unlocked.transform).AddComponent<UnityEngine.UI.Button>().onClick.AddListener(unlocked.yesButton);
+        Root("noButton", unlocked.transform).AddComponent<UnityEngine.UI.Button>().onClick.AddListener(unlocked.noButton);
         Panel<PlayerStatusUI>("PlayerStatusUI");
         Panel<AchievementsUI>("AchievementsUI");
         ContestEntry(Panel<ContestEntryUI>("ContestEntryUI", shown: true));
