@@ -108,10 +108,10 @@ public class CameraController : MonoBehaviour
             }
             else
             {
-                float diff1 = UnityEngine.Random.Range(-shakeIntensity, shakeIntensity);
-                float diff2 = UnityEngine.Random.Range(-shakeIntensity, shakeIntensity);
+                float shakeX = UnityEngine.Random.Range(-shakeIntensity, shakeIntensity);
+                float shakeY = UnityEngine.Random.Range(-shakeIntensity, shakeIntensity);
                 // Offsets are from the saved origin, not accumulated, so the camera never drifts.
-                this.transform.position = new Vector3(originalX + diff1, originalY + diff2, this.transform.position.z);
+                this.transform.position = new Vector3(originalX + shakeX, originalY + shakeY, this.transform.position.z);
             }
         }
 

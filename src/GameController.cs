@@ -51,7 +51,7 @@ public class GameController : MonoBehaviour
 
 	public static GameObject newPlayer(PlayerInfo playerInfo)
 	{
-		GameObject player = (GameObject)GameObject.Instantiate(Resources.Load("PlayerCustom"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+		GameObject player = GameObject.Instantiate(Resources.Load("PlayerCustom"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
 		player.GetComponent<Player>().setPlayerInfo(playerInfo);
 		Game.current.players[playerInfo.name] = playerInfo;
 		players[playerInfo.name] = player;
@@ -178,11 +178,9 @@ public class GameController : MonoBehaviour
 			foreach (GameObject go in tiles) {
 				GameObject.Destroy (go);
 			}
-			int count = 0;
 			foreach (Room r in house.rooms) {
 				GameObject.Destroy (r.stilts);
 				GameObject.Destroy (r.gameObject);
-				count++;
 			}
 			Bank.bank.giveMoney (1000000);
 			Bank.bank.giveFame (5000);
@@ -190,7 +188,7 @@ public class GameController : MonoBehaviour
 			// Leaves only a single starting room at a fixed position after the old rooms are
 			// destroyed.
 			house.rooms.Clear ();
-			GameObject start = (GameObject)GameObject.Instantiate(Resources.Load("House/Room1"), GameObject.Find("House").transform, true) as GameObject;
+			GameObject start = GameObject.Instantiate(Resources.Load("House/Room1"), GameObject.Find("House").transform, true) as GameObject;
 			start.transform.position = new Vector3(-2.5f, -87.5f,0);
 			house.rooms.Add (start.GetComponent<Room>());
 			HudController.controller.updateHUD();
@@ -207,7 +205,7 @@ public class GameController : MonoBehaviour
 		Array contestValues = Enum.GetValues(typeof(Contest.ContestID));
 		foreach (Contest.ContestID val in contestValues)
 		{
-			GameObject contest = (GameObject)GameObject.Instantiate(Resources.Load("Contests/" + Utils.getContestPrefabName(val)), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+			GameObject contest = GameObject.Instantiate(Resources.Load("Contests/" + Utils.getContestPrefabName(val)), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
 			contests[val] = contest;
 		}
 	}
@@ -230,7 +228,7 @@ public class GameController : MonoBehaviour
 		for (int i = 0; i < 5; i++) {
 			PlayerInfo playerInfo = new PlayerInfo ();
 
-			GameObject newestPlayer = newPlayer (playerInfo);
+			newPlayer (playerInfo);
 		}
 	}
 
@@ -253,7 +251,7 @@ public class GameController : MonoBehaviour
 	void spawnInitialItems() 
 	{
 		List<Tile> desk = new List<Tile>();
-		GameObject firstDesk = (GameObject)GameObject.Instantiate(Resources.Load("Items/FullSet1"), transform.position, Quaternion.identity) as GameObject;
+		GameObject firstDesk = GameObject.Instantiate(Resources.Load("Items/FullSet1"), transform.position, Quaternion.identity) as GameObject;
 		desk.Add (tiles [11].GetComponent<Tile>());
 		desk.Add (tiles [12].GetComponent<Tile>());
 		// A two-tile item is anchored at its higher index; the desk covers 11 and 12 with 12 as
@@ -262,14 +260,14 @@ public class GameController : MonoBehaviour
 		ObjectDragHandler.controller.placeObjectOnTile (tiles [12].GetComponent<Tile>(), firstDesk.GetComponent<SlotObject>(), desk);
 
 		List<Tile> bed = new List<Tile>();
-		GameObject firstBed = (GameObject)GameObject.Instantiate(Resources.Load("Items/Bed1"), transform.position, Quaternion.identity) as GameObject;
+		GameObject firstBed = GameObject.Instantiate(Resources.Load("Items/Bed1"), transform.position, Quaternion.identity) as GameObject;
 		bed.Add (tiles [13].GetComponent<Tile>());
 		bed.Add (tiles [14].GetComponent<Tile>());
 		firstBed.GetComponent<SlotObject> ().primaryTile = 14;
 		ObjectDragHandler.controller.placeObjectOnTile (tiles [14].GetComponent<Tile>(), firstBed.GetComponent<SlotObject>(), bed);
 
 		List<Tile> trainer = new List<Tile>();
-		GameObject firstTrainer = (GameObject)GameObject.Instantiate(Resources.Load("Items/TrainingStationFPS"), transform.position, Quaternion.identity) as GameObject;
+		GameObject firstTrainer = GameObject.Instantiate(Resources.Load("Items/TrainingStationFPS"), transform.position, Quaternion.identity) as GameObject;
 		trainer.Add (tiles [16].GetComponent<Tile>());
 		firstTrainer.GetComponent<SlotObject> ().primaryTile = 16;
 		ObjectDragHandler.controller.placeObjectOnTile (tiles [16].GetComponent<Tile>(), firstTrainer.GetComponent<SlotObject>(), trainer);
@@ -288,10 +286,10 @@ public class GameController : MonoBehaviour
 
 		for (int i = 0; i < num; i++)
 		{
-			GameObject tile = (GameObject)GameObject.Instantiate(Resources.Load("GroundTile"), ground.transform, true) as GameObject;
+			GameObject tile = GameObject.Instantiate(Resources.Load("GroundTile"), ground.transform, true) as GameObject;
 			tile.transform.position = new Vector3(currentX, y, tile.transform.position.z);
 			tile.GetComponent<Tile>().index = index + i;
-			tile.layer = (int)layer;
+			tile.layer = layer;
 			tiles.Add(tile);
 			// Tiles are spaced 23 units apart; 28 tiles from x = -310 reach x = 311.
 			currentX += 23;
@@ -332,13 +330,13 @@ public class GameController : MonoBehaviour
 
 	public static void showSkillGain(Vector3 pos, Utils.GameType gameType)
 	{
-		GameObject text = (GameObject)GameObject.Instantiate(Resources.Load("UI/FloatingNumber"), pos, Quaternion.identity) as GameObject;
+		GameObject text = GameObject.Instantiate(Resources.Load("UI/FloatingNumber"), pos, Quaternion.identity) as GameObject;
 		text.GetComponent<FloatingNumber> ().showSkillGain (gameType);
 	}
 	
 	public static void spawnFloatingNumber(Vector3 pos, Font font, string numberString)
 	{
-		GameObject number = (GameObject)GameObject.Instantiate(Resources.Load("UI/FloatingNumber"), pos, Quaternion.identity) as GameObject;
+		GameObject number = GameObject.Instantiate(Resources.Load("UI/FloatingNumber"), pos, Quaternion.identity) as GameObject;
 		number.GetComponent<FloatingNumber> ().setFont(font);
 		number.GetComponent<FloatingNumber> ().setNumber(numberString);
 	}
@@ -351,20 +349,20 @@ public class GameController : MonoBehaviour
 			moneyChar = "-";
 		}
 		amount = Mathf.Abs (amount);
-		GameObject number = (GameObject)GameObject.Instantiate(Resources.Load("UI/FloatingNumber"), pos, Quaternion.identity) as GameObject;
+		GameObject number = GameObject.Instantiate(Resources.Load("UI/FloatingNumber"), pos, Quaternion.identity) as GameObject;
 		number.GetComponent<FloatingNumber> ().setFont(font);
 		number.GetComponent<FloatingNumber> ().setMoneyNumber(amount.ToString("F2"), moneyChar);
 	}
 
 	public static void spawnFloatingAchievement(Vector3 pos, Achievements.Award award)
 	{
-		GameObject fAchievement = (GameObject)GameObject.Instantiate(Resources.Load("UI/FloatingAchievement"), pos, Quaternion.identity) as GameObject;
+		GameObject fAchievement = GameObject.Instantiate(Resources.Load("UI/FloatingAchievement"), pos, Quaternion.identity) as GameObject;
 		fAchievement.GetComponent<FloatingAchievement> ().setValues(award);
 	}
 
 	public static void spawnFloatingText(Vector3 pos, string str, Color color)
 	{
-		GameObject text = (GameObject)GameObject.Instantiate(Resources.Load("UI/FloatingText"), pos, Quaternion.identity) as GameObject;
+		GameObject text = GameObject.Instantiate(Resources.Load("UI/FloatingText"), pos, Quaternion.identity) as GameObject;
 		text.GetComponent<FloatingText> ().setString(str, color);
 	}
 

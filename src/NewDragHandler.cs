@@ -318,8 +318,8 @@ public class NewDragHandler : MonoBehaviour {
                     placePlayerOnSlot(currentlyDraggedObject, currentlyHitObject);
                     currentlyDraggedObject.GetComponent<Rigidbody2D>().simulated = true;
 
-                    var tPS = tilePlayerStart.GetComponent<Tile>().objectInSlot;
-                    if (tPS != null && ((tPS.GetComponent<SlotObject>().isOutside && tPS.GetComponent<SlotObject>().useableOutside) || !tPS.GetComponent<SlotObject>().isOutside)) {
+                    GameObject tileSlotObj = tilePlayerStart.GetComponent<Tile>().objectInSlot;
+                    if (tileSlotObj != null && ((tileSlotObj.GetComponent<SlotObject>().isOutside && tileSlotObj.GetComponent<SlotObject>().useableOutside) || !tileSlotObj.GetComponent<SlotObject>().isOutside)) {
                         placePlayerOnObject(tilePlayerStart.GetComponent<Tile>().objectInSlot.GetComponent<SlotObject>(), playerToReset);
                     }
                     else {

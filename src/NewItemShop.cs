@@ -96,26 +96,26 @@ public class NewItemShop : MonoBehaviour {
             } else {
                 EventTrigger trigger = obj.GetComponent<EventTrigger>();
 
-                EventTrigger.Entry entry2 = new EventTrigger.Entry();
-                entry2.eventID = EventTriggerType.PointerClick;
-                entry2.callback = new EventTrigger.TriggerEvent();
+                EventTrigger.Entry clickEntry = new EventTrigger.Entry();
+                clickEntry.eventID = EventTriggerType.PointerClick;
+                clickEntry.callback = new EventTrigger.TriggerEvent();
                 // obj and shadow are declared inside the loop, so each handler refers to its own
                 // slot and section.
-                entry2.callback.AddListener((eventData) => { selectItem(obj, shadow); });
+                clickEntry.callback.AddListener((eventData) => { selectItem(obj, shadow); });
 
-                EventTrigger.Entry entry = new EventTrigger.Entry();
-                entry.eventID = EventTriggerType.PointerEnter;
-                entry.callback = new EventTrigger.TriggerEvent();
-                entry.callback.AddListener((eventData) => { hoverItem(obj, shadow); });
+                EventTrigger.Entry enterEntry = new EventTrigger.Entry();
+                enterEntry.eventID = EventTriggerType.PointerEnter;
+                enterEntry.callback = new EventTrigger.TriggerEvent();
+                enterEntry.callback.AddListener((eventData) => { hoverItem(obj, shadow); });
 
-                EventTrigger.Entry entry3 = new EventTrigger.Entry();
-                entry3.eventID = EventTriggerType.PointerExit;
-                entry3.callback = new EventTrigger.TriggerEvent();
-                entry3.callback.AddListener((eventData) => { hoverExitItem(obj, shadow); });
+                EventTrigger.Entry exitEntry = new EventTrigger.Entry();
+                exitEntry.eventID = EventTriggerType.PointerExit;
+                exitEntry.callback = new EventTrigger.TriggerEvent();
+                exitEntry.callback.AddListener((eventData) => { hoverExitItem(obj, shadow); });
 
-                trigger.triggers.Add(entry2);
-                trigger.triggers.Add(entry);
-                trigger.triggers.Add(entry3);
+                trigger.triggers.Add(clickEntry);
+                trigger.triggers.Add(enterEntry);
+                trigger.triggers.Add(exitEntry);
 
                 currentList.Add(obj);
             }
@@ -141,7 +141,7 @@ public class NewItemShop : MonoBehaviour {
 
         // The preview is a clone of the grid slot. Centred anchors plus the holder's world
         // position place it in the middle of the slot.
-        objInSlot = Instantiate(obj, objectHolder.transform,false) as GameObject;
+        objInSlot = Instantiate(obj, objectHolder.transform,false);
         objInSlot.GetComponent<RectTransform>().anchorMin = new Vector2(0.5f, 0.5f);
         objInSlot.GetComponent<RectTransform>().anchorMax = new Vector2(0.5f, 0.5f);
         objInSlot.transform.position = objectHolder.transform.position;

@@ -11,9 +11,9 @@ public class NightTile : MonoBehaviour {
 
     public bool hasRoom = false;
 
-    public void setOpacity(float opcacity) {
-        withRoom.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, opcacity);
-        withoutRoom.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, opcacity);
+    public void setOpacity(float opacity) {
+        withRoom.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, opacity);
+        withoutRoom.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, opacity);
     }
 
 

@@ -51,7 +51,7 @@ public class ObjectDragHandler : MonoBehaviour
 	public bool fromStore = false;
 	int objectPrice;
 
-	Vector3 oldVector3;
+	Vector3 oldPosition;
 	List<Tile> tilesUsedByObject = new List<Tile>();
 	public bool allowCancel;
 	bool isMove = false;
@@ -93,7 +93,7 @@ public class ObjectDragHandler : MonoBehaviour
 		currentSlotObject = obj.GetComponent<SlotObject>();
 		currentSlotObject.startDrag();
 
-		oldVector3 = obj.transform.position;
+		oldPosition = obj.transform.position;
 		currentlyDraggedObject.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 0));
 		screenPoint = Camera.main.WorldToScreenPoint(this.gameObject.transform.position);
 
@@ -107,7 +107,7 @@ public class ObjectDragHandler : MonoBehaviour
 	/// Picks up an already placed object for free; the old tiles and position are kept so a cancel
 	/// can put it back.
 	/// </summary>
-	public void startMove(GameObject obj, List<Tile> _tilesUsedByObject, Vector3 _oldVector3)
+	public void startMove(GameObject obj, List<Tile> _tilesUsedByObject, Vector3 _oldPosition)
 	{
 
 		// In the tutorial, moving also needs objectDragEnabled; otherwise only isEnabled gates it.
@@ -125,7 +125,7 @@ public class ObjectDragHandler : MonoBehaviour
 		objectPrice = 0;
 		isMove = true;
 		tilesUsedByObject = _tilesUsedByObject;
-		oldVector3 = _oldVector3;
+		oldPosition = _oldPosition;
 
 
 		UIController.controller.hideAllUI();
@@ -175,7 +175,7 @@ public class ObjectDragHandler : MonoBehaviour
 				//reset position
 				if (currentlyDraggedObject != null) {
 					// The old position is where startMove or startDrag picked the object up.
-					currentlyDraggedObject.transform.position = oldVector3;
+					currentlyDraggedObject.transform.position = oldPosition;
 					if(isMove) {
 						foreach(Tile tile in tilesUsedByObject) {
 							// Restores ownership of the original tiles, because the object is
@@ -212,28 +212,28 @@ public class ObjectDragHandler : MonoBehaviour
 			// The check counts only tiles that are free, or that this moving object already holds.
 			List<Tile> usedTiles = GameController.controller.getFreeTiles(currentlyHitTile.GetComponent<Tile>().index, requiredTiles);
 			int numTilesFilled = 0;
-			bool checkTilesNormal = true;
-			bool checkTilesColourBlind = true;
-			int numTilesWithArcadePlayer = 0;
+			bool allTilesInside = true;
+			bool allTilesOutside = true;
+			int numTilesWithPlayer = 0;
 			foreach (Tile tile in usedTiles) {
 				if(tile.objectInSlot == null || (isMove && tilesUsedByObject.Contains(tile))) {
 					if(tile.roomTile) {
-						checkTilesColourBlind = false;
+						allTilesOutside = false;
 					} else {
-						checkTilesNormal = false;
+						allTilesInside = false;
 					}
 					if(tile.playerAtTile != null) {
-						numTilesWithArcadePlayer++;
+						numTilesWithPlayer++;
 					}
 					numTilesFilled++;
 				}
 			}
 			if (numTilesFilled == requiredTiles) {
-				// Either every counted tile is a room tile or none is; the checkTilesNormal and
-				// checkTilesColourBlind flags stay true only for the side that was never seen.
-				if(checkTilesNormal || checkTilesColourBlind) {
+				// Either every counted tile is a room tile or none is; the allTilesInside and
+				// allTilesOutside flags stay true only for the side that was never seen.
+				if(allTilesInside || allTilesOutside) {
 					// Players standing on the footprint may not outnumber the object's slots.
-					if(numTilesWithArcadePlayer <= currentSlotObject.numSlots) {
+					if(numTilesWithPlayer <= currentSlotObject.numSlots) {
 
 						if (fromStore) {
 							// Charging happens before stopDrag; if payment fails, the click returns
@@ -272,7 +272,7 @@ public class ObjectDragHandler : MonoBehaviour
 						float yAdjust = 0;
 						// No room tile in the footprint means the object is outside, so it is
 						// drawn 1 unit lower.
-						if(checkTilesColourBlind) {
+						if(allTilesOutside) {
 							currentSlotObject.isOutside = true;
 							yAdjust = -1;
 						} else {
@@ -407,28 +407,28 @@ public class ObjectDragHandler : MonoBehaviour
 			//disable all highlights
 			GameController.controller.resetTileHighlights();
 
-			bool checkTilesNormal = true;
-			bool checkTilesColourBlind = true;
-			int numTilesWithArcadePlayer = 0;
+			bool allTilesInside = true;
+			bool allTilesOutside = true;
+			int numTilesWithPlayer = 0;
 			foreach (Tile tile in usedTiles) {
 				if(tile.objectInSlot == null || (isMove && tilesUsedByObject.Contains(tile))) {
 					if(tile.roomTile) {
-						checkTilesColourBlind = false;
+						allTilesOutside = false;
 					} else {
-						checkTilesNormal = false;
+						allTilesInside = false;
 					}
 				}
 				// Unlike in OnClick, players are counted here on occupied tiles too, so the
 				// colours can disagree with what a click accepts.
 				if(tile.playerAtTile != null) {
-					numTilesWithArcadePlayer++;
+					numTilesWithPlayer++;
 				}
 			}
 
 			// When the footprint is valid, free tiles show green and blocked ones red; otherwise
 			// every tile shows red.
-			if(checkTilesColourBlind || checkTilesNormal) {
-				if(numTilesWithArcadePlayer <= currentSlotObject.numSlots) {
+			if(allTilesOutside || allTilesInside) {
+				if(numTilesWithPlayer <= currentSlotObject.numSlots) {
 					foreach (Tile tile in usedTiles) {
                         
 						if(tile.GetComponent<Tile>().objectInSlot == null || (isMove && tilesUsedByObject.Contains(tile))) {

@@ -36,61 +36,61 @@ public class PixelSnap : MonoBehaviour {
 
 
 		// Screen pixels per world unit, e.g. 720 px high with orthographicSize 5 gives 72.
-		var t = camera.pixelHeight / (2f * camera.orthographicSize);
-		var u = 1/t;
+		var screenPixelsPerUnit = camera.pixelHeight / (2f * camera.orthographicSize);
+		var unitsPerScreenPixel = 1/screenPixelsPerUnit;
 		var cameraPosition = camera.transform.position.xy();
 
-		var o = actualPosition.xy();
-		var q = o - cameraPosition;
+		var objectPosition = actualPosition.xy();
+		var offsetFromCamera = objectPosition - cameraPosition;
 
-		var w = new Vector2(0f, 0f);
+		var pixelShift = new Vector2(0f, 0f);
 		// With an odd pixel count the camera centre sits on half a pixel, so the grid is shifted
 		// by 0.5.
-		w.x = (camera.pixelWidth % 2 == 0) ? 0f : 0.5f;
-		w.y = (camera.pixelHeight % 2 == 0) ? 0f : 0.5f;
+		pixelShift.x = (camera.pixelWidth % 2 == 0) ? 0f : 0.5f;
+		pixelShift.y = (camera.pixelHeight % 2 == 0) ? 0f : 0.5f;
 
-		var j = new Vector2(0f, 0f);
-		var l = new Vector2(0f, 0f);
+		var pivotWhole = new Vector2(0f, 0f);
+		var pivotFraction = new Vector2(0f, 0f);
 
 		if (sprite != null) {
 			// Keeps only the fractional pivot, e.g. 16.5 becomes 0.5, so half-pixel pivots still
 			// land on whole pixels.
 			var pivotPixels = sprite.pivot - new Vector2(Mathf.Floor(sprite.pivot.x), Mathf.Floor(sprite.pivot.y));
 			if (retroPerfect) {
-				l = pivotPixels;
+				pivotFraction = pivotPixels;
 			} else {
 				
-				var unitToPixel = t / sprite.pixelsPerUnit;
+				var unitToPixel = screenPixelsPerUnit / sprite.pixelsPerUnit;
 				pivotPixels = pivotPixels * unitToPixel;
-				l = pivotPixels - new Vector2(Mathf.Floor(pivotPixels.x), Mathf.Floor(pivotPixels.y));
-				j = pivotPixels - l;
+				pivotFraction = pivotPixels - new Vector2(Mathf.Floor(pivotPixels.x), Mathf.Floor(pivotPixels.y));
+				pivotWhole = pivotPixels - pivotFraction;
 
 			}
 		}
 
 		if (retroPerfect) {
-			var q2 = retroCamera.assetsPixelsPerUnit;
-			var w2 =  1f / q2;
+			var assetsPixelsPerUnit = retroCamera.assetsPixelsPerUnit;
+			var unitsPerAssetPixel =  1f / assetsPixelsPerUnit;
 
-			var e = t / q2;
+			var screenPixelsPerAssetPixel = screenPixelsPerUnit / assetsPixelsPerUnit;
 
-			w.x /= e;
-			w.y /= e;
+			pixelShift.x /= screenPixelsPerAssetPixel;
+			pixelShift.y /= screenPixelsPerAssetPixel;
 
 
 
 
 			// Rounds to the asset pixel grid (1 / assetsPixelsPerUnit world units), not to screen
 			// pixels.
-			q.x = (Mathf.Round(q.x / w2  - w.x - l.x) + w.x + l.x)  * w2;
-			q.y = (Mathf.Round(q.y / w2 - w.y - l.y) + w.y + l.y) * w2;
+			offsetFromCamera.x = (Mathf.Round(offsetFromCamera.x / unitsPerAssetPixel  - pixelShift.x - pivotFraction.x) + pixelShift.x + pivotFraction.x)  * unitsPerAssetPixel;
+			offsetFromCamera.y = (Mathf.Round(offsetFromCamera.y / unitsPerAssetPixel - pixelShift.y - pivotFraction.y) + pixelShift.y + pivotFraction.y) * unitsPerAssetPixel;
 		} else {
-			q.x = (Mathf.Round(q.x / u - w.x - l.x) + w.x + l.x + j.x)  * u;
-			q.y = (Mathf.Round(q.y / u - w.y - l.y) + w.y + l.y + j.y) * u;
+			offsetFromCamera.x = (Mathf.Round(offsetFromCamera.x / unitsPerScreenPixel - pixelShift.x - pivotFraction.x) + pixelShift.x + pivotFraction.x + pivotWhole.x)  * unitsPerScreenPixel;
+			offsetFromCamera.y = (Mathf.Round(offsetFromCamera.y / unitsPerScreenPixel - pixelShift.y - pivotFraction.y) + pixelShift.y + pivotFraction.y + pivotWhole.y) * unitsPerScreenPixel;
 		}
 
-		var resultingPosition_ = q + cameraPosition;
-		transform.position = new Vector3(resultingPosition_.x, resultingPosition_.y, actualPosition.z);
+		var resultingPosition = offsetFromCamera + cameraPosition;
+		transform.position = new Vector3(resultingPosition.x, resultingPosition.y, actualPosition.z);
 
 
 	}

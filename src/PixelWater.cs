@@ -94,7 +94,7 @@ public class PixelWater : MonoBehaviour {
 		{
 
 			camera.CopyFrom(targetCamera);
-			camera.cullingMask = (int)m_cullingMask;
+			camera.cullingMask = m_cullingMask;
 			camera.depth = depth;
 			done = true;
 			if(flipCamera)

@@ -95,9 +95,9 @@ public class Room : MonoBehaviour {
         // button.
         BoxCollider2D[] results = new BoxCollider2D[2];
 
-        Vector2 touchPos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-        int size = Physics2D.OverlapPointNonAlloc((Vector2)touchPos, results, RoomLayer);
+        int size = Physics2D.OverlapPointNonAlloc(touchPos, results, RoomLayer);
 
         if (size > 0)
         {
@@ -133,9 +133,9 @@ public class Room : MonoBehaviour {
 
         BoxCollider2D[] results = new BoxCollider2D[2];
 
-        Vector2 touchPos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-        int size = Physics2D.OverlapPointNonAlloc((Vector2)touchPos, results, SlotObjectLayer);
+        int size = Physics2D.OverlapPointNonAlloc(touchPos, results, SlotObjectLayer);
 
         if (size > 0)
         {
@@ -169,9 +169,9 @@ public class Room : MonoBehaviour {
     {
         BoxCollider2D[] results = new BoxCollider2D[2];
 
-        Vector2 touchPos = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-        int size = Physics2D.OverlapPointNonAlloc((Vector2)touchPos, results, TileLayer);
+        int size = Physics2D.OverlapPointNonAlloc(touchPos, results, TileLayer);
 
         if(size > 0)
         {

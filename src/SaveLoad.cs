@@ -202,8 +202,7 @@ public static class SaveLoad {
 
 		if(savedGames.Count > 0) {
 			Game loaded = savedGames[0];
-			SaveInfo info = new SaveInfo(true, loaded.gameTime, loaded.trophies, loaded.medals);
-			return info;
+			return new SaveInfo(true, loaded.gameTime, loaded.trophies, loaded.medals);
 		} else {
 			return new SaveInfo(false, 0.0f, 0, 0);
 		}

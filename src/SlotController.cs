@@ -12,8 +12,7 @@ public class SlotController : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter2D(Collider2D coll)
     {
-        GameObject gObject = coll.gameObject; 
-        Player player = gObject.gameObject.GetComponent<Player>();
+        Player player = coll.gameObject.GetComponent<Player>();
         if (player != null) {
             GetComponent<SpriteRenderer>().color = new Color (1f, 0f, 0f, 1f);
         }
@@ -21,8 +20,7 @@ public class SlotController : MonoBehaviour {
 
     void OnTriggerExit2D(Collider2D coll)
     {
-        GameObject gObject = coll.gameObject;
-        Player player = gObject.gameObject.GetComponent<Player>();
+        Player player = coll.gameObject.GetComponent<Player>();
         if (player != null)
         {
             GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);

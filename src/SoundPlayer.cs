@@ -22,7 +22,7 @@ public class SoundPlayer : MonoBehaviour {
     // to soundName or soundLevels are not picked up.
     if(audioSource == null) {
       AudioClip audioClip = SpriteLoader.loader.getSound(soundName);
-      audioSource = gameObject.AddComponent<AudioSource>() as AudioSource;
+      audioSource = gameObject.AddComponent<AudioSource>();
       audioSource.clip = audioClip;
 
       // Without an entry in soundLevels the source keeps the default volume.
@@ -45,7 +45,7 @@ public class SoundPlayer : MonoBehaviour {
 
     if(audioSource2 == null) {
       AudioClip audioClip = SpriteLoader.loader.getSound(soundName2);
-      audioSource2 = gameObject.AddComponent<AudioSource>() as AudioSource;
+      audioSource2 = gameObject.AddComponent<AudioSource>();
       audioSource2.clip = audioClip;
 
       if (SoundController.controller.soundLevels.ContainsKey(soundName2)) {
