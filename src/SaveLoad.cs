@@ -226,34 +226,34 @@ public static class SaveLoad {
 			}
 			HouseController.controller.rooms.Clear ();
 			foreach (RoomInfo roomInfo in Game.current.rooms) {
-				GameObject g = Object.Instantiate (Resources.Load("House/Room1"), GameObject.Find("House").transform, true) as GameObject;
-				Room r = g.GetComponent<Room> ();
-				r.floor = roomInfo.floor;
-				r.column = roomInfo.column;
-				string n = Utils.getPrefabName (roomInfo.roofItemId);
-				GameObject o = Object.Instantiate (Resources.Load ("Items/" + n), g.transform, true) as GameObject;
-				o.transform.position = r.roof.transform.position;
-				Object.Destroy (r.roof);
-				r.roof = o;
+				GameObject roomObject = Object.Instantiate (Resources.Load("House/Room1"), GameObject.Find("House").transform, true) as GameObject;
+				Room room = roomObject.GetComponent<Room> ();
+				room.floor = roomInfo.floor;
+				room.column = roomInfo.column;
+				string prefabName = Utils.getPrefabName (roomInfo.roofItemId);
+				GameObject itemObject = Object.Instantiate (Resources.Load ("Items/" + prefabName), roomObject.transform, true) as GameObject;
+				itemObject.transform.position = room.roof.transform.position;
+				Object.Destroy (room.roof);
+				room.roof = itemObject;
 				if (!roomInfo.roofEnabled)
-					r.roof.SetActive (false);
-				n = Utils.getPrefabName (roomInfo.wallsItemId);
-				o = Object.Instantiate (Resources.Load ("Items/" + n), g.transform, true) as GameObject;
-				o.transform.position = r.walls.transform.position;
-				Object.Destroy (r.walls);
-				r.walls = o;
-				n = Utils.getPrefabName (roomInfo.bgItemId);
-				o = Object.Instantiate (Resources.Load ("Items/" + n), g.transform, true) as GameObject;
-				o.transform.position = r.background.transform.position;
-				Object.Destroy (r.background);
-				r.background = o;
-				g.transform.position = new Vector3 (roomInfo.x, roomInfo.y, roomInfo.z);
+					room.roof.SetActive (false);
+				prefabName = Utils.getPrefabName (roomInfo.wallsItemId);
+				itemObject = Object.Instantiate (Resources.Load ("Items/" + prefabName), roomObject.transform, true) as GameObject;
+				itemObject.transform.position = room.walls.transform.position;
+				Object.Destroy (room.walls);
+				room.walls = itemObject;
+				prefabName = Utils.getPrefabName (roomInfo.bgItemId);
+				itemObject = Object.Instantiate (Resources.Load ("Items/" + prefabName), roomObject.transform, true) as GameObject;
+				itemObject.transform.position = room.background.transform.position;
+				Object.Destroy (room.background);
+				room.background = itemObject;
+				roomObject.transform.position = new Vector3 (roomInfo.x, roomInfo.y, roomInfo.z);
 				if (roomInfo.hasStilts) {
-					r.stilts = Object.Instantiate (Resources.Load ("House/" + roomInfo.stiltsName), GameObject.Find("House").transform, true) as GameObject;
-					r.stiltsName = roomInfo.stiltsName;
-					r.stilts.transform.position = new Vector3 (roomInfo.stiltsX, roomInfo.stiltsY, roomInfo.stiltsZ);
+					room.stilts = Object.Instantiate (Resources.Load ("House/" + roomInfo.stiltsName), GameObject.Find("House").transform, true) as GameObject;
+					room.stiltsName = roomInfo.stiltsName;
+					room.stilts.transform.position = new Vector3 (roomInfo.stiltsX, roomInfo.stiltsY, roomInfo.stiltsZ);
 				}
-				HouseController.controller.rooms.Add (r);
+				HouseController.controller.rooms.Add (room);
 			}
 			HouseController.controller.setupRooms ();
 			foreach (TileInfo tileInfo in Game.current.tiles) {
@@ -261,9 +261,9 @@ public static class SaveLoad {
 				tile.layer = tileInfo.layer;
 			}
 			foreach (SlotObjectInfo slotObjectInfo in Game.current.slotObjects) {
-				string n = Utils.getPrefabName (slotObjectInfo.itemId);
+				string prefabName = Utils.getPrefabName (slotObjectInfo.itemId);
 				GameObject primaryTile = GameController.controller.tiles [slotObjectInfo.primaryTile];
-				GameObject slotObject = Object.Instantiate(Resources.Load("Items/" + n), new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
+				GameObject slotObject = Object.Instantiate(Resources.Load("Items/" + prefabName), new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
 				slotObject.transform.SetParent(primaryTile.transform);
 				SlotObject so = slotObject.GetComponent<SlotObject>();
 				so.primaryTile = slotObjectInfo.primaryTile;
