@@ -140,10 +140,10 @@ public class Contest : MonoBehaviour {
       // Formats as minutes:seconds with the seconds zero-padded. For example, 125 becomes "2:05".
       int currentMinutes = (int) Mathf.Floor(timeLeft) / 60;
       string minuteString = currentMinutes.ToString();
-      int temp = timeLeft - (currentMinutes * 60);
-      string secondString = temp.ToString();
-      if(temp < 10){
-        secondString = "0" + temp.ToString();
+      int seconds = timeLeft - (currentMinutes * 60);
+      string secondString = seconds.ToString();
+      if(seconds < 10){
+        secondString = "0" + seconds.ToString();
       }
       string timeText = minuteString + ":" + secondString;
       contestTimer.transform.Find("TimeText").GetComponent<Text>().text = timeText;
@@ -169,10 +169,10 @@ public class Contest : MonoBehaviour {
     players.Clear();
     int mins = (int) Mathf.Floor(contestInfo.timeLeft) / 60;
     string minuteString = mins.ToString();
-    int temp = contestInfo.timeLeft - (mins * 60);
-    string secondString = temp.ToString();
-    if(temp < 10){
-      secondString = "0" + temp.ToString();
+    int seconds = contestInfo.timeLeft - (mins * 60);
+    string secondString = seconds.ToString();
+    if(seconds < 10){
+      secondString = "0" + seconds.ToString();
     }
     string timeText = minuteString + ":" + secondString;
     // Detaches each player from its slot object and tile before deactivating it, so nothing still
@@ -202,7 +202,7 @@ public class Contest : MonoBehaviour {
     // countTimeDown reads it.
     Invoke("countTimeDown", 1f);
 
-    contestTimer = Instantiate(Resources.Load("UI/ContestTimer") as GameObject, locationButton.transform, false) as GameObject;
+    contestTimer = Instantiate(Resources.Load("UI/ContestTimer") as GameObject, locationButton.transform, false);
     contestTimer.transform.Find("TimeText").GetComponent<Text>().text = timeText;
   }
 
@@ -214,10 +214,10 @@ public class Contest : MonoBehaviour {
     players.Clear();
     int mins = (int) Mathf.Floor(contestDuration) / 60;
     string minuteString = mins.ToString();
-    int temp = contestDuration - (mins * 60);
-    string secondString = temp.ToString();
-    if(temp < 10){
-      secondString = "0" + temp.ToString();
+    int seconds = contestDuration - (mins * 60);
+    string secondString = seconds.ToString();
+    if(seconds < 10){
+      secondString = "0" + seconds.ToString();
     }
     string timeText = minuteString + ":" + secondString;
     foreach(Player player in _players){
@@ -243,7 +243,7 @@ public class Contest : MonoBehaviour {
     contestStarted = true;
     Invoke("countTimeDown", 1f);
 
-    contestTimer = Instantiate(Resources.Load("UI/ContestTimer") as GameObject, locationButton.transform, false) as GameObject;
+    contestTimer = Instantiate(Resources.Load("UI/ContestTimer") as GameObject, locationButton.transform, false);
     contestTimer.transform.Find("TimeText").GetComponent<Text>().text = timeText;
   }
 

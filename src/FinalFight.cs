@@ -235,8 +235,8 @@ public class FinalFight: MonoBehaviour {
     }
 
     public void spawnMiniGame() {
-        int where = UnityEngine.Random.Range(0, players.Count);
-        Player player = players[where];
+        int playerIndex = UnityEngine.Random.Range(0, players.Count);
+        Player player = players[playerIndex];
         if (player.inMiniGame) {
             return;
         }
@@ -248,7 +248,7 @@ public class FinalFight: MonoBehaviour {
         System.Random randomNumber = new System.Random(seed);
 
         Utils.GameType gameType = (Utils.GameType)types.GetValue(randomNumber.Next(types.Length));
-        MiniGameController.controller.startMiniGame(gameType, player, rigs[where].position);
+        MiniGameController.controller.startMiniGame(gameType, player, rigs[playerIndex].position);
     }
 
     // Should only be called when Nubby wins

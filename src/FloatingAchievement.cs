@@ -25,11 +25,11 @@ public class FloatingAchievement: MonoBehaviour {
     public void setValues(Achievements.Award award) {
 
         string value = Achievements.getAchievementDescription(award);
-        int indexx = value.IndexOf("-") - 1;
-        string first = value.Substring(0, indexx);
+        int splitIndex = value.IndexOf("-") - 1;
+        string first = value.Substring(0, splitIndex);
         // Splits "title - text" around the dash; the description must contain "-" with a character
         // in front, or Substring fails.
-        string second = value.Substring(indexx + 2, value.Length - (indexx + 2));
+        string second = value.Substring(splitIndex + 2, value.Length - (splitIndex + 2));
         value = value.Replace(" - ", "\n");
         text.text = "<color=#FFFF00>" + first + "</color>\n" + second;
 

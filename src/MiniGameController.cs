@@ -91,25 +91,25 @@ public class MiniGameController : MonoBehaviour {
 	}
 
 	public void startFPSMiniGame(Player player, Vector3 startPosition) {
-		GameObject game = Instantiate(Resources.Load("MiniGames/FPSGame") as GameObject, startPosition, Quaternion.identity) as GameObject;
+		GameObject game = Instantiate(Resources.Load("MiniGames/FPSGame") as GameObject, startPosition, Quaternion.identity);
 		game.GetComponent<FPSMiniGame>().start(player);
 		miniGames.Add(game);
 	}
 
 	public void startRTSMiniGame(Player player, Vector3 startPosition) {
-		GameObject game = Instantiate(Resources.Load("MiniGames/RTSGame") as GameObject, startPosition, Quaternion.identity) as GameObject;
+		GameObject game = Instantiate(Resources.Load("MiniGames/RTSGame") as GameObject, startPosition, Quaternion.identity);
 		game.GetComponent<RTSMiniGame>().start(player);
 		miniGames.Add(game);
 	}
 
 	public void startMOBAMiniGame(Player player, Vector3 startPosition) {
-		GameObject game = Instantiate(Resources.Load("MiniGames/MOBAGame") as GameObject, startPosition, Quaternion.identity) as GameObject;
+		GameObject game = Instantiate(Resources.Load("MiniGames/MOBAGame") as GameObject, startPosition, Quaternion.identity);
 		game.GetComponent<MobaMiniGame>().start(player);
 		miniGames.Add(game);
 	}
 
 	public void startFGMiniGame(Player player, Vector3 startPosition) {
-		GameObject game = Instantiate(Resources.Load ("MiniGames/FGGame") as GameObject, startPosition, Quaternion.identity) as GameObject;
+		GameObject game = Instantiate(Resources.Load ("MiniGames/FGGame") as GameObject, startPosition, Quaternion.identity);
 		game.GetComponent<FGMiniGame>().start(player);
 		miniGames.Add(game);
 	}

@@ -129,8 +129,8 @@ public class MobaMiniGame : MiniGame {
 	}
 
 	public void clickButton(int index) {
-		int r = System.Array.IndexOf(chosenCombination.winSpots, index);
-		if (r > -1) {
+		int winSpot = System.Array.IndexOf(chosenCombination.winSpots, index);
+		if (winSpot > -1) {
 			Success();
 		} else  {
 			Miss();

@@ -128,27 +128,27 @@ public class Player : MonoBehaviour {
         if (playerInfo.skills[gameType] >= playerInfo.skillCaps[gameType])
         {
             // Types not listed below fall back to the FPS effect.
-            string par = "MaxSkillEffectFPS";
+            string effectName = "MaxSkillEffectFPS";
             switch (gameType)
             {
                 case Utils.GameType.FPS:
-                    par = "MaxSkillEffectFPS";
+                    effectName = "MaxSkillEffectFPS";
                     break;
                 case Utils.GameType.FG:
-                    par = "MaxSkillEffectFG";
+                    effectName = "MaxSkillEffectFG";
                     break;
                 case Utils.GameType.MOBA:
-                    par = "MaxSkillEffectMOBA";
+                    effectName = "MaxSkillEffectMOBA";
                     break;
                 case Utils.GameType.RTS:
-                    par = "MaxSkillEffectRTS";
+                    effectName = "MaxSkillEffectRTS";
                     break;
                 default:
                     break;
             }
 
             SoundController.controller.playSound("MaxSkill");
-            GameObject temp = Instantiate(Resources.Load("UI/" + par), new Vector3(transform.position.x, transform.position.y + 20f, transform.position.z), Quaternion.identity) as GameObject;
+            Instantiate(Resources.Load("UI/" + effectName), new Vector3(transform.position.x, transform.position.y + 20f, transform.position.z), Quaternion.identity);
         }
     }
 

@@ -129,15 +129,15 @@ public class PlayerInfo {
 	private Body getRandomMaleBody(){
 		System.Array values = System.Enum.GetValues(typeof(Body));
 		System.Random random = new System.Random();
-		Body randomBodyene = (Body)values.GetValue(random.Next(13));
-		return randomBodyene;	
+		Body randomBody = (Body)values.GetValue(random.Next(13));
+		return randomBody;	
 	}
 
 	private Body getRandomBody(){
 		System.Array values = System.Enum.GetValues(typeof(Body));
 		System.Random random = new System.Random();
-		Body randomBodyene = (Body)values.GetValue(random.Next(values.Length));
-		return randomBodyene;	
+		Body randomBody = (Body)values.GetValue(random.Next(values.Length));
+		return randomBody;	
 	}
 
 	private Head getRandomHead(){

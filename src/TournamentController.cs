@@ -187,11 +187,11 @@ public class TournamentController : MonoBehaviour
 		{
 			// Alpha drops by 0.008 per fixed step, so a full fade from 1 takes 125 steps, about
 			// 2.5 seconds at the default 50 Hz.
-			float a = fadeImage.color.a;
-			a -= 0.008f;
-			fadeImage.color = new Color(fadeImage.color.r, fadeImage.color.g, fadeImage.color.b, a);
+			float alpha = fadeImage.color.a;
+			alpha -= 0.008f;
+			fadeImage.color = new Color(fadeImage.color.r, fadeImage.color.g, fadeImage.color.b, alpha);
 			
-			if(a <= 0)
+			if(alpha <= 0)
 			{
 				fadeImage.enabled = false;
 				fadingIn = false;
@@ -236,12 +236,12 @@ public class TournamentController : MonoBehaviour
 		}
 		if(fadeOutFreak)
 		{
-			float a = freakPopinRight.GetComponent<Image>().color.a;
-			a -= 0.012f;
-			freakPopinRight.GetComponent<Image>().color = new Color(1f, 1f, 1f, a);
-			freakPopinLeft.GetComponent<Image>().color = new Color(1f, 1f, 1f, a);
+			float alpha = freakPopinRight.GetComponent<Image>().color.a;
+			alpha -= 0.012f;
+			freakPopinRight.GetComponent<Image>().color = new Color(1f, 1f, 1f, alpha);
+			freakPopinLeft.GetComponent<Image>().color = new Color(1f, 1f, 1f, alpha);
 			
-			if(a <= 0)
+			if(alpha <= 0)
 			{
 				fadeOutFreak = false;
 				freakVisible = false;
@@ -252,10 +252,10 @@ public class TournamentController : MonoBehaviour
 
 		if(fadingOut)
 		{
-			float a = fadeImage.color.a;
-			a += 0.02f;
-			fadeImage.color = new Color(fadeImage.color.r, fadeImage.color.g, fadeImage.color.b, a);
-			if(a >= 1)
+			float alpha = fadeImage.color.a;
+			alpha += 0.02f;
+			fadeImage.color = new Color(fadeImage.color.r, fadeImage.color.g, fadeImage.color.b, alpha);
+			if(alpha >= 1)
 			{
 				fadingOut = false;
 			}
@@ -276,11 +276,11 @@ public class TournamentController : MonoBehaviour
 		
 		if(fadeInConfetti)
 		{
-			float a = confettiImage.color.a;
-			a += 0.01f;
-			confettiImage.color = new Color(1, 1, 1, a);
+			float alpha = confettiImage.color.a;
+			alpha += 0.01f;
+			confettiImage.color = new Color(1, 1, 1, alpha);
 		
-			if(a >= 1)
+			if(alpha >= 1)
 			{
 				fadeInConfetti = false;
 			}

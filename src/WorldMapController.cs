@@ -89,12 +89,12 @@ public class WorldMapController : MonoBehaviour {
     public void init()
     {
         Camera c = Camera.main;
-        RectTransform rectt = mapImage.GetComponent<RectTransform>();
+        RectTransform mapRect = mapImage.GetComponent<RectTransform>();
         float camHeight = 2f * c.orthographicSize;
         float camWidth = camHeight * c.aspect;
 
-        float imageWidth = rectt.rect.width;
-        float imageHeight = rectt.rect.height;
+        float imageWidth = mapRect.rect.width;
+        float imageHeight = mapRect.rect.height;
 
         // Half the image size minus half the camera view is how far the map can move each way
         // before an edge shows. For example, a 2000-wide image with a 1000-wide view gives limits
