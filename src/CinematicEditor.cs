@@ -41,11 +41,11 @@ public class CinematicEditor : MonoBehaviour
     public void cinematicChange(int choice)
     {
         cinematicID = (Tutorial.CinematicID)System.Enum.Parse(typeof(Tutorial.CinematicID), cinematicDropdown.options[choice].text);
-        GameObject newcin = (GameObject)Tutorial.controller.cinematics[cinematicID];
+        GameObject cinematicPrefab = Tutorial.controller.cinematics[cinematicID];
         // The previous preview is destroyed before the new copy is made, so only one cinematic
         // sits under cinematicHolder at a time.
         Destroy(currentCinematic);
-        currentCinematic = (GameObject)Instantiate(newcin, cinematicHolder, false);
+        currentCinematic = Instantiate(cinematicPrefab, cinematicHolder, false);
         currentCinematic.SetActive(true);
 
         // Every cinematic must have a duration entry, or this lookup throws.

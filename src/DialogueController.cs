@@ -422,9 +422,9 @@ public class DialogueController : MonoBehaviour {
 			// A '<' starts a rich-text tag. The whole tag up to '>' is copied in one step, so the
 			// Text component never shows half a tag.
 			if (character == '<') {
-				string righttext = dialogueText.Substring (nextChar, dialogueText.Length - nextChar);
-				int colorIndex = righttext.IndexOf ("<COLOR");
-				int endColorIndex = righttext.IndexOf ("</COLOR");
+				string remainingText = dialogueText.Substring (nextChar, dialogueText.Length - nextChar);
+				int colorIndex = remainingText.IndexOf ("<COLOR");
+				int endColorIndex = remainingText.IndexOf ("</COLOR");
 
 				// A closing COLOR tag that comes before the next opening one, or with no opening
 				// one after it, means the text is now past the colored run. An opening tag that
@@ -437,34 +437,34 @@ public class DialogueController : MonoBehaviour {
 
 				// If there is no '>' after the '<', IndexOf returns -1. Substring then takes zero
 				// characters and nextChar does not move past the '<', so every text closes its tags.
-				int indexOfEnd = righttext.IndexOf ('>');
-				righttext = dialogueText.Substring (nextChar, indexOfEnd + 1);
+				int indexOfEnd = remainingText.IndexOf ('>');
+				remainingText = dialogueText.Substring (nextChar, indexOfEnd + 1);
 
 				// Example: with "<COLOR=RED>AB" and nextChar at 0, the tag is 11 characters long.
 				// nextChar becomes 10, on the '>', and 11 after the increment below, so the next
 				// call shows the 'A' right after the tag.
-				nextChar += righttext.Length - 1;
+				nextChar += remainingText.Length - 1;
 
-                string infix2 = string.Empty;
+                string closingTag = string.Empty;
                 // While a colored run is open, a closing COLOR tag is added to the shown text so
                 // the markup stays balanced. hasEndColor is only ever set to false, so this
                 // happens whenever hasStartColor is true.
                 if (hasStartColor && !hasEndColor) {
-                    infix2 = "</COLOR>";
+                    closingTag = "</COLOR>";
                 }
 
-                text.text = dialogueText.Substring (0, nextChar + 1) + infix2;
+                text.text = dialogueText.Substring (0, nextChar + 1) + closingTag;
 			} else {
 
-                string infix = string.Empty;
+                string closingTag = string.Empty;
                 if (hasStartColor && !hasEndColor)
                 {
-                    infix = "</COLOR>";
+                    closingTag = "</COLOR>";
                 }
 
                 // Shows every character up to and including the current one. The full string is
                 // rebuilt on every step instead of one character being appended.
-                text.text = dialogueText.Substring(0, nextChar+1) + infix;        
+                text.text = dialogueText.Substring(0, nextChar+1) + closingTag;        
 				
     			// In fast-write mode no delay is set, because Update loops until the text is
     			// finished.
