@@ -50,16 +50,16 @@ public class ChooseColorUI : MonoBehaviour
 	public void setItemColor (int _color) {
 		Utils.Colors assetColor = (Utils.Colors)_color;
 		string assetColorString = Utils.getSpriteStringForColor (assetColor);
-        string hasBack = string.Empty;
+        string monitorSuffix = string.Empty;
         // Monitor sprite names end in "_0" for colour variants, so only the monitor gets the
         // suffix.
         if (selectedShopItem == currentMonitor) {
-            hasBack = "_0";
+            monitorSuffix = "_0";
         }
 		// The base name is built with the Default colour and the colour suffix appended, so the
 		// scene sprite and the UI cell share one name.
-		selectedItem.GetComponent<SpriteRenderer> ().sprite = SpriteLoader.loader.getSprite (Utils.getSpriteName (selectedShopItem.GetComponent<ShopItem> ().itemID, Utils.Colors.Default) + assetColorString + hasBack);
-		selectedShopItem.GetComponent<Image> ().sprite = SpriteLoader.loader.getSprite (Utils.getSpriteName (selectedShopItem.GetComponent<ShopItem> ().itemID, Utils.Colors.Default) + assetColorString + hasBack);
+		selectedItem.GetComponent<SpriteRenderer> ().sprite = SpriteLoader.loader.getSprite (Utils.getSpriteName (selectedShopItem.GetComponent<ShopItem> ().itemID, Utils.Colors.Default) + assetColorString + monitorSuffix);
+		selectedShopItem.GetComponent<Image> ().sprite = SpriteLoader.loader.getSprite (Utils.getSpriteName (selectedShopItem.GetComponent<ShopItem> ().itemID, Utils.Colors.Default) + assetColorString + monitorSuffix);
 		// The chosen colour is stored on the item itself, so it stays with the desk item after the
 		// window closes.
 		selectedItem.GetComponent<Item> ().color = assetColor;

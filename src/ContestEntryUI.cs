@@ -491,20 +491,20 @@ public class ContestEntryUI : MonoBehaviour
 				{
 					GameObject unlockObj = (GameObject)Instantiate(Resources.Load("UI/" + Utils.getUnlockPrefabName(unlock)), unlockPanel.transform, false);
 					EventTrigger trigger = unlockObj.GetComponent<EventTrigger>();
-					EventTrigger.Entry entry = new EventTrigger.Entry();
-					entry.eventID = EventTriggerType.PointerEnter;
-					entry.callback = new EventTrigger.TriggerEvent();
+					EventTrigger.Entry enterEntry = new EventTrigger.Entry();
+					enterEntry.eventID = EventTriggerType.PointerEnter;
+					enterEntry.callback = new EventTrigger.TriggerEvent();
 					// The lambda captures this loop's unlockObj and unlock, so each icon shows its
 					// own description.
-					entry.callback.AddListener((eventData) => { unlockHover(unlockObj, unlock); });
+					enterEntry.callback.AddListener((eventData) => { unlockHover(unlockObj, unlock); });
 
-					EventTrigger.Entry entry2 = new EventTrigger.Entry();
-					entry2.eventID = EventTriggerType.PointerExit;
-					entry2.callback = new EventTrigger.TriggerEvent();
-					entry2.callback.AddListener((eventData) => { unlockHoverExit(unlockObj); });
+					EventTrigger.Entry exitEntry = new EventTrigger.Entry();
+					exitEntry.eventID = EventTriggerType.PointerExit;
+					exitEntry.callback = new EventTrigger.TriggerEvent();
+					exitEntry.callback.AddListener((eventData) => { unlockHoverExit(unlockObj); });
 
-					trigger.triggers.Add(entry);
-					trigger.triggers.Add(entry2);
+					trigger.triggers.Add(enterEntry);
+					trigger.triggers.Add(exitEntry);
 					// Places the icon under the star images in draw order.
 					unlockObj.transform.SetAsFirstSibling();
 

@@ -127,8 +127,8 @@ public class LoadUI : MonoBehaviour {
 			if (saveInfo.gameTime > 0) {
 				// Seconds split into hours and minutes, e.g. 7384 gives 2 hours and (7384-7200)/60
 				// = 3 minutes, shown as "2:03".
-				int hours = (int)((float)saveInfo.gameTime / 3600f);
-				int min = (int)((float)(saveInfo.gameTime-(hours*3600)) / 60f);
+				int hours = (int)(saveInfo.gameTime / 3600f);
+				int min = (int)((saveInfo.gameTime-(hours*3600)) / 60f);
 				playTime = hours.ToString () + ":" + min.ToString ("00");
 			}
 

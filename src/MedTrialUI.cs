@@ -114,11 +114,11 @@ public class MedTrialUI : MonoBehaviour {
 		// can pay: 200 money against a max of 550 gives 0.36, about a 36% chance. Setting the
 		// slider here may call this method again through its change event.
 		if (cost > Game.current.money) {
-			float div = (float)Game.current.money / maxCost;
-			cost = (int)(div * maxCost);
+			float affordableFraction = Game.current.money / maxCost;
+			cost = (int)(affordableFraction * maxCost);
 
-			chance = div;
-			chanceSlider.value = div;
+			chance = affordableFraction;
+			chanceSlider.value = affordableFraction;
 		} else {
 			chance = chanceSlider.value;
 			// The cost label is only refreshed on the affordable branch.

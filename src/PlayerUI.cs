@@ -185,8 +185,8 @@ public class PlayerUI : MonoBehaviour
             if (player.playerInfo.realEgo >= 1)
             {
                 //show text
-                var test = Mathf.Round(player.playerInfo.realEgo);
-                egoPositiveText.text = "+" + test.ToString();
+                var roundedEgo = Mathf.Round(player.playerInfo.realEgo);
+                egoPositiveText.text = "+" + roundedEgo.ToString();
                 egoPositiveText.enabled = true;
                 egoNegativeText.enabled = false;
             }
@@ -210,8 +210,8 @@ public class PlayerUI : MonoBehaviour
             if (player.playerInfo.realEgo <= -1)
             {
                 //show text
-                var test = Mathf.Round(player.playerInfo.realEgo);
-                egoNegativeText.text = test.ToString();
+                var roundedEgo = Mathf.Round(player.playerInfo.realEgo);
+                egoNegativeText.text = roundedEgo.ToString();
                 egoNegativeText.enabled = true;
                 egoPositiveText.enabled = false;
             }

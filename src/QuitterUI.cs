@@ -111,7 +111,7 @@ public class QuitterUI : MonoBehaviour {
             System.Array enumArray = System.Enum.GetValues(typeof(Difficulty));
             // Random.Range with int arguments excludes the upper bound, so each of the three
             // difficulties is equally likely.
-            Difficulty randomChoice = (Difficulty)enumArray.GetValue((int)Random.Range(0, enumArray.Length));
+            Difficulty randomChoice = (Difficulty)enumArray.GetValue(Random.Range(0, enumArray.Length));
             switch (randomChoice) {
                 case Difficulty.Hard:
                     numSwats = 40;
@@ -136,7 +136,7 @@ public class QuitterUI : MonoBehaviour {
             quitterTimerShort.GetComponent<Image>().enabled = true;
             quitterTimerShort.GetComponent<Animator>().Play("TimerShort", -1, 0);
             System.Array enumArray = System.Enum.GetValues(typeof(Difficulty));
-            Difficulty randomChoice = (Difficulty)enumArray.GetValue((int)Random.Range(0, enumArray.Length));
+            Difficulty randomChoice = (Difficulty)enumArray.GetValue(Random.Range(0, enumArray.Length));
             switch (randomChoice) {
                 case Difficulty.Hard:
                     numSwats = 40;

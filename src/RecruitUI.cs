@@ -60,15 +60,15 @@ public class RecruitUI : MonoBehaviour {
         // Seconds until the next candidate, e.g. 120 - 45.3 truncates to 74, shown as "1:14".
         int timeLeft = (int)(_timeBetweenCandidates - Game.current.candidateTimer);
 
-        int Minutes = (int)Mathf.Floor(timeLeft / 60);
-        int Seconds = timeLeft - Minutes * 60;
-        string Secs = Seconds.ToString();
+        int minutes = (int)Mathf.Floor(timeLeft / 60);
+        int seconds = timeLeft - minutes * 60;
+        string secondsText = seconds.ToString();
         // Pads single-digit seconds, so 5 seconds shows as ":05".
-        if (Seconds <= 9) {
-            Secs = "0" + Seconds.ToString();
+        if (seconds <= 9) {
+            secondsText = "0" + seconds.ToString();
         }
 
-        timerText.text = Minutes.ToString() + ":" + Secs;
+        timerText.text = minutes.ToString() + ":" + secondsText;
 
     }
 
@@ -120,11 +120,11 @@ public class RecruitUI : MonoBehaviour {
         candidateObj.GetComponent<Image>().sprite = SpriteLoader.loader.getSprite(backgroundToDraw);
         candidateObj.transform.Find("Head").GetComponent<Image>().sprite = SpriteLoader.loader.getSprite(spriteToDraw);
 
-        EventTrigger et = candidateObj.transform.Find("Shadow").GetComponent<EventTrigger>();
-        EventTrigger.Entry entry1 = new EventTrigger.Entry();
-        entry1.eventID = EventTriggerType.PointerClick;
-        entry1.callback.AddListener((eventData) => { clickCandidate(candidateObj); });
-        et.triggers.Add(entry1);
+        EventTrigger trigger = candidateObj.transform.Find("Shadow").GetComponent<EventTrigger>();
+        EventTrigger.Entry clickEntry = new EventTrigger.Entry();
+        clickEntry.eventID = EventTriggerType.PointerClick;
+        clickEntry.callback.AddListener((eventData) => { clickCandidate(candidateObj); });
+        trigger.triggers.Add(clickEntry);
 
         candidates[candidateObj] = generated;
         candidateList.Add(candidateObj);
@@ -155,11 +155,11 @@ public class RecruitUI : MonoBehaviour {
         candidateObj.GetComponent<Image>().sprite = SpriteLoader.loader.getSprite(backgroundToDraw);
         candidateObj.transform.Find("Head").GetComponent<Image>().sprite = SpriteLoader.loader.getSprite(spriteToDraw);
 
-        EventTrigger et = candidateObj.transform.Find("Shadow").GetComponent<EventTrigger>();
-        EventTrigger.Entry entry1 = new EventTrigger.Entry();
-        entry1.eventID = EventTriggerType.PointerClick;
-        entry1.callback.AddListener((eventData) => { clickCandidate(candidateObj); });
-        et.triggers.Add(entry1);
+        EventTrigger trigger = candidateObj.transform.Find("Shadow").GetComponent<EventTrigger>();
+        EventTrigger.Entry clickEntry = new EventTrigger.Entry();
+        clickEntry.eventID = EventTriggerType.PointerClick;
+        clickEntry.callback.AddListener((eventData) => { clickCandidate(candidateObj); });
+        trigger.triggers.Add(clickEntry);
 
         candidates[candidateObj] = candidate;
         candidateList.Add(candidateObj);
@@ -284,19 +284,19 @@ public class RecruitUI : MonoBehaviour {
         player.awayTimeText = newPortrait.transform.Find("OverlayAway").transform.Find("Text").GetComponent<Text>();
         player.portraitHighlight = newPortrait.transform.Find("GreenHighlight").gameObject;
 
-        EventTrigger et = newPortrait.GetComponent<EventTrigger>();
-        EventTrigger.Entry entry1 = new EventTrigger.Entry();
+        EventTrigger trigger = newPortrait.GetComponent<EventTrigger>();
+        EventTrigger.Entry pointerDownEntry = new EventTrigger.Entry();
         // A press opens the player screen; a drag starts moving the player.
-        entry1.eventID = EventTriggerType.PointerDown;
-        entry1.callback = new EventTrigger.TriggerEvent();
-        entry1.callback.AddListener((eventData) => { UIController.controller.showPlayerUI(player); });
+        pointerDownEntry.eventID = EventTriggerType.PointerDown;
+        pointerDownEntry.callback = new EventTrigger.TriggerEvent();
+        pointerDownEntry.callback.AddListener((eventData) => { UIController.controller.showPlayerUI(player); });
 
-        EventTrigger.Entry entry2 = new EventTrigger.Entry();
-        entry2.eventID = EventTriggerType.Drag;
-        entry2.callback = new EventTrigger.TriggerEvent();
-        entry2.callback.AddListener((eventData) => { NewDragHandler.controller.startPlayerDrag(player.gameObject, false); });
-        et.triggers.Add(entry1);
-        et.triggers.Add(entry2);
+        EventTrigger.Entry dragEntry = new EventTrigger.Entry();
+        dragEntry.eventID = EventTriggerType.Drag;
+        dragEntry.callback = new EventTrigger.TriggerEvent();
+        dragEntry.callback.AddListener((eventData) => { NewDragHandler.controller.startPlayerDrag(player.gameObject, false); });
+        trigger.triggers.Add(pointerDownEntry);
+        trigger.triggers.Add(dragEntry);
 
         HudController.controller.addPortrait(newPortrait);
     }

@@ -268,28 +268,28 @@ public class SWATUI : MonoBehaviour
 
         if (fadeInVignette)
         {
-            float newA = vignetteImage.color.a;
-            newA += vignetteSpeed;
-            if (newA >= vignetteMax)
+            float alpha = vignetteImage.color.a;
+            alpha += vignetteSpeed;
+            if (alpha >= vignetteMax)
             {
-                newA = vignetteMax;
+                alpha = vignetteMax;
                 fadeInVignette = false;
                 fadeOutVignette = true;
             }
-            vignetteImage.color = new Color(1.0f, 1.0f, 1.0f, newA);
+            vignetteImage.color = new Color(1.0f, 1.0f, 1.0f, alpha);
         }
 
         if (fadeOutVignette)
         {
-            float newA = vignetteImage.color.a;
-            newA -= vignetteSpeed;
-            if (newA <= vignetteMin)
+            float alpha = vignetteImage.color.a;
+            alpha -= vignetteSpeed;
+            if (alpha <= vignetteMin)
             {
-                newA = vignetteMin;
+                alpha = vignetteMin;
                 fadeInVignette = true;
                 fadeOutVignette = false;
             }
-            vignetteImage.color = new Color(1.0f, 1.0f, 1.0f, newA);
+            vignetteImage.color = new Color(1.0f, 1.0f, 1.0f, alpha);
         }
     }
 
