@@ -5,7 +5,7 @@ public delegate void Connected();
 /// <summary>
 /// Receives an exception raised by the IRC client.
 /// </summary>
-public delegate void ExceptionThrown(System.Exception exeption);
+public delegate void ExceptionThrown(System.Exception exception);
 
 /// <summary>
 /// Receives raw text sent by the server.

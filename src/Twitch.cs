@@ -294,8 +294,8 @@ public class Twitch : MonoBehaviour
         }
     }
 
-    void OnExceptionThrown(System.Exception exeption)
+    void OnExceptionThrown(System.Exception exception)
     {
-        Debug.Log(exeption);
+        Debug.Log(exception);
     }
 }

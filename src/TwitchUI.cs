@@ -76,9 +76,9 @@ public class TwitchUI : MonoBehaviour {
 
     }
 
-    void OnExceptionThrown(Exception exeption)
+    void OnExceptionThrown(Exception exception)
     {
-        Debug.Log(exeption);     
+        Debug.Log(exception);     
         connecting = false;
         connectingImage.enabled = false;
         notConnectedImage.enabled = true;

@@ -143,9 +143,9 @@ namespace Irc
         /// There is no null check here; with a null exception, ToString below throws
         /// NullReferenceException.
         /// </summary>
-        public ExceptionEventArgs(Exception x)
+        public ExceptionEventArgs(Exception exception)
         {
-            this.Exception = x;
+            this.Exception = exception;
         }
 
         /// <summary>
