@@ -623,7 +623,6 @@ public class Player : MonoBehaviour {
     {
         if (Time.time > energyDepleteTime)
         {
-            float _mod = 0;
             bool isRegen = false;
             // Regen replaces the default drain of -1 per second outright; the room's regen bonus
             // applies only when the slot itself regenerates.
@@ -743,8 +742,8 @@ public class Player : MonoBehaviour {
         {
             // Chance grows by 25 points per ego unit past 8: |ego| 8 gives 0, 9 gives 25, 10 (the
             // clamp) gives 50 against Random.Range(0,100).
-            float num = 0.25f * ((Mathf.Abs(playerInfo.realEgo) - 8f) * 100f);
-            if (!triggeredSwatQuit && Random.Range(0, 100) < num)
+            float swatQuitChance = 0.25f * ((Mathf.Abs(playerInfo.realEgo) - 8f) * 100f);
+            if (!triggeredSwatQuit && Random.Range(0, 100) < swatQuitChance)
             {
                 if(playerInfo.realEgo < 0)
                 {

@@ -54,10 +54,10 @@ public class TournamentController : MonoBehaviour
 	private float playerPointsPerSecond;
 	private bool tournamentStarted;
 	private float gameStartTime;
-	private float nextMniniGameTime;
+	private float nextMiniGameTime;
 	private bool fadingIn;
 	private bool fadingOut;
-	private bool paningCamera;
+	private bool panningCamera;
 	private Vector3 cameraTarget;
 	private int flashRate;
 	private Contest contest;
@@ -140,7 +140,6 @@ public class TournamentController : MonoBehaviour
 		// second phase.
 		_gameTimer = 0;
 		allowEmotes = true;
-		KimFight k = (KimFight)contest;
 		kimEyes.SetActive(true);
 		surrenderUI.SetActive(false);
 		surrenderButton.SetActive(false);
@@ -261,7 +260,7 @@ public class TournamentController : MonoBehaviour
 			}
 		}
 	
-		if(paningCamera)
+		if(panningCamera)
 		{
 			// The camera moves 2 units down per fixed step and snaps to the target once it passes
 			// it, so overshoot never shows.
@@ -269,7 +268,7 @@ public class TournamentController : MonoBehaviour
 			if(Camera.main.transform.position.y <= cameraTarget.y)
 			{
 				Camera.main.transform.position = cameraTarget;
-				paningCamera = false;
+				panningCamera = false;
 				Invoke("StartDialogue", 0.5f);
 			}
 		}
@@ -323,10 +322,10 @@ public class TournamentController : MonoBehaviour
 
 		// Once the cooldown has passed, each frame has a 9 in 100 chance of starting a mini-game,
 		// so the spacing depends on frame rate.
-		if(Time.time >= nextMniniGameTime && Random.Range(0, 100) > 90)
+		if(Time.time >= nextMiniGameTime && Random.Range(0, 100) > 90)
 		{
 			startMiniGame();
-			nextMniniGameTime = Time.time + timeBetweenMiniGames;
+			nextMiniGameTime = Time.time + timeBetweenMiniGames;
 		}
 		
 		// A fill above 1 is clamped by the Image component, so overshooting the goal on the last
@@ -429,7 +428,7 @@ public class TournamentController : MonoBehaviour
 	private void realStart()
 	{
 		// The first mini-game can't start until timeBetweenMiniGames after the countdown ends.
-		nextMniniGameTime = Time.time + timeBetweenMiniGames;
+		nextMiniGameTime = Time.time + timeBetweenMiniGames;
 		countdownAnimation.GetComponent<Animator>().enabled = false;
 		countdownAnimation.GetComponent<Image>().enabled = false;
 		tournamentStarted = true;
@@ -548,7 +547,7 @@ public class TournamentController : MonoBehaviour
 	private void panCamera()
 	{
 		flashRate = 0;
-		paningCamera = true;
+		panningCamera = true;
 		cameraTarget = new Vector3(0, 0, -10);
 	}
 	

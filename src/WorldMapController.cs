@@ -31,7 +31,7 @@ public class WorldMapController : MonoBehaviour {
     public GameObject land;
     public GameObject landCharred;
 
-    public List<GameObject> region15uttons;
+    public List<GameObject> region1Buttons;
     public List<GameObject> region2Buttons;
     public List<GameObject> region3Buttons;
     public List<GameObject> region4Buttons;
@@ -150,13 +150,13 @@ public class WorldMapController : MonoBehaviour {
             scrollX = 0;
 
             if (Input.GetKey(KeyCode.W))
-                scrollMap(2, true);
+                scrollMap((int)Direction.UP, true);
             if (Input.GetKey(KeyCode.S))
-                scrollMap(3, true);
+                scrollMap((int)Direction.DOWN, true);
             if (Input.GetKey(KeyCode.A))
-                scrollMap(0, true);
+                scrollMap((int)Direction.LEFT, true);
             if (Input.GetKey(KeyCode.D))
-                scrollMap(1, true);
+                scrollMap((int)Direction.RIGHT, true);
         }
             
     }
@@ -454,7 +454,6 @@ public class WorldMapController : MonoBehaviour {
 
     public void unlockRegion(Utils.Unlocks regionUnlock)
     {
-        CameraController camController = Camera.main.GetComponent<CameraController>();
         // Stored for cameraFinishedPan and regionUnlockFinished, which run later and read this
         // field rather than taking an argument.
         regionBeingUnlocked = regionUnlock;
@@ -533,7 +532,7 @@ public class WorldMapController : MonoBehaviour {
                 break;
             case Utils.Unlocks.Africa:
                 fogAfrica.transform.Find("UnlockAnim").GetComponent<Animator>().enabled = true;
-                foreach (GameObject obj in region15uttons)
+                foreach (GameObject obj in region1Buttons)
                 {
                     obj.SetActive(true);
                 }
@@ -591,7 +590,7 @@ public class WorldMapController : MonoBehaviour {
         if (Game.current.unlocks[Utils.Unlocks.Africa])
         {
             fogAfrica.SetActive(false);
-            foreach (GameObject obj in region15uttons)
+            foreach (GameObject obj in region1Buttons)
             {
                 obj.SetActive(true);
             }

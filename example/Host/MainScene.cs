@@ -371,7 +371,7 @@ public static class MainScene
                 worldMap.locationButtons.Add(button);
             }
         }
-        (worldMap.region15uttons, worldMap.region2Buttons, worldMap.region3Buttons, worldMap.region4Buttons, worldMap.region5Buttons) =
+        (worldMap.region1Buttons, worldMap.region2Buttons, worldMap.region3Buttons, worldMap.region4Buttons, worldMap.region5Buttons) =
             (lists[0], lists[1], lists[2], lists[3], lists[4]);
     }
 
